@@ -1,0 +1,31 @@
+namespace Usb_can.entity
+{
+    public class Send_Data_E_all
+    {
+
+        public Send_Data_E_all() { }
+
+        /// <summary>
+        /// All fields are static, so this is one process-wide set of single-send defaults;
+        /// instances carry no state of their own.
+        /// </summary>
+        public static int chl = 0;
+        public static int type = 0;
+        public static int stype = 0;
+        public static int can_type = 0;
+
+        public static string id_hex = "100";
+        public static string data_hex = "01 02 03 04 05 06 07 08";
+        public static string send_qty = "-1";
+
+        public static int cycle = 1;
+
+        public static bool id_increment = false;
+        public static bool data_increment = false;
+        public static int brs = 0;
+
+        public static int send_type = 0;
+
+        public static int send_dlc = 8;
+    }
+}
