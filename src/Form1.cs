@@ -75,7 +75,7 @@ namespace Usb_can
         /// <summary>
         /// 接收缓冲区
         /// </summary>
-        Usb_can.tool.RingBuffer_list ringBuffer_List = new Usb_can.tool.RingBuffer_list(240000);
+        Usb_can.tool.RingBuffer_C_list ringBuffer_List = new Usb_can.tool.RingBuffer_C_list(240000);
         Usb_can.tool.RingBuffer_C_list ringBuffer_C_List = new Usb_can.tool.RingBuffer_C_list(240000);
         Usb_can.tool.RingBuffer_list_show ringbuffer_list_show = new Usb_can.tool.RingBuffer_list_show(240000);
         Usb_can.tool.RingBuffer_list_show ringbuffer_send_list_show = new Usb_can.tool.RingBuffer_list_show(240000);
@@ -730,10 +730,11 @@ namespace Usb_can
             // window seen.
             this.WindowState = FormWindowState.Minimized;
 
-            // The worker thread Invokes back onto the UI thread. That call cannot run until Load
-            // returns and the UI thread is free again.
+            // The worker thread Invokes back onto the UI thread. Under Mono that call can run
+            // while Load is still pumping messages, so the thread starts only once the form is
+            // shown and the Hide comes after the first Show.
             Thread t = new Thread(start_devFrm_m);
-            t.Start();
+            this.Shown += delegate { t.Start(); };
 
             send_Data_Frm = new Send_data_frm(this);
         }

@@ -193,7 +193,7 @@ namespace Usb_can
         public void set_stop_by_repeater()
         {
             
-            if (UtilParam.repeater_mode == REPEATER_MODE.REPEATER_MODE_CHL1 && UtilParam.can_qty == 2 && UtilParam.repeater_tag_local != 0)
+            if (UtilParam.repeater_mode == Usb_can.enum_.Repeater_Mode.online && UtilParam.can_qty == 2 && UtilParam.repeater_tag_local != 0)
             {
                 btn_send.Enabled = false;
                 btn_stop.Enabled = false;

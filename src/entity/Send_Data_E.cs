@@ -7,7 +7,7 @@ namespace Usb_can.entity
         public int tx_ft = 0;
         public int can_type = 0;
         public string id_hex;
-        public int id;
+        public uint id;
         public string data_hex;
         public int send_qty = -1;
         public int cycle = 0;

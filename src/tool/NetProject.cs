@@ -211,7 +211,7 @@ namespace Usb_can.tool
 
                 if (active_upload_flag == 1)
                 {
-                    byte port_no = da[i + UtilParam.NET_FRAME_H1_TYPE_PARA_RESVD_DLEN_LEN + 14];
+                    byte port_no = da[i - send_frame_len + UtilParam.NET_FRAME_H1_TYPE_PARA_RESVD_DLEN_LEN + 14];
                     if ((port_no == 0) && (Form1.dEV_S.dEV_CFG_UNION.para.can0.enable_flag_no == 0))
                     {
                         return 0;

@@ -8,7 +8,7 @@ namespace Usb_can.entity.group
         public int can_type = 0;
         public int send_qty = 0; 
         public string id_hex;
-        public int id;
+        public uint id;
         public string data_hex;
         public int brs;
         public int send_type = 0;
