@@ -111,6 +111,12 @@ class Adapter:
             log('config page %d write %s; enabled %s; arb %s bps' % (page, 'accepted' if ok else 'refused (CRC)',
                 [c for c in range(self.channels) if self.enabled(c)],
                 [self.arb_bps(c) for c in range(self.channels)]))
+            for chl in range(self.channels):
+                base = CAN_BASE + chl * CAN_SIZE + 16
+                for n in range(14):
+                    mask, can_id = self.image[base + n * 8:base + n * 8 + 4], self.image[base + n * 8 + 4:base + n * 8 + 8]
+                    if any(mask + can_id):
+                        log('CAN%d filter %d: mask %08X id %08X' % (chl, n, int.from_bytes(mask, 'little'), int.from_bytes(can_id, 'little')))
         elif cmd[2] == 0x30:
             chl, index = cmd[3], cmd[4]
             other = chl ^ 1
