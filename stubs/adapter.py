@@ -194,32 +194,40 @@ def main():
     master, slave = os.openpty()
     tty.setraw(slave)
     os.set_blocking(master, False)
+    slave_name = os.ttyname(slave)
+    os.close(slave)  # while the program has the port closed, reads give EIO and nothing is sent
     link = os.path.join(args.dir, args.com)
     if os.path.lexists(link):
         os.remove(link)
-    os.symlink(os.ttyname(slave), link)
+    os.symlink(slave_name, link)
     line = 'Ports\tUSB\\VID_3562&PID_%04X\\%s\tUSB 串行设备 (%s)\n' % (pid, args.com, args.com)
     devices = os.path.join(args.dir, 'usb_devices.txt')
     with open(devices, 'a', encoding='utf-8') as f:
         f.write(line)
     adapter = Adapter(pid, master)
-    log('adapter %04X (%s, %d channels) on %s -> %s' % (pid, MODELS[pid][2], adapter.channels, args.com, os.ttyname(slave)))
+    log('adapter %04X (%s, %d channels) on %s -> %s' % (pid, MODELS[pid][2], adapter.channels, args.com, slave_name))
     signal.signal(signal.SIGTERM, lambda *a: sys.exit(0))
     last = time.monotonic()
+    port_open = False
     try:
         while True:
             ready, _, _ = select.select([master], [], [], 0.02)
             if ready:
                 try:
                     adapter.feed(os.read(master, 65536))
-                except (BlockingIOError, OSError):
+                    port_open = True
+                except BlockingIOError:
                     pass
-            if adapter.batch:
+                except OSError:  # EIO: the program has closed the port
+                    port_open, adapter.buf = False, bytearray()
+                    time.sleep(0.02)
+            if port_open and adapter.batch:
                 adapter.write(adapter.batch)
-                adapter.batch = bytearray()
+            adapter.batch = bytearray()
             now = time.monotonic()
             if now - last >= 0.2:
-                adapter.heartbeat(now - last)
+                if port_open:
+                    adapter.heartbeat(now - last)
                 last = now
     except KeyboardInterrupt:
         pass

@@ -21,6 +21,12 @@ namespace Usb_can.Tests
         Process process;
         List<string> lines = new List<string>();
 
+        static Stand_in()
+        {
+            // no adapter is attached before a test starts one
+            File.Delete("usb_devices.txt");
+        }
+
         static string find_stubs()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
@@ -147,7 +153,7 @@ namespace Usb_can.Tests
             Assert.True(wait(() => call(() => get<ComboBox>(dev, "cmb_can_model").Items.Contains(model))));
             call(() => get<ComboBox>(dev, "cmb_can_model").SelectedItem = model);
             click(dev, "btn_open_dev");
-            Assert.True(wait(() => call(() => get<Button>(dev, "btn_close_ser").Visible)), text(dev, "lb_status"));
+            Assert.True(wait(() => call(() => get<Button>(dev, "btn_close_ser").Visible)), text(dev, "lb_status") + " split_flag=" + get<byte>(form1, "split_flag") + " len=" + UtilParam.cfg_recv_data_len);
         }
 
         public static void close()

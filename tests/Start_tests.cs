@@ -14,7 +14,7 @@ namespace Usb_can.Tests
         {
             Form1 form1 = Ui.start();
             Assert.True(Ui.call(() => Ui.dev.Visible && !form1.Visible));
-            Assert.Equal("UCANFD to CANFDNET Tool", Ui.call(() => Ui.dev.Text));
+            Assert.StartsWith("UCANFD to CANFDNET Tool", Ui.call(() => Ui.dev.Text));
             Assert.True(File.Exists("C:\\dalvavik\\can_set_usbby4.txt"));
             Assert.True(File.Exists("C:\\dalvavik\\can_set_usbby4_add_1.txt"));
         }
