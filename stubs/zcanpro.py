@@ -2,7 +2,7 @@
 """Stand-in for ZCANPro (the analysis host program) on the CANFDNET side: a TCP server on the loopback.
 
 Once the tool connects it asks for the hardware info (55 50 ...) and prints the JSON of the
-reply, sends a 55 40 ... request and checks the echo, then prints every CAN/CANFD record, bus
+reply, then sends a 55 40 ... request and checks the echo, then prints every CAN/CANFD record, bus
 rate and bus error packet it receives. Each line typed on standard input is sent as a frame:
 
   CHANNEL ID [DATA BYTES...] [fd] [brs] [ext] [rtr] [echo]      e.g.  0 123 11 22 33 fd echo
@@ -73,12 +73,11 @@ def main():
                 if client:
                     inputs.remove(client)
                     client.close()
-                client, buf = server.accept()[0], b''
+                client, buf, echo_req = server.accept()[0], b'', b''
                 inputs.append(client)
                 print('connected', flush=True)
+                # one request at a time: the tool answers only a request that arrives alone
                 client.sendall(packet(0x50, bytes(2), 2))
-                echo_req = packet(0x40, os.urandom(16))
-                client.sendall(echo_req)
             elif r is sys.stdin:
                 line = sys.stdin.readline()
                 if not line:
@@ -109,6 +108,9 @@ def main():
                     elif pkt[1] == 0x50:
                         text = pkt[pkt.index(b'{'):pkt.rindex(b'}') + 1].decode()
                         print('hardware info: %s' % text, flush=True)
+                        if not echo_req:
+                            echo_req = packet(0x40, os.urandom(16))
+                            client.sendall(echo_req)
                     elif pkt[1] == 0x41:
                         print('echo %s' % ('ok' if pkt[6:-1] == echo_req[6:-1] else 'wrong'), flush=True)
                     else:

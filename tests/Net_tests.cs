@@ -1,0 +1,132 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using Usb_can.Net;
+using Usb_can.tool;
+using Xunit;
+
+namespace Usb_can.Tests
+{
+    public class Net_tests
+    {
+        /// <summary>
+        /// ZCANPro's stand-in on a free loopback port that the program is pointed at.
+        /// </summary>
+        static Stand_in zcanpro()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            UtilParam.Tcp_port_no = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return new Stand_in("zcanpro.py", "--port " + UtilParam.Tcp_port_no);
+        }
+
+        [Fact]
+        public void link_connects_and_answers_hardware_info_and_echo_requests()
+        {
+            using (Stand_in net = zcanpro())
+            using (Stand_in.adapter("0100", "COM10"))
+            {
+                Ui.open("USB-CANFD 双通道");
+                net.wait_line(l => l.StartsWith("hardware info: {\"DevType\":96,\"Model\":\"CANFDNET-200U\""));
+                net.wait_line(l => l == "echo ok");
+                Assert.Equal(1, UtilParam.is_tcp_con_suc);
+                Ui.close();
+            }
+        }
+
+        [Fact]
+        public void a_can_frame_from_zcanpro_on_can0_comes_back_from_can1()
+        {
+            using (Stand_in net = zcanpro())
+            using (Stand_in adapter = Stand_in.adapter("0102", "COM11"))
+            {
+                Ui.open("USB-CAN 双通道");
+                Ui.start_channel(0);
+                Ui.start_channel(1);
+                net.wait_line(l => l == "echo ok");
+                net.send("0 123 11 22 33");
+                adapter.wait_line(l => l == "CAN0 sent id=123 STD data=11 22 33");
+                net.wait_line(l => l == "CAN1 id=123 STD data=11 22 33");
+                Ui.close();
+            }
+        }
+
+        [Fact]
+        public void a_canfd_frame_keeps_its_flags_and_an_echo_request_comes_back_marked()
+        {
+            using (Stand_in net = zcanpro())
+            using (Stand_in adapter = Stand_in.adapter("0100", "COM10"))
+            {
+                Ui.open("USB-CANFD 双通道");
+                Ui.start_channel(0);
+                Ui.start_channel(1);
+                net.wait_line(l => l == "echo ok");
+                int skip = net.output().Length;
+                net.send("0 1ABCDEF 01 02 03 04 05 06 07 08 09 0A 0B 0C fd brs ext echo");
+                adapter.wait_line(l => l == "CAN0 sent id=1ABCDEF FD BRS EXT data=01 02 03 04 05 06 07 08 09 0a 0b 0c");
+                net.wait_line(l => l == "CAN0 id=1ABCDEF ECHO FD BRS EXT data=01 02 03 04 05 06 07 08 09 0a 0b 0c", skip);
+                net.wait_line(l => l == "CAN1 id=1ABCDEF FD BRS EXT data=01 02 03 04 05 06 07 08 09 0a 0b 0c", skip);
+                // protocol_ver 1: the heartbeat's rates go to ZCANPro as bus rate packets
+                net.wait_line(l => l.StartsWith("bus rate: CAN1 load"), skip);
+                Ui.close();
+            }
+        }
+
+        [Fact]
+        public void usb_loss_while_running_reopens_and_rewrites_the_configuration()
+        {
+            using (Stand_in net = zcanpro())
+            {
+                Stand_in adapter = Stand_in.adapter("0100", "COM12");
+                Ui.open("USB-CANFD 双通道");
+                Ui.start_channel(0);
+                net.wait_line(l => l == "echo ok");
+                adapter.Dispose();
+                using (Stand_in again = Stand_in.adapter("0100", "COM12"))
+                {
+                    again.wait_line(l => l == "config page 0 read", 0, 20000);
+                    again.wait_line(l => l.StartsWith("config page 0 write accepted; enabled [0];"));
+                    Ui.close();
+                }
+            }
+        }
+
+        static byte[] can_packet(byte chl)
+        {
+            byte[] pkt = new byte[6 + 24 + 1];
+            pkt[0] = 0x55;
+            pkt[5] = 24;
+            pkt[6 + 11] = 0x23;
+            pkt[6 + 14] = chl;
+            pkt[6 + 15] = 2;
+            pkt[30] = Util.Bcc(pkt, 30);
+            return pkt;
+        }
+
+        [Fact]
+        public void net_packets_with_a_bad_bcc_are_dropped_and_split_ones_joined()
+        {
+            Ui.start();
+            UtilParam.can_qty = 2;
+            RingBuffer_NET ring = Form1.ringbuffer_net_arr[1];
+            ring.Clear();
+            NetProject netProject = new NetProject();
+            byte[] bad = can_packet(1);
+            bad[30] ^= 0xFF;
+            netProject.NET_Recv_Process(bad, (uint)bad.Length);
+            Assert.Equal(0, ring.Count);
+
+            byte[] pkt = can_packet(1);
+            byte[] first = new byte[10], second = new byte[pkt.Length - 10];
+            Array.Copy(pkt, first, 10);
+            Array.Copy(pkt, 10, second, 0, second.Length);
+            netProject.NET_Recv_Process(first, 10);
+            Assert.Equal(0, ring.Count);
+            netProject.NET_Recv_Process(second, (uint)second.Length);
+            // 5A | ID(4) info(2) channel length | 2 data | A5
+            Assert.Equal(1 + 8 + 2 + 1, ring.Count);
+            ring.Clear();
+        }
+    }
+}
