@@ -2696,7 +2696,7 @@ namespace Usb_can
                         Util.delayUs(1);
                     }
                     //计算
-                    if (UtilParam.cfg_recv_data_len != 533)
+                    if (UtilParam.cfg_recv_data_flag == 0 || UtilParam.cfg_recv_data_len != 533)
                     {
                         info.txt_tm = "打开设备失败!";
                         info.color = Color.Red;

@@ -6,7 +6,8 @@ COMn in the same folder a link to its pty. It keeps a 1024-byte configuration im
 answers page reads, keeps page writes, stops channels on the reset command, answers baud
 detection, and sends a heartbeat every 200 ms. Its bus is a plain wire between channel pairs
 (CAN0<->CAN1, CAN2<->CAN3): a frame the host sends on an enabled channel is received on the other
-end when that one is enabled, and goes back to the host in a record batch.
+end when that one is enabled, and goes back to the host in a record batch. SIGUSR1 pulls the USB
+cable (the port goes away) and plugs it back in.
 
   python3 stubs/adapter.py 0100 --com COM5 [--dir .]
 """
@@ -184,6 +185,37 @@ class Adapter:
         self.tx_count, self.rx_count, self.bits = [0] * 4, [0] * 4, [0] * 4
 
 
+class Port:
+    """The adapter's USB presence: a pty linked as COMn and its line in usb_devices.txt."""
+
+    def __init__(self, args, pid):
+        self.link = os.path.join(args.dir, args.com)
+        self.devices = os.path.join(args.dir, 'usb_devices.txt')
+        self.line = 'Ports\tUSB\\VID_3562&PID_%04X\\%s\tUSB 串行设备 (%s)\n' % (pid, args.com, args.com)
+        self.plug()
+
+    def plug(self):
+        self.master, slave = os.openpty()
+        tty.setraw(slave)
+        os.set_blocking(self.master, False)
+        self.name = os.ttyname(slave)
+        os.close(slave)  # while the program has the port closed, reads give EIO and nothing is sent
+        if os.path.lexists(self.link):
+            os.remove(self.link)
+        os.symlink(self.name, self.link)
+        with open(self.devices, 'a', encoding='utf-8') as f:
+            f.write(self.line)
+
+    def unplug(self):
+        os.close(self.master)
+        self.master = None
+        os.remove(self.link)
+        with open(self.devices, encoding='utf-8') as f:
+            rest = [l for l in f if l != self.line]
+        with open(self.devices, 'w', encoding='utf-8') as f:
+            f.writelines(rest)
+
+
 def main():
     parser = argparse.ArgumentParser(description='USB-CAN(FD) adapter stand-in')
     parser.add_argument('pid', help='0100..0105, as Usb_info lists the models')
@@ -191,30 +223,33 @@ def main():
     parser.add_argument('--dir', default='.', help="the program's working directory")
     args = parser.parse_args()
     pid = int(args.pid, 16)
-    master, slave = os.openpty()
-    tty.setraw(slave)
-    os.set_blocking(master, False)
-    slave_name = os.ttyname(slave)
-    os.close(slave)  # while the program has the port closed, reads give EIO and nothing is sent
-    link = os.path.join(args.dir, args.com)
-    if os.path.lexists(link):
-        os.remove(link)
-    os.symlink(slave_name, link)
-    line = 'Ports\tUSB\\VID_3562&PID_%04X\\%s\tUSB 串行设备 (%s)\n' % (pid, args.com, args.com)
-    devices = os.path.join(args.dir, 'usb_devices.txt')
-    with open(devices, 'a', encoding='utf-8') as f:
-        f.write(line)
-    adapter = Adapter(pid, master)
-    log('adapter %04X (%s, %d channels) on %s -> %s' % (pid, MODELS[pid][2], adapter.channels, args.com, slave_name))
+    port = Port(args, pid)
+    adapter = Adapter(pid, port.master)
+    log('adapter %04X (%s, %d channels) on %s -> %s' % (pid, MODELS[pid][2], adapter.channels, args.com, port.name))
     signal.signal(signal.SIGTERM, lambda *a: sys.exit(0))
+
+    cable = {'pulled': False}
+    signal.signal(signal.SIGUSR1, lambda *_: cable.update(pulled=True))
     last = time.monotonic()
     port_open = False
     try:
         while True:
-            ready, _, _ = select.select([master], [], [], 0.02)
+            if cable['pulled']:
+                cable['pulled'] = False
+                if port.master is None:  # a replugged adapter starts afresh, with its channels stopped
+                    port.plug()
+                    adapter, port_open = Adapter(pid, port.master), False
+                    log('plugged in on %s' % port.name)
+                else:
+                    port.unplug()
+                    log('unplugged')
+            if port.master is None:
+                time.sleep(0.02)
+                continue
+            ready, _, _ = select.select([adapter.fd], [], [], 0.02)
             if ready:
                 try:
-                    adapter.feed(os.read(master, 65536))
+                    adapter.feed(os.read(adapter.fd, 65536))
                     port_open = True
                 except BlockingIOError:
                     pass
@@ -232,11 +267,8 @@ def main():
     except KeyboardInterrupt:
         pass
     finally:
-        os.remove(link)
-        with open(devices, encoding='utf-8') as f:
-            rest = [l for l in f if l != line]
-        with open(devices, 'w', encoding='utf-8') as f:
-            f.writelines(rest)
+        if port.master is not None:
+            port.unplug()
 
 
 if __name__ == '__main__':

@@ -1,6 +1,8 @@
 /* Stand-in shim (LD_PRELOAD) so that Mono's SerialPort can open the adapter stand-in's
  * pseudo-terminal as if it were the adapter's USB CDC port: the modem-line and serial-struct
- * ioctls that a pty does not know (ENOTTY) are answered with success. */
+ * ioctls that a pty does not know (ENOTTY) are answered with success. Once the adapter is
+ * unplugged a write to its pty fails with EIO, which Mono's write loop never leaves (it keeps the
+ * result unsigned), so such a write is taken as sent, as by a port whose device is gone. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <errno.h>
@@ -8,6 +10,7 @@
 #include <string.h>
 #include <sys/ioctl.h>
 #include <linux/serial.h>
+#include <unistd.h>
 
 int ioctl(int fd, unsigned long request, ...)
 {
@@ -29,5 +32,16 @@ int ioctl(int fd, unsigned long request, ...)
             return 0;
         }
     }
+    return r;
+}
+
+ssize_t write(int fd, const void *buf, size_t count)
+{
+    static ssize_t (*real_write)(int, const void *, size_t);
+    if (!real_write)
+        real_write = (ssize_t (*)(int, const void *, size_t))dlsym(RTLD_NEXT, "write");
+    ssize_t r = real_write(fd, buf, count);
+    if (r == -1 && errno == EIO && isatty(fd))
+        return count;
     return r;
 }

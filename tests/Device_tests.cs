@@ -7,14 +7,18 @@ namespace Usb_can.Tests
 {
     public class Device_tests
     {
+        public Device_tests()
+        {
+            Ui.reset();
+        }
+
         [Fact]
         public void scan_lists_the_attached_adapter_model_and_index()
         {
             using (Stand_in.adapter("0104", "COM6"))
             {
                 Ui.click(Ui.dev, "btn_scan_set");
-                Assert.True(Ui.wait(() => Ui.call(() => Ui.get<ComboBox>(Ui.dev, "cmb_can_model").Items.Contains("USB-CAN 四通道"))));
-                Ui.call(() => Ui.get<ComboBox>(Ui.dev, "cmb_can_model").SelectedItem = "USB-CAN 四通道");
+                Ui.select("USB-CAN 四通道");
                 Assert.Equal(new object[] { "0" }, Ui.call(() => new object[] { Ui.get<ComboBox>(Ui.dev, "cmb_index").Items[0] }));
                 Assert.Equal("已重新扫描设备！", Ui.text(Ui.dev, "lb_status"));
             }
@@ -46,10 +50,9 @@ namespace Usb_can.Tests
             {
                 Assert.True(Ui.wait(() => File.Exists("COM9")));
                 Ui.click(Ui.dev, "btn_scan_set");
-                Assert.True(Ui.wait(() => Ui.call(() => Ui.get<ComboBox>(Ui.dev, "cmb_can_model").Items.Contains("USB-CAN 单通道"))));
-                Ui.call(() => Ui.get<ComboBox>(Ui.dev, "cmb_can_model").SelectedItem = "USB-CAN 单通道");
+                Ui.select("USB-CAN 单通道");
                 Ui.click(Ui.dev, "btn_open_dev");
-                Assert.True(Ui.wait(() => Ui.call(() => Ui.get<Button>(Ui.dev, "btn_close_noinfo").Visible)));
+                Assert.True(Ui.wait(() => Ui.call(() => Ui.get<Button>(Ui.dev, "btn_close_noinfo").Visible)), Ui.text(Ui.dev, "lb_status"));
                 Assert.Equal("设备已连接，但读取信息失败!", Ui.text(Ui.dev, "lb_status"));
                 Ui.click(Ui.dev, "btn_close_noinfo");
                 Assert.True(Ui.wait(() => Ui.call(() => Ui.get<Button>(Ui.dev, "btn_open_dev").Visible) && !Form1.serial_.IsOpen));

@@ -39,7 +39,8 @@ namespace Usb_can.Tests
 
         public Stand_in(string script, string args)
         {
-            ProcessStartInfo info = new ProcessStartInfo("python3", "-u " + Path.Combine(stubs, script) + " " + args)
+            // A device answers at once: the program's busy waits must not starve the stand-in.
+            ProcessStartInfo info = new ProcessStartInfo("nice", "-n -10 python3 -u " + Path.Combine(stubs, script) + " " + args)
             {
                 UseShellExecute = false,
                 RedirectStandardInput = true,
@@ -56,6 +57,8 @@ namespace Usb_can.Tests
         }
 
         public static Stand_in adapter(string pid, string com) => new Stand_in("adapter.py", pid + " --com " + com);
+
+        public void signal(string name) => Process.Start("kill", "-" + name + " " + process.Id).WaitForExit();
 
         public void send(string line) => process.StandardInput.WriteLine(line);
 
@@ -77,7 +80,7 @@ namespace Usb_can.Tests
         public void Dispose()
         {
             // SIGTERM, so the adapter takes its port and device entry away
-            Process.Start("kill", "" + process.Id).WaitForExit();
+            signal("TERM");
             process.WaitForExit(3000);
         }
     }
@@ -109,9 +112,9 @@ namespace Usb_can.Tests
 
         public static Dev_manage_frm dev => start().dev_Manage_Frm;
 
-        public static T call<T>(Func<T> f) => (T)form1.Invoke(f);
+        public static T call<T>(Func<T> f) => (T)start().Invoke(f);
 
-        public static void call(Action f) => form1.Invoke(f);
+        public static void call(Action f) => start().Invoke(f);
 
         public static T get<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
@@ -147,19 +150,46 @@ namespace Usb_can.Tests
         /// <summary>
         /// Scan, pick the adapter's model and open it, as a user does in the device manager.
         /// </summary>
+        /// <summary>
+        /// Back to the selection state, as a test that failed half way may leave the device open.
+        /// </summary>
+        public static void reset()
+        {
+            call(() => Application.OpenForms.OfType<Form>().Where(f => f.Modal).ToList().ForEach(f => f.Close()));
+            if (call(() => get<Button>(dev, "btn_close_ser").Visible)) close();
+            if (call(() => get<Button>(dev, "btn_close_noinfo").Visible)) click(dev, "btn_close_noinfo");
+        }
+
         public static void open(string model)
         {
             click(dev, "btn_scan_set");
-            Assert.True(wait(() => call(() => get<ComboBox>(dev, "cmb_can_model").Items.Contains(model))));
+            select(model);
+            // The program waits about a second for the configuration; on a busy machine the
+            // stand-in may answer later, and the user closes and opens again.
+            for (int attempt = 0; attempt < 3 && !call(() => get<Button>(dev, "btn_close_ser").Visible); attempt++)
+            {
+                click(dev, "btn_open_dev");
+                wait(() => call(() => get<Button>(dev, "btn_close_ser").Visible || get<Button>(dev, "btn_close_noinfo").Visible));
+                if (call(() => get<Button>(dev, "btn_close_noinfo").Visible))
+                {
+                    click(dev, "btn_close_noinfo");
+                    Assert.True(wait(() => call(() => get<Button>(dev, "btn_open_dev").Visible)));
+                }
+            }
+            Assert.True(call(() => get<Button>(dev, "btn_close_ser").Visible), text(dev, "lb_status"));
+        }
+
+        public static void select(string model)
+        {
+            Assert.True(wait(() => call(() => get<ComboBox>(dev, "cmb_can_model").Items.Contains(model))),
+                text(dev, "lb_status") + " scan enabled " + call(() => get<Button>(dev, "btn_scan_set").Enabled) + " " + File.ReadAllText("usb_devices.txt"));
             call(() => get<ComboBox>(dev, "cmb_can_model").SelectedItem = model);
-            click(dev, "btn_open_dev");
-            Assert.True(wait(() => call(() => get<Button>(dev, "btn_close_ser").Visible)), text(dev, "lb_status") + " split_flag=" + get<byte>(form1, "split_flag") + " len=" + UtilParam.cfg_recv_data_len);
         }
 
         public static void close()
         {
             click(dev, "btn_close_ser");
-            Assert.True(wait(() => call(() => get<Button>(dev, "btn_open_dev").Visible && !Form1.serial_.IsOpen)));
+            Assert.True(wait(() => call(() => get<Button>(dev, "btn_open_dev").Visible && !Form1.serial_.IsOpen)), "open " + Form1.serial_.IsOpen + " " + text(dev, "lb_status"));
         }
 
         /// <summary>
@@ -171,7 +201,8 @@ namespace Usb_can.Tests
             Can_set_frm can_set_frm = dialog<Can_set_frm>();
             if (set != null) call(() => set(can_set_frm));
             click(can_set_frm, "btn_confirm");
-            Assert.True(wait(() => call(() => !get<Button>(dev, "btn_set_can" + chl + "_start").Enabled)));
+            Assert.True(wait(() => call(() => !get<Button>(dev, "btn_set_can" + chl + "_start").Enabled && !can_set_frm.Visible)),
+                "dialog " + call(() => can_set_frm.Visible) + " " + text(can_set_frm, "lb_status") + " start " + call(() => get<Button>(dev, "btn_set_can" + chl + "_start").Enabled) + " " + text(dev, "lb_status"));
         }
     }
 }

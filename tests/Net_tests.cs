@@ -9,6 +9,11 @@ namespace Usb_can.Tests
 {
     public class Net_tests
     {
+        public Net_tests()
+        {
+            Ui.reset();
+        }
+
         /// <summary>
         /// ZCANPro's stand-in on a free loopback port that the program is pointed at.
         /// </summary>
@@ -77,18 +82,20 @@ namespace Usb_can.Tests
         public void usb_loss_while_running_reopens_and_rewrites_the_configuration()
         {
             using (Stand_in net = zcanpro())
+            using (Stand_in adapter = Stand_in.adapter("0100", "COM12"))
             {
-                Stand_in adapter = Stand_in.adapter("0100", "COM12");
                 Ui.open("USB-CANFD 双通道");
                 Ui.start_channel(0);
                 net.wait_line(l => l == "echo ok");
-                adapter.Dispose();
-                using (Stand_in again = Stand_in.adapter("0100", "COM12"))
-                {
-                    again.wait_line(l => l == "config page 0 read", 0, 20000);
-                    again.wait_line(l => l.StartsWith("config page 0 write accepted; enabled [0];"));
-                    Ui.close();
-                }
+                adapter.signal("USR1");
+                adapter.wait_line(l => l == "unplugged");
+                // the link thread finds the heartbeat gone and closes the port, then retries
+                Assert.True(Ui.wait(() => !Form1.serial_.IsOpen, 30000));
+                int skip = adapter.output().Length;
+                adapter.signal("USR1");
+                adapter.wait_line(l => l == "config page 0 read", skip, 15000);
+                adapter.wait_line(l => l.StartsWith("config page 0 write accepted; enabled [0];"), skip);
+                Ui.close();
             }
         }
 
