@@ -52,6 +52,7 @@ class Adapter:
         self.tx_err = [0] * 4
         self.batch = bytearray()
         self.buf = bytearray()
+        self.last_beat = self.quiet_until = 0.0
 
     def enabled(self, chl):
         return chl < self.channels and self.image[CAN_BASE + chl * CAN_SIZE + 1] == 1
@@ -98,17 +99,24 @@ class Adapter:
             else:
                 del self.buf[0]
 
+    def reply(self, data):
+        # The tool parses a read of the port as one frame: a config reply must not share a read with
+        # a heartbeat, so it keeps 50 ms from the heartbeats on either side.
+        time.sleep(max(0.0, self.last_beat + 0.05 - time.monotonic()))
+        self.write(data)
+        self.quiet_until = time.monotonic() + 0.05
+
     def command(self, cmd):
         page = cmd[3] << 8 | cmd[4]
         if cmd[2] == 0x00:
             body = HEAD + bytes([0, cmd[3], cmd[4], 0, 0]) + self.image[page * 512:page * 512 + 512] + bytes(10)
-            self.write(body + crc16(body) + TAIL)
+            self.reply(body + crc16(body) + TAIL)
             log('config page %d read' % page)
         elif cmd[2] == 0x01:
             ok = crc16(cmd[:529]) == cmd[529:531] and cmd[-2:] == TAIL and page < 2
             if ok:
                 self.image[page * 512:page * 512 + 512] = cmd[7:519]
-            self.write(HEAD + bytes([1, cmd[3], cmd[4], 0 if ok else 1, 0, 0, 0]) + TAIL)
+            self.reply(HEAD + bytes([1, cmd[3], cmd[4], 0 if ok else 1, 0, 0, 0]) + TAIL)
             log('config page %d write %s; enabled %s; arb %s bps' % (page, 'accepted' if ok else 'refused (CRC)',
                 [c for c in range(self.channels) if self.enabled(c)],
                 [self.arb_bps(c) for c in range(self.channels)]))
@@ -122,7 +130,7 @@ class Adapter:
             chl, index = cmd[3], cmd[4]
             other = chl ^ 1
             found = index < len(ARB_KBPS) and self.enabled(other) and self.arb_bps(other) == ARB_KBPS[index] * 1000
-            self.write(HEAD + bytes([0x30, chl, 1 if found else 0]) + bytes(12) + TAIL)
+            self.reply(HEAD + bytes([0x30, chl, 1 if found else 0]) + bytes(12) + TAIL)
         elif cmd[2] == 0x32:
             for chl in range(4):
                 if cmd[4 + chl] == 1:
@@ -182,6 +190,7 @@ class Adapter:
                 xor ^= b
             beat.append(xor)
         self.write(beat + b'\xA5')
+        self.last_beat = time.monotonic()
         self.tx_count, self.rx_count, self.bits = [0] * 4, [0] * 4, [0] * 4
 
 
@@ -260,7 +269,7 @@ def main():
                 adapter.write(adapter.batch)
             adapter.batch = bytearray()
             now = time.monotonic()
-            if now - last >= 0.2:
+            if now - last >= 0.2 and now >= adapter.quiet_until:
                 if port_open:
                     adapter.heartbeat(now - last)
                 last = now

@@ -71,9 +71,13 @@ namespace Usb_can.Tests
             using (Stand_in adapter = Stand_in.adapter("0100", "COM7"))
             {
                 Ui.open("USB-CANFD 双通道");
-                Ui.start_channel(0);
-                adapter.wait_line(l => l.StartsWith("config page 0 write accepted; enabled [0];"));
-                Assert.StartsWith("CAN0 (仲裁域:1000kbps 75%   数据域:5000kbps 75%", Ui.text(Ui.dev, "lb_can0_t"));
+                Ui.start_channel(0, can_set_frm => Ui.call(() =>
+                {
+                    Ui.get<ComboBox>(can_set_frm, "cmb_arb_baud").SelectedIndex = 3;
+                    Ui.get<ComboBox>(can_set_frm, "cmb_data_baud").SelectedIndex = 2;
+                }));
+                adapter.wait_line(l => l.StartsWith("config page 0 write accepted; enabled [0]; arb [400000,"));
+                Assert.StartsWith("CAN0 (仲裁域:400kbps 86.6%   数据域:2000kbps 73.3%", Ui.text(Ui.dev, "lb_can0_t"));
                 Ui.close();
             }
         }

@@ -193,13 +193,13 @@ namespace Usb_can.Tests
         }
 
         /// <summary>
-        /// Start one channel with its settings dialog as it opens, then confirm.
+        /// Start one channel: its settings dialog, what set does in it, then confirm.
         /// </summary>
         public static void start_channel(int chl, Action<Can_set_frm> set = null)
         {
             click(dev, "btn_set_can" + chl + "_start");
             Can_set_frm can_set_frm = dialog<Can_set_frm>();
-            if (set != null) call(() => set(can_set_frm));
+            set?.Invoke(can_set_frm);
             click(can_set_frm, "btn_confirm");
             Assert.True(wait(() => call(() => !get<Button>(dev, "btn_set_can" + chl + "_start").Enabled && !can_set_frm.Visible)),
                 "dialog " + call(() => can_set_frm.Visible) + " " + text(can_set_frm, "lb_status") + " start " + call(() => get<Button>(dev, "btn_set_can" + chl + "_start").Enabled) + " " + text(dev, "lb_status"));
