@@ -104,8 +104,9 @@ namespace Usb_can.Tests
                 ui_thread.SetApartmentState(ApartmentState.STA);
                 ui_thread.IsBackground = true;
                 ui_thread.Start();
+                // the first start of Mono's Windows Forms in a new checkout takes a while
                 Assert.True(wait(() => form1 != null && form1.dev_Manage_Frm != null && form1.IsHandleCreated
-                    && call(() => form1.dev_Manage_Frm.Visible)));
+                    && call(() => form1.dev_Manage_Frm.Visible), 60000));
             }
             return form1;
         }

@@ -64,16 +64,20 @@ namespace Usb_can.Tests
             using (Stand_in adapter = Stand_in.adapter("0100", "COM10"))
             {
                 Ui.open("USB-CANFD 双通道");
-                Ui.start_channel(0);
+                // only CAN1 started: the echo follows the channel of the frame, not CAN0's flag
                 Ui.start_channel(1);
                 net.wait_line(l => l == "echo ok");
                 int skip = net.output().Length;
-                net.send("0 1ABCDEF 01 02 03 04 05 06 07 08 09 0A 0B 0C fd brs ext echo");
-                adapter.wait_line(l => l == "CAN0 sent id=1ABCDEF FD BRS EXT data=01 02 03 04 05 06 07 08 09 0a 0b 0c");
-                net.wait_line(l => l == "CAN0 id=1ABCDEF ECHO FD BRS EXT data=01 02 03 04 05 06 07 08 09 0a 0b 0c", skip);
-                net.wait_line(l => l == "CAN1 id=1ABCDEF FD BRS EXT data=01 02 03 04 05 06 07 08 09 0a 0b 0c", skip);
+                net.send("1 321 AA echo");
+                net.wait_line(l => l == "CAN1 id=321 ECHO data=aa", skip);
+                adapter.wait_line(l => l == "CAN1 sent id=321 STD data=aa");
+                Ui.start_channel(0);
+                skip = net.output().Length;
+                net.send("1 1ABCDEF 01 02 03 04 05 06 07 08 09 0A 0B 0C fd brs ext");
+                adapter.wait_line(l => l == "CAN1 sent id=1ABCDEF FD BRS EXT data=01 02 03 04 05 06 07 08 09 0a 0b 0c");
+                net.wait_line(l => l == "CAN0 id=1ABCDEF FD BRS EXT data=01 02 03 04 05 06 07 08 09 0a 0b 0c", skip);
                 // protocol_ver 1: the heartbeat's rates go to ZCANPro as bus rate packets
-                net.wait_line(l => l.StartsWith("bus rate: CAN1 load"), skip);
+                net.wait_line(l => l.StartsWith("bus rate: CAN0 load"), skip);
                 Ui.close();
             }
         }
