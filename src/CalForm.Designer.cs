@@ -79,6 +79,7 @@ namespace Usb_can
             // dgv_arb
             // 
             this.dgv_arb.AllowUserToAddRows = false;
+            this.dgv_arb.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgv_arb.ColumnCount = 6;
             this.dgv_arb.Columns[0].HeaderText = "波特率";
             this.dgv_arb.Columns[1].HeaderText = "采样点";
@@ -97,6 +98,7 @@ namespace Usb_can
             // dgv_data
             // 
             this.dgv_data.AllowUserToAddRows = false;
+            this.dgv_data.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
             this.dgv_data.ColumnCount = 6;
             this.dgv_data.Columns[0].HeaderText = "波特率";
             this.dgv_data.Columns[1].HeaderText = "采样点";
