@@ -93,14 +93,15 @@ namespace Usb_can
         /// Runs on the worker thread started by open_con_port. It polls about every 500 ms for as
         /// long as btn_close_ser stays enabled. It reads that flag through Invoke because the
         /// control belongs to the UI thread. If the button is still disabled when the thread
-        /// starts, the loop never runs.
+        /// starts, the loop never runs. Under Mono an open modal dialog disables this form, and with
+        /// it the button; that does not end the loop.
         /// </summary>
         public void start_tcp_con_m()
         {
             Boolean loop_ = false;
             this.Invoke(new EventHandler(delegate 
             {
-                loop_ = this.btn_close_ser.Enabled;
+                loop_ = this.btn_close_ser.Enabled || !this.Enabled;
             }));
             while (loop_)
             {
@@ -110,7 +111,7 @@ namespace Usb_can
                     // within one pass. The rest of the current pass still finishes.
                     this.Invoke(new EventHandler(delegate
                     {
-                        loop_ = this.btn_close_ser.Enabled;
+                        loop_ = this.btn_close_ser.Enabled || !this.Enabled;
                     }));
                     //每次循环暂停500ms
                     Thread.Sleep(500);
@@ -505,6 +506,10 @@ namespace Usb_can
             }
             // All-stop is enabled only when every channel covered by can_qty is running. For a
             // can_qty other than 1, 2 or 4, the "all" buttons are left unchanged.
+            // Under Mono the modal dialog that calls this has disabled the form, so that every
+            // button reads as disabled; the form is enabled while the buttons are read.
+            bool form_enabled = this.Enabled;
+            this.Enabled = true;
             if (UtilParam.can_qty == 1)
             {
                 if (btn_set_can0_stop.Enabled)
@@ -544,6 +549,7 @@ namespace Usb_can
                     btn_set_canall_stop.Enabled = false;
                 }
             }
+            this.Enabled = form_enabled;
         }
         public void changeStatus_all()
         {
@@ -572,6 +578,8 @@ namespace Usb_can
             lb_status.Text = "通道已全部启动.";
             // All four stop buttons were just enabled, so this always leaves all-start disabled
             // and all-stop enabled.
+            bool form_enabled = this.Enabled;
+            this.Enabled = true;
             if (btn_set_can0_stop.Enabled && btn_set_can1_stop.Enabled && btn_set_can2_stop.Enabled && btn_set_can3_stop.Enabled)
             {
                 btn_set_canall_start.Enabled = false;
@@ -582,6 +590,7 @@ namespace Usb_can
                 btn_set_canall_start.Enabled = true;
                 btn_set_canall_stop.Enabled = false;
             }
+            this.Enabled = form_enabled;
         }
 
         private void cmb_index_SelectedIndexChanged(object sender, EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Net.Sockets;
 
 namespace Usb_can
@@ -24,16 +25,28 @@ namespace Usb_can
         /// </summary>
         public TcpClient Connect()
         {
+            // 非阻塞连接,在超时内等待完成
             TcpClient connection = new TcpClient();
-            IAsyncResult result = connection.BeginConnect(hostname, port, null, null);
-            if (!result.AsyncWaitHandle.WaitOne(timeout_milliseconds))
-            {
-                connection.Close();
-                throw new TimeoutException("连接超时");
-            }
             try
             {
-                connection.EndConnect(result);
+                connection.Client.Blocking = false;
+                try
+                {
+                    connection.Client.Connect(IPAddress.Parse(hostname), port);
+                }
+                catch (SocketException ex) when (ex.SocketErrorCode == SocketError.WouldBlock || ex.SocketErrorCode == SocketError.InProgress)
+                {
+                    if (!connection.Client.Poll(timeout_milliseconds * 1000, SelectMode.SelectWrite))
+                    {
+                        throw new TimeoutException("连接超时");
+                    }
+                    int error = (int)connection.Client.GetSocketOption(SocketOptionLevel.Socket, SocketOptionName.Error);
+                    if (error != 0)
+                    {
+                        throw new SocketException(error);
+                    }
+                }
+                connection.Client.Blocking = true;
             }
             catch (Exception)
             {

@@ -44,7 +44,7 @@ namespace Usb_can.Tests
         public void a_device_that_does_not_answer_offers_close_without_info()
         {
             // a port that nobody answers on, listed as an adapter
-            Process pty = Process.Start("python3", "-c \"import os,time; m,s=os.openpty(); os.symlink(os.ttyname(s),'COM9'); time.sleep(60)\"");
+            Process pty = Process.Start("python3", "-c \"import os,time; m,s=os.openpty(); os.symlink(os.ttyname(s),'COM9'); time.sleep(600)\"");
             File.AppendAllText("usb_devices.txt", "Ports\tUSB\\VID_3562&PID_0103\\COM9\tUSB 串行设备 (COM9)\n");
             try
             {
@@ -59,7 +59,7 @@ namespace Usb_can.Tests
             }
             finally
             {
-                pty.Kill();
+                if (!pty.HasExited) pty.Kill();
                 File.Delete("COM9");
                 File.WriteAllText("usb_devices.txt", File.ReadAllText("usb_devices.txt").Replace("Ports\tUSB\\VID_3562&PID_0103\\COM9\tUSB 串行设备 (COM9)\n", ""));
             }

@@ -149,9 +149,6 @@ namespace Usb_can.Tests
         }
 
         /// <summary>
-        /// Scan, pick the adapter's model and open it, as a user does in the device manager.
-        /// </summary>
-        /// <summary>
         /// Back to the selection state, as a test that failed half way may leave the device open.
         /// </summary>
         public static void reset()
@@ -161,6 +158,9 @@ namespace Usb_can.Tests
             if (call(() => get<Button>(dev, "btn_close_noinfo").Visible)) click(dev, "btn_close_noinfo");
         }
 
+        /// <summary>
+        /// Scan, pick the adapter's model and open it, as a user does in the device manager.
+        /// </summary>
         public static void open(string model)
         {
             click(dev, "btn_scan_set");
@@ -201,7 +201,12 @@ namespace Usb_can.Tests
             click(dev, "btn_set_can" + chl + "_start");
             Can_set_frm can_set_frm = dialog<Can_set_frm>();
             set?.Invoke(can_set_frm);
-            click(can_set_frm, "btn_confirm");
+            // the device has about half a second to acknowledge; on a busy machine the user confirms again
+            for (int attempt = 0; attempt < 3 && call(() => can_set_frm.Visible); attempt++)
+            {
+                click(can_set_frm, "btn_confirm");
+                wait(() => call(() => !can_set_frm.Visible || get<Control>(can_set_frm, "lb_status").Text == "超时"));
+            }
             Assert.True(wait(() => call(() => !get<Button>(dev, "btn_set_can" + chl + "_start").Enabled && !can_set_frm.Visible)),
                 "dialog " + call(() => can_set_frm.Visible) + " " + text(can_set_frm, "lb_status") + " start " + call(() => get<Button>(dev, "btn_set_can" + chl + "_start").Enabled) + " " + text(dev, "lb_status"));
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using Usb_can.Net;
 using Usb_can.tool;
 using Xunit;
@@ -89,7 +90,8 @@ namespace Usb_can.Tests
             using (Stand_in adapter = Stand_in.adapter("0100", "COM12"))
             {
                 Ui.open("USB-CANFD 双通道");
-                Ui.start_channel(0);
+                // the user takes a moment in the settings dialog while the link thread runs
+                Ui.start_channel(0, can_set_frm => Thread.Sleep(1500));
                 net.wait_line(l => l == "echo ok");
                 adapter.signal("USR1");
                 adapter.wait_line(l => l == "unplugged");
