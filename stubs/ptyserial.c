@@ -2,14 +2,18 @@
  * pseudo-terminal as if it were the adapter's USB CDC port: the modem-line and serial-struct
  * ioctls that a pty does not know (ENOTTY) are answered with success. Once the adapter is
  * unplugged a write to its pty fails with EIO, which Mono's write loop never leaves (it keeps the
- * result unsigned), so such a write is taken as sent, as by a port whose device is gone. */
+ * result unsigned), so such a write is taken as sent, as by a port whose device is gone. Mono's
+ * serial poll starts its whole timeout again after each signal, and the runtime's collector can
+ * signal more often than the 5 ms read timeout, so on a tty the timeout is kept across signals. */
 #define _GNU_SOURCE
 #include <dlfcn.h>
 #include <errno.h>
+#include <poll.h>
 #include <stdarg.h>
 #include <string.h>
 #include <sys/ioctl.h>
 #include <linux/serial.h>
+#include <time.h>
 #include <unistd.h>
 
 int ioctl(int fd, unsigned long request, ...)
@@ -44,4 +48,27 @@ ssize_t write(int fd, const void *buf, size_t count)
     if (r == -1 && errno == EIO && isatty(fd))
         return count;
     return r;
+}
+
+int poll(struct pollfd *fds, nfds_t nfds, int timeout)
+{
+    static int (*real_poll)(struct pollfd *, nfds_t, int);
+    if (!real_poll)
+        real_poll = (int (*)(struct pollfd *, nfds_t, int))dlsym(RTLD_NEXT, "poll");
+    if (nfds != 1 || timeout <= 0 || !isatty(fds[0].fd))
+        return real_poll(fds, nfds, timeout);
+    struct timespec start, now;
+    clock_gettime(CLOCK_MONOTONIC, &start);
+    int left = timeout;
+    for (;;) {
+        int r = real_poll(fds, nfds, left);
+        if (r != -1 || errno != EINTR)
+            return r;
+        clock_gettime(CLOCK_MONOTONIC, &now);
+        left = timeout - (int)((now.tv_sec - start.tv_sec) * 1000 + (now.tv_nsec - start.tv_nsec) / 1000000);
+        if (left <= 0) {
+            fds[0].revents = 0;
+            return 0;
+        }
+    }
 }
