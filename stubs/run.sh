@@ -11,5 +11,5 @@ python3 ../stubs/adapter.py "${1:-0100}" --com COM5 2> adapter.log &
 trap 'kill $(jobs -p) 2>/dev/null' EXIT
 sleep 1
 x=(); [ -n "${DISPLAY:-}" ] || x=(xvfb-run -a -s "-screen 0 1280x800x24")
-LD_PRELOAD=$PWD/../stubs/libptyserial.so "${x[@]}" mono ../src/bin/Debug/net48/Usb_can.exe > program.log 2>&1 &
+FONTCONFIG_FILE=$PWD/../stubs/fonts.conf LD_PRELOAD=$PWD/../stubs/libptyserial.so "${x[@]}" mono ../src/bin/Debug/net48/Usb_can.exe > program.log 2>&1 &
 python3 ../stubs/zcanpro.py

@@ -65,7 +65,7 @@ def main():
     server.listen(1)
     print('listening on 127.0.0.1:%d' % args.port, flush=True)
     inputs = [server, sys.stdin]
-    client, buf, echo_req = None, b'', b''
+    client, buf, echo_req, pending = None, b'', b'', b''
     while True:
         ready, _, _ = select.select(inputs, [], [])
         for r in ready:
@@ -79,14 +79,19 @@ def main():
                 # one request at a time: the tool answers only a request that arrives alone
                 client.sendall(packet(0x50, bytes(2), 2))
             elif r is sys.stdin:
-                line = sys.stdin.readline()
-                if not line:
+                # read what has arrived, unbuffered, and send each complete line
+                typed = os.read(sys.stdin.fileno(), 65536)
+                if not typed:
                     inputs.remove(sys.stdin)
-                elif line.strip() and client:
-                    try:
-                        client.sendall(frame(line))
-                    except (ValueError, IndexError):
-                        print('usage: CHANNEL ID [DATA...] [fd] [brs] [ext] [rtr] [echo]', flush=True)
+                lines, pending = (pending + typed).split(b'\n'), b''
+                if typed:
+                    pending = lines.pop()
+                for line in lines:
+                    if line.strip() and client:
+                        try:
+                            client.sendall(frame(line.decode()))
+                        except (ValueError, IndexError):
+                            print('usage: CHANNEL ID [DATA...] [fd] [brs] [ext] [rtr] [echo]', flush=True)
             else:
                 data = client.recv(65536)
                 if not data:
