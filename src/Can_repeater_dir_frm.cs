@@ -32,6 +32,10 @@ namespace Usb_can
             this.cmb_can_repeater_dir.SelectedIndex = UtilParam.can_repeater_dir;
             IList<string> cmds = new List<string>();
             cmds.Add("在线模式");
+            if (UtilParam.can_qty != 2)
+            {
+                cmds.Add("脱机模式");
+            }
             cmd_mode.DataSource = cmds;
             cmd_mode.SelectedIndex = 0;
             if (UtilParam.repeater_mode == Repeater_Mode.online)
@@ -159,12 +163,14 @@ namespace Usb_can
             }
             // Only the low two bits are replaced and bit 2 is kept. Example: stored 0x06 with
             // index 1 gives (0x06 & 0x04) | 1 = 0x05.
+            byte can_repeater_dir_old = dEV_S.dEV_CFG_UNION.para.can_repeater_dir;
             dEV_S.dEV_CFG_UNION.para.can_repeater_dir = (byte)((dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x04) | ((byte)this.cmb_can_repeater_dir.SelectedIndex));
             entity.Info dev_info = form1_cur.writeDevByUart(UtilParam.cur_uart);
             // 串口写入数据
             if (!dev_info.iscomplete)
             {
-                // On a failed write, UtilParam and the status texts stay unchanged.
+                // On a failed write, the configuration, UtilParam and the status texts stay unchanged.
+                dEV_S.dEV_CFG_UNION.para.can_repeater_dir = can_repeater_dir_old;
                 MessageBox.Show(dev_info.txt_tm);
             }
             else

@@ -115,7 +115,7 @@ namespace Usb_can
                     to_b2 = Util.set_bit(to_b2, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
                     data_temp[0] = to_b2;
                     int bed2 = System.BitConverter.ToUInt16(data_temp, 0);
-                    if (bed2 > data_int.Length)
+                    if (bed2 >= data_int.Length)
                     {
                         bed2 = 0;
                     }
@@ -190,7 +190,7 @@ namespace Usb_can
                     to_b2 = Util.set_bit(to_b2, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
                     data_temp[0] = to_b2;
                     int bed2 = System.BitConverter.ToUInt16(data_temp, 0);
-                    if (bed2 > data_int.Length)
+                    if (bed2 >= data_int.Length)
                     {
                         bed2 = 0;
                     }
@@ -257,7 +257,7 @@ namespace Usb_can
                     to_b2 = Util.set_bit(to_b2, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
                     data_temp[0] = to_b2;
                     int bed2 = System.BitConverter.ToUInt16(data_temp, 0);
-                    if (bed2 > data_int.Length)
+                    if (bed2 >= data_int.Length)
                     {
                         bed2 = 0;
                     }
@@ -929,11 +929,12 @@ namespace Usb_can
                         // "1000kbps75%", "5000kbps75%", "60", then the arbitration group and the
                         // data group as parts 3 and 4. The rates were joined with the current
                         // culture's number format, so a ',' decimal separator would change the
-                        // part count and skip the custom timing.
+                        // part count and skip the custom timing. Each group needs its eight hex
+                        // characters, or the custom timing is skipped too.
                         String baud_c = this.txt_baud_c_val.Text.ToString().Replace("(", "");
                         baud_c = baud_c.Replace(")", "");
                         string[] result = baud_c.Split(',');
-                        if (result.Length == 5)
+                        if (result.Length == 5 && result[3].Length >= 8 && result[4].Length >= 8)
                         {
                             // SplitByLen cuts part 3 into two-character hex pairs in encoder
                             // order: BRP low byte, packed BRP-high/SJW byte, TSEG1, TSEG2. Only
@@ -1141,7 +1142,7 @@ namespace Usb_can
                         string[] result = baud_c.Split(',');
                         // This is parsed as in the CAN0 branch: exactly five parts, with the hex
                         // groups in parts 3 and 4.
-                        if (result.Length == 5)
+                        if (result.Length == 5 && result[3].Length >= 8 && result[4].Length >= 8)
                         {
                             string[] rs_arbit_baud = Util.SplitByLen(result[3], 2);
                             byte[] b3 = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
@@ -1328,7 +1329,7 @@ namespace Usb_can
                         string[] result = baud_c.Split(',');
                         // This is parsed as in the CAN0 branch; the rates below round like the
                         // CAN1 branch.
-                        if (result.Length == 5)
+                        if (result.Length == 5 && result[3].Length >= 8 && result[4].Length >= 8)
                         {
                             string[] rs_arbit_baud = Util.SplitByLen(result[3], 2);
                             byte[] b3 = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
@@ -1513,7 +1514,7 @@ namespace Usb_can
                         string[] result = baud_c.Split(',');
                         // This is parsed as in the CAN0 branch; the rates below round like the
                         // CAN1 branch.
-                        if (result.Length == 5)
+                        if (result.Length == 5 && result[3].Length >= 8 && result[4].Length >= 8)
                         {
                             string[] rs_arbit_baud = Util.SplitByLen(result[3], 2);
                             byte[] b3 = FormatConvert.StrToHexByte(rs_arbit_baud[2]);

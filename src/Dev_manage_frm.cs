@@ -651,7 +651,7 @@ namespace Usb_can
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show("未连接设备或设备未识别!");
             }
         }
         /// <summary>

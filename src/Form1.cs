@@ -307,9 +307,10 @@ namespace Usb_can
             string str = "";
        
             Dictionary<string, string> para_dictionary = new Dictionary<string, string>();
+            StreamReader sr = null;
             try
             {
-                StreamReader sr = new StreamReader(param_url, Encoding.UTF8);
+                sr = new StreamReader(param_url, Encoding.UTF8);
                 String textl;
                 // Each line is split at its first ':' only, so values may contain colons:
                 // "real_time_addr:D:\logs" gives key "real_time_addr" and value "D:\logs". A line
@@ -591,6 +592,11 @@ namespace Usb_can
             }
             catch (Exception ex)
             {
+                // A bad line leaves the reader open; it is closed so the file can be saved at exit.
+                if (sr != null)
+                {
+                    sr.Close();
+                }
                 MessageBox.Show(ex.Message);
             }
             can0_status.Text = "";
@@ -702,20 +708,18 @@ namespace Usb_can
                     byte[] reb1 = dEV_S_local.dEV_CFG_UNION.para.Serialize();
                     // The file holds two hex characters per byte, with its lines joined: "0A1F"
                     // gives 0x0A 0x1F. Its length must match the current serialized size. On a
-                    // mismatch the return leaves Form1_Load itself, not just this block, so the
-                    // steps after the try do not run.
-                    if (reb1.Length != str.Length / 2)
+                    // mismatch the file is not read, and the defaults stay.
+                    if (reb1.Length == str.Length / 2)
                     {
-                        return;
+                        byte[] reb2 = new byte[reb1.Length];
+                        string[] str_b_a_tm = Util.SplitByLen(str, 2);
+                        for (int u = 0; u < reb1.Length; u++)
+                        {
+                            byte[] by1 = FormatConvert.StrToHexByte(str_b_a_tm[u]);
+                            reb2[u] = by1[0];
+                        }
+                        dEV_S_local.dEV_CFG_UNION.para = dEV_S_local.dEV_CFG_UNION.para.Desserialize(reb2);
                     }
-                    byte[] reb2 = new byte[reb1.Length];
-                    string[] str_b_a_tm = Util.SplitByLen(str, 2);
-                    for (int u = 0; u < reb1.Length; u++)
-                    {
-                        byte[] by1 = FormatConvert.StrToHexByte(str_b_a_tm[u]);
-                        reb2[u] = by1[0];
-                    }
-                    dEV_S_local.dEV_CFG_UNION.para = dEV_S_local.dEV_CFG_UNION.para.Desserialize(reb2);
                 }
             }
             catch (Exception )
@@ -989,6 +993,13 @@ namespace Usb_can
             // end byte is held until the next chunk arrives. Anything else is taken as a
             // configuration reply. The return value is always 0.
             int index = 0, left_size = 0, i = 0;
+            // A configuration reply still being joined takes the next chunks, whatever their
+            // first byte, until its tail arrives.
+            if (split_flag == 1 && usb_temp_recv_frame[0] == UtilParam.CFG_H1)
+            {
+                ONE_CH_CFG_Data_Process(data, len);
+                return 0;
+            }
             if (data[0] == UtilParam.CAN_QUEUE_FRAM_H1)
             {
                 if (data[len - 1] == UtilParam.CAN_QUEUE_FRAM_E1)  //完整的
@@ -1251,21 +1262,33 @@ namespace Usb_can
             }
             else if (split_flag == 1)
             {
+                // A reply finished across several chunks must total exactly CFG_DATA_FRAME_LEN
+                // bytes, a configuration page. More is thrown away, and so is a shorter total at
+                // the tail.
+                if (split_offset + len > UtilParam.CFG_DATA_FRAME_LEN)
+                {
+                    split_offset = 0;
+                    split_flag = 0;
+                    return;
+                }
                 for (i = 0; i < len; i++)
                 {
                     usb_temp_recv_frame[i + split_offset] = data[i];
                 }
                 split_offset += len;
-                if (data[len - 2] == UtilParam.CFG_E1 && data[len - 1] == UtilParam.CFG_E2)
+                if (usb_temp_recv_frame[split_offset - 2] == UtilParam.CFG_E1 && usb_temp_recv_frame[split_offset - 1] == UtilParam.CFG_E2)
                 {
-                    // A reply finished across several chunks must total exactly CFG_DATA_WRITE_LEN
-                    // bytes. Any other total is thrown away.
-                    if (split_offset != UtilParam.CFG_DATA_WRITE_LEN)
+                    if (split_offset != UtilParam.CFG_DATA_FRAME_LEN)
                     {
                         split_offset = 0;
                         split_flag = 0;
                         return;
                     }
+                }
+                else
+                {
+                    // The tail has not arrived yet: keep waiting for the next chunk.
+                    return;
                 }
             }
             // The length is stored before cfg_recv_data_flag is raised at the end, so a reader
@@ -1910,6 +1933,11 @@ namespace Usb_can
             // 16 + 8 = 24 bytes for CAN and 16 + 64 = 80 for CANFD. The method always returns 0.
             byte[] msg_s = new byte[1500];
             RingBuffer_C rbc = usb_recv_q;
+            // With no ZCANPro connected the records stay queued until it is.
+            if (UtilParam.tcpClient == null)
+            {
+                return 0;
+            }
             int offset = 0;                                 //读索引移动偏移量
             int index;                                   //消息引用数组下标标索引
             byte h1, byte2, byte3;
@@ -1981,8 +2009,10 @@ namespace Usb_can
                     byte canfd_n0 = (byte)((byte3 >> 7) & 0x01);
                     if (UtilParam.is_canfd == UtilParam.NET_FRAME_TYPE_CAN && canfd_n0 == UtilParam.NET_FRAME_TYPE_CANFD)
                     {
-                        //CAN通道不处理CANFD
-                        return 0;
+                        //CAN通道不处理CANFD: 跳过这一帧
+                        rbc._nHead = (index + can_dlc + 1) % rbc._nSize;
+                        offset -= UtilParam.TIME_STAMP_LEN + 4;
+                        continue;
                     }
 
                     msg_s[head_len + (offset++)] = (byte)(byte2 & 0x01);
@@ -2369,7 +2399,7 @@ namespace Usb_can
                     if (UtilParam.id_is_auto_increment)
                     {
                         // OR keeps the CANFD flag in bit 7 of frame[3].
-                        frame[3] = (byte)((UtilParam.can_id_increment >> 24) | (frame[3]));
+                        frame[3] = (byte)((UtilParam.can_id_increment >> 24) | (frame[3] & 0x80));
                         frame[4] = (byte)(UtilParam.can_id_increment >> 16);
                         frame[5] = (byte)(UtilParam.can_id_increment >> 8);
                         frame[6] = (byte)(UtilParam.can_id_increment);
@@ -2635,8 +2665,8 @@ namespace Usb_can
             byte[] buffer = new byte[4];
             byte[] buffer_t = new byte[4];
 
-            // reb2 holds two 512-byte pages.
-            byte[] reb2 = new byte[1024];
+            // reb2 holds up to four 512-byte pages.
+            byte[] reb2 = new byte[2048];
             // The page count depends on the channel count, not the serialized size: 1 or 2
             // channels read 1 page, 4 read 2 pages and 8 read 4 pages.
             if(UtilParam.can_qty == 1|| UtilParam.can_qty == 2)
@@ -3202,6 +3232,14 @@ namespace Usb_can
             if (cb_rtime_save_file.Checked)
             {
                 string title = "序号,时间标识,源通道,帧ID,帧类型,帧格式,CAN类型,方向,长度,数据";
+                if (sr != null)
+                {
+                    sr.Close();
+                }
+                if (fs != null)
+                {
+                    fs.Close();
+                }
                 real_file_url = UtilParam.real_time_addr + "\\export_file" + Util.getTimeFile() + "_" + (cnt_file_save_create++) + ".csv";
                 fs = new FileStream(real_file_url, FileMode.Create, FileAccess.Write);
                 sr = new StreamWriter(fs, Encoding.GetEncoding("GB2312"));
@@ -4007,7 +4045,7 @@ namespace Usb_can
 
         private void lb_can_repeater_dir_Click(object sender, EventArgs e)
         {
-            if (!lb_can_repeater_dir.Equals(""))
+            if (!lb_can_repeater_dir.Text.Equals(""))
             {
                 // Both senders are stopped before the repeater dialog opens. The mode label uses
                 // this same handler.

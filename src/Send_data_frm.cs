@@ -320,6 +320,10 @@ namespace Usb_can
 
                     UtilParam.SEND_CNT_TOTAL = send_cnt_total;
 
+                    if (txt_int_tm.Text.Equals(""))
+                    {
+                        txt_int_tm.Text = (0.ToString());
+                    }
                     int_tm_i = Convert.ToInt32(txt_int_tm.Text);
                     if (cb_id_increment.Checked.Equals(true))
                     {
@@ -717,8 +721,8 @@ namespace Usb_can
                     return;
 
 
-                CANQUE_Poll(0,send_num_max_per_time, ref send_buff);
-                send_total_len = 0;
+                // The local frames go behind the network frames already in send_buff.
+                send_total_len = CANQUE_Poll(0,send_num_max_per_time, ref send_buff);
                 // The same prepared frame is copied once per slot, and the count is checked again
                 // on each pass. This way a finite total is never exceeded partway through a batch.
                 for (i = 0; i < send_num_max_per_time; i++)

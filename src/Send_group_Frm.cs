@@ -143,9 +143,8 @@ namespace Usb_can
 
 
 
-            // txt_chl was just set to index 0, so any saved channel above 0 is reset to 0 before
-            // it is applied.
-            if (Send_Data_E_group_all.chl > txt_chl.SelectedIndex)
+            // A saved channel that the device does not have is reset to 0 before it is applied.
+            if (Send_Data_E_group_all.chl > txt_chl.Items.Count - 1)
             {
                 Send_Data_E_group_all.chl = 0;
             }
@@ -601,7 +600,7 @@ namespace Usb_can
                 {
                     Group_Send.group_Send_Datas[i] = Group_Send.group_Send_Datas[i + 1];
                 }
-                Group_Send.group_Send_Datas[Group_Send.group_Send_Datas.Length - 1] = new Group_Send_Data();
+                Group_Send.group_Send_Datas[Group_Send.group_Send_Datas.Length - 1] = null;
             }
         }
 
@@ -1119,6 +1118,10 @@ namespace Usb_can
                     UtilParam.SEND_CNT_TOTAL = temp;
 
                     //发送周期
+                    if (txt_int_tm.Text.Equals(""))
+                    {
+                        txt_int_tm.Text = (0.ToString());
+                    }
                     Group_Send.cycle = Convert.ToInt32(txt_int_tm.Text);
 
                     //预处理

@@ -123,6 +123,7 @@ namespace Usb_can
                         {
                             FCardType = "虚拟网卡";
                         }
+                        rk.Close();
                     }
 
                     // This adds one NetInfo per IPv4 address, so an adapter with two IPv4

@@ -1,5 +1,6 @@
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -172,6 +173,25 @@ namespace Usb_can.Tests
                 Assert.Equal(record[i], form1.usb_recv_q._buffer[(form1.usb_recv_q._nHead + i) % form1.usb_recv_q._nSize]);
             }
             form1.usb_recv_q.Clear();
+        }
+
+        [Fact]
+        public void a_configuration_reply_split_across_reads_is_read_whole()
+        {
+            Ui.start();
+            byte[] reply = new byte[533];
+            reply[0] = 0x49;
+            reply[1] = 0x3B;
+            reply[200] = 0x5A;
+            reply[531] = 0x45;
+            reply[532] = 0x2E;
+            UtilParam.cfg_recv_data_flag = 0;
+            // the middle part starts with the CAN batch head byte
+            receive(reply.Take(200).ToArray(), reply.Skip(200).Take(300).ToArray(), reply.Skip(500).ToArray());
+            Assert.Equal(1, UtilParam.cfg_recv_data_flag);
+            Assert.Equal(533, UtilParam.cfg_recv_data_len);
+            Assert.Equal(0x5A, UtilParam.cfg_recv_data[200]);
+            UtilParam.cfg_recv_data_flag = 0;
         }
     }
 }

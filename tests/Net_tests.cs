@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -140,6 +141,69 @@ namespace Usb_can.Tests
             // 5A | ID(4) info(2) channel length | 2 data | A5
             Assert.Equal(1 + 8 + 2 + 1, ring.Count);
             ring.Clear();
+
+            // a segment that ends inside the next packet's header, before its length
+            byte[] both = pkt.Concat(pkt).ToArray();
+            netProject.NET_Recv_Process(both.Take(pkt.Length + 3).ToArray(), (uint)pkt.Length + 3);
+            netProject.NET_Recv_Process(both.Skip(pkt.Length + 3).ToArray(), (uint)pkt.Length - 3);
+            Assert.Equal(2 * (1 + 8 + 2 + 1), ring.Count);
+            ring.Clear();
+        }
+
+        [Fact]
+        public void ring_buffers_report_only_the_space_that_fits()
+        {
+            // one slot stays free to tell full from empty
+            Assert.Equal(7, new RingBuffer_NET(8).get_queue_left_size());
+            Assert.Equal(7, new RingBuffer_NET0(8).get_queue_left_size());
+            Assert.Equal(7, new RingBuffer_NET1(8).get_queue_left_size());
+            Assert.Equal(7, new RingBuffer_NET2(8).get_queue_left_size());
+            Assert.Equal(7, new RingBuffer_NET3(8).get_queue_left_size());
+            Assert.Equal(7, new RingBuffer(8).get_queue_left_size());
+            Assert.Equal(7, new RingBuffer_C(8).get_queue_left_size());
+            Assert.Equal(7, new RingBuffer_C_list(8).get_queue_left_size());
+            Assert.Equal(7, new RingBuffer_SendData(8).get_queue_left_size());
+        }
+
+        static byte[] record(byte b3, byte id, byte data) => new byte[] { 0x5A, 0x01, 0x00, b3, 0x00, 0x00, id, data, 0xA5 };
+
+        [Fact]
+        public void device_records_wait_for_zcanpro_and_a_canfd_one_on_a_can_device_is_skipped()
+        {
+            Form1 form1 = Ui.start();
+            byte is_canfd = UtilParam.is_canfd;
+            form1.usb_recv_q.Clear();
+            foreach (byte b in record(0x80, 0x11, 0xAA).Concat(record(0x00, 0x22, 0xBB))) form1.usb_recv_q.Enqueue(b);
+            // no ZCANPro yet: nothing is taken from the queue
+            Assert.Null(UtilParam.tcpClient);
+            form1.CANQUE_Poll();
+            Assert.Equal(18, form1.usb_recv_q.Count);
+
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                UtilParam.tcpClient = new TcpClient("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+                Socket zcanpro = listener.AcceptSocket();
+                UtilParam.is_canfd = 0;
+                form1.CANQUE_Poll();
+                Assert.Equal(0, form1.usb_recv_q.Count);
+                byte[] pkt = new byte[100];
+                zcanpro.ReceiveTimeout = 5000;
+                // only the CAN record: 6 header bytes, one 24-byte record, BCC
+                Assert.Equal(6 + 24 + 1, zcanpro.Receive(pkt));
+                Assert.Equal(0x22, pkt[6 + 11]);
+                Assert.Equal(0xBB, pkt[6 + 16]);
+                zcanpro.Close();
+            }
+            finally
+            {
+                UtilParam.tcpClient?.Close();
+                UtilParam.tcpClient = null;
+                UtilParam.is_canfd = is_canfd;
+                listener.Stop();
+                form1.usb_recv_q.Clear();
+            }
         }
     }
 }

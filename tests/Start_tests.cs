@@ -20,6 +20,31 @@ namespace Usb_can.Tests
         }
 
         [Fact]
+        public void a_channel_file_of_another_size_is_passed_over_and_the_start_goes_on()
+        {
+            Ui.start();
+            DEV_CFG_UNION dev = Form1.dEV_S.dEV_CFG_UNION, dev_local = Form1.dEV_S_local.dEV_CFG_UNION;
+            File.WriteAllText("C:\\dalvavik\\can_set_usbby4.dc", "0A1F");
+            try
+            {
+                Form1 other = Ui.call(() =>
+                {
+                    Form1 f = new Form1();
+                    Ui.run(f, "Form1_Load", f, EventArgs.Empty);
+                    return f;
+                });
+                Assert.NotNull(other.send_Data_Frm);
+                Ui.call(() => { other.dev_Manage_Frm.Dispose(); other.Dispose(); });
+            }
+            finally
+            {
+                File.Delete("C:\\dalvavik\\can_set_usbby4.dc");
+                Form1.dEV_S.dEV_CFG_UNION = dev;
+                Form1.dEV_S_local.dEV_CFG_UNION = dev_local;
+            }
+        }
+
+        [Fact]
         public void format_convert_keeps_the_byte_orders_its_callers_rely_on()
         {
             Assert.Equal(new byte[] { 0x34, 0x12, 0, 0 }, FormatConvert.intToBytes(0x1234));

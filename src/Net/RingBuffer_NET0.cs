@@ -65,9 +65,8 @@ namespace Usb_can.Net
 
         public int get_queue_left_size()
         {
-            // Equals _nSize minus Count, so an empty queue reports _nSize although only _nSize - 1
-            // bytes fit.
-            return _nSize - (_nTail - _nHead + _nSize) % _nSize;
+            // One slot always stays free, so an empty queue has room for _nSize - 1 bytes.
+            return _nSize - 1 - (_nTail - _nHead + _nSize) % _nSize;
         }
 
         /// <summary>

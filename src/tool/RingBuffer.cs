@@ -66,9 +66,8 @@ namespace Usb_can.tool
 
         public int get_queue_left_size()
         {
-            // Equals _nSize minus Count, so an empty queue reports _nSize although only _nSize - 1
-            // bytes fit before old data is dropped.
-            return _nSize - (_nTail - _nHead + _nSize) % _nSize;
+            // One slot always stays free, so an empty queue has room for _nSize - 1 bytes.
+            return _nSize - 1 - (_nTail - _nHead + _nSize) % _nSize;
         }
         /// <summary>
         ///     追加数据到队列尾部,如果队列已满,头指针自动往后偏移一位
@@ -113,7 +112,7 @@ namespace Usb_can.tool
         /// </summary>
         public void Clear()
         {
-            lock (this)
+            lock (_buffer)
             {
                 _nTail = 0;
                 _nHead = 0;

@@ -48,7 +48,7 @@ namespace Usb_can.tool
 
         public int get_queue_left_size()
         {
-            return _nSize - ((_nTail - _nHead + _nSize) % _nSize);
+            return _nSize - 1 - ((_nTail - _nHead + _nSize) % _nSize);
         }
 
         // 加入一个元素，如果队已满，原来的头被覆盖丢失
@@ -81,7 +81,7 @@ namespace Usb_can.tool
         // 清空队列
         public void Clear()
         {
-            lock (this)
+            lock (_buffer)
             {
                 _nTail = _nHead = 0;
             }

@@ -45,7 +45,7 @@ namespace Usb_can.tool
 
         public int get_queue_left_size()
         {
-            return _nSize - ((_nTail - _nHead + _nSize) % _nSize);
+            return _nSize - 1 - ((_nTail - _nHead + _nSize) % _nSize);
         }
 
         public int get_queue_used_size()

@@ -29,7 +29,7 @@ namespace Usb_can.tool
             {
                 IntPtr info = HardWareLib.SetupDiGetClassDevs(ref guid, enumerator, IntPtr.Zero, 6);
                 // A handle of -1 is treated as failure and ends in the catch.
-                if (info.ToInt32() == -1)
+                if (info.ToInt64() == -1)
                 {
                     throw new Exception("没有该类设备");
                 }
