@@ -2399,7 +2399,7 @@ namespace Usb_can
                     if (UtilParam.id_is_auto_increment)
                     {
                         // OR keeps the CANFD flag in bit 7 of frame[3].
-                        frame[3] = (byte)((UtilParam.can_id_increment >> 24) | (frame[3] & 0x80));
+                        frame[3] = (byte)((UtilParam.can_id_increment >> 24) | (frame[3] & 0x80u));
                         frame[4] = (byte)(UtilParam.can_id_increment >> 16);
                         frame[5] = (byte)(UtilParam.can_id_increment >> 8);
                         frame[6] = (byte)(UtilParam.can_id_increment);
