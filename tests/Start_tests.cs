@@ -34,7 +34,7 @@ namespace Usb_can.Tests
                     return f;
                 });
                 Assert.NotNull(other.send_Data_Frm);
-                Ui.call(() => { other.dev_Manage_Frm.Dispose(); other.Dispose(); });
+                Ui.call(() => { other.send_Data_Frm.Dispose(); other.dev_Manage_Frm.Dispose(); other.Dispose(); });
             }
             finally
             {
