@@ -169,7 +169,8 @@ namespace Usb_can
             // 串口写入数据
             if (!dev_info.iscomplete)
             {
-                // On a failed write, the configuration, UtilParam and the status texts stay unchanged.
+                // On a failed write, the configuration, UtilParam and the status texts stay
+                // unchanged.
                 dEV_S.dEV_CFG_UNION.para.can_repeater_dir = can_repeater_dir_old;
                 MessageBox.Show(dev_info.txt_tm);
             }

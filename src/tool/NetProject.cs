@@ -42,7 +42,8 @@ namespace Usb_can.tool
                 for (i = 0; i < len;)
                 {
                     left_len = len - i;
-                    // A header cut short counts as length 0, so the frame is held for the next segment.
+                    // A header cut short counts as length 0, so the frame is held for the next
+                    // segment.
                     dlen = left_len < UtilParam.NET_FRAME_H1_TYPE_PARA_RESVD_DLEN_LEN ? 0 : ((uint)(frame_buff[i + 4]) << 8) + frame_buff[i + 5];
                     if (frame_buff[i] == UtilParam.NET_FRAME_H1)
                     {
