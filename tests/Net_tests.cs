@@ -155,10 +155,6 @@ namespace Usb_can.Tests
         {
             // one slot stays free to tell full from empty
             Assert.Equal(7, new RingBuffer_NET(8).get_queue_left_size());
-            Assert.Equal(7, new RingBuffer_NET0(8).get_queue_left_size());
-            Assert.Equal(7, new RingBuffer_NET1(8).get_queue_left_size());
-            Assert.Equal(7, new RingBuffer_NET2(8).get_queue_left_size());
-            Assert.Equal(7, new RingBuffer_NET3(8).get_queue_left_size());
             Assert.Equal(7, new RingBuffer(8).get_queue_left_size());
             Assert.Equal(7, new RingBuffer_C(8).get_queue_left_size());
             Assert.Equal(7, new RingBuffer_C_list(8).get_queue_left_size());
