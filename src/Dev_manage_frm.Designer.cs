@@ -44,7 +44,7 @@ namespace Usb_can
             this.btn_set_canall_stop = new System.Windows.Forms.Button();
             this.btn_set_canall_start = new System.Windows.Forms.Button();
             this.lb_model = new System.Windows.Forms.Label();
-            this.button1 = new System.Windows.Forms.Button();
+            this.btn_debug = new System.Windows.Forms.Button();
             this.btn_close_noinfo = new System.Windows.Forms.Button();
             this.lb_status = new System.Windows.Forms.Label();
             this.panel1 = new System.Windows.Forms.Panel();
@@ -358,16 +358,16 @@ namespace Usb_can
             this.lb_model.Text = "设备型号";
             this.lb_model.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             // 
-            // button1
+            // btn_debug
             // 
-            this.button1.Location = new System.Drawing.Point(10, 4);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(43, 23);
-            this.button1.TabIndex = 31;
-            this.button1.Text = "test";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Visible = false;
-            this.button1.Click += new System.EventHandler(this.button1_Click_2);
+            this.btn_debug.Location = new System.Drawing.Point(10, 4);
+            this.btn_debug.Name = "btn_debug";
+            this.btn_debug.Size = new System.Drawing.Size(43, 23);
+            this.btn_debug.TabIndex = 31;
+            this.btn_debug.Text = "test";
+            this.btn_debug.UseVisualStyleBackColor = true;
+            this.btn_debug.Visible = false;
+            this.btn_debug.Click += new System.EventHandler(this.btn_debug_Click);
             // 
             // btn_close_noinfo
             // 
@@ -402,7 +402,7 @@ namespace Usb_can
             // 
             this.p_status.BackColor = System.Drawing.SystemColors.ButtonHighlight;
             this.p_status.Controls.Add(this.lb_about);
-            this.p_status.Controls.Add(this.button1);
+            this.p_status.Controls.Add(this.btn_debug);
             this.p_status.Controls.Add(this.btn_tcp_con_status);
             this.p_status.Controls.Add(this.btn_usbcanfd_status);
             this.p_status.Controls.Add(this.lb_status);
@@ -534,7 +534,7 @@ namespace Usb_can
         private System.Windows.Forms.Button btn_usbcanfd_status;
         private System.Windows.Forms.Button btn_tcp_con_status;
         private System.Windows.Forms.Panel p_status;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button btn_debug;
         private System.Windows.Forms.Label lb_about;
     }
 }

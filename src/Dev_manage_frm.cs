@@ -253,7 +253,7 @@ namespace Usb_can
                                         // The short delay comes before clearing usb_recv_q, so
                                         // data queued from the old session is dropped before
                                         // traffic resumes.
-                                        Util.delayUs(200);
+                                        Util.delayMs(200);
                                         form1_all.usb_recv_q.Clear();
                                         this.Invoke(new EventHandler(delegate
                                         {
@@ -312,7 +312,6 @@ namespace Usb_can
             UtilParam.can1_en_old = Form1.dEV_S.dEV_CFG_UNION.para.can1.enable_flag_no;
             UtilParam.can2_en_old = Form1.dEV_S.dEV_CFG_UNION.para.can2.enable_flag_no;
             UtilParam.can3_en_old = Form1.dEV_S.dEV_CFG_UNION.para.can3.enable_flag_no;
-            UtilParam.DEV_S_USED = new DEV();
             UtilParam.DEV_S_USED = DEV.Clone<DEV>(Form1.dEV_S.dEV_CFG_UNION.para);
             UtilParam.dev_start_tag = 1;
         }
@@ -644,10 +643,8 @@ namespace Usb_can
                 UtilParam.is_tcp_con_ing = 0;
                 this.p_con_dev.Visible = false;
                 btn_close_noinfo.Visible = false;
-                byte i = 0;
-                UtilParam.is_tcp_con_ing = 0;
                 UtilParam.dev_tcp_con = 0;
-                i = open_con_port(portName,0);
+                open_con_port(portName,0);
             }
             catch (Exception ex)
             {
@@ -671,7 +668,7 @@ namespace Usb_can
             this.form1_all.con_ser(portName);
             form1_all.clearBufSer();
             form1_all.open_rev();
-            Util.delayUs(1);
+            Util.delayMs(1);
             Info infoba = form1_all.getReadDevByUart(true);
             if (!infoba.iscomplete)//读取设备失败
             {
@@ -1192,7 +1189,6 @@ namespace Usb_can
         private void btn_get_sysinfo_Click(object sender, EventArgs e)
         {
             string cpu_id = "";
-            cpu_id = cpu_id ?? "";
             uint cpu_sum = 0;
             // The serial shown is the first cpu_id word in hex, padded to 8 digits, followed by
             // the hex of the sum of all words. For example, {0x1A, 0x02, 0x03} gives "0000001A"
@@ -1219,7 +1215,7 @@ namespace Usb_can
             MessageBox.Show(info, "信息");
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void btn_upg_Click(object sender, EventArgs e)
         {
             // update_flag is set in the shared parameters before they are written to the device on
             // port_name_all.
@@ -1370,20 +1366,15 @@ namespace Usb_can
             stopBaud(3);
         }
 
-        private void button1_Click_1(object sender, EventArgs e)
-        {
-
-        }
-
         public static void write_debug_status(string text, Color color) {
-            // Does nothing until the debug window has been opened through button1_Click_2.
+            // Does nothing until the debug window has been opened through btn_debug_Click.
             if (debug_Rec_Show != null)
             {
                 debug_Rec_Show.show_status(text, color);
             }
         }
 
-        private void button1_Click_2(object sender, EventArgs e)
+        private void btn_debug_Click(object sender, EventArgs e)
         {
             // Only one debug window is created. Later clicks minimize and restore it, which brings
             // it back into view.

@@ -718,7 +718,7 @@ namespace Usb_can
                             byte[] by1 = FormatConvert.StrToHexByte(str_b_a_tm[u]);
                             reb2[u] = by1[0];
                         }
-                        dEV_S_local.dEV_CFG_UNION.para = dEV_S_local.dEV_CFG_UNION.para.Desserialize(reb2);
+                        dEV_S_local.dEV_CFG_UNION.para = dEV_S_local.dEV_CFG_UNION.para.Deserialize(reb2);
                     }
                 }
             }
@@ -1402,7 +1402,7 @@ namespace Usb_can
         {
                 int[] bus_rate_arr = { UtilParam.can0_bus_rate, UtilParam.can1_bus_rate, UtilParam.can2_bus_rate, UtilParam.can3_bus_rate };
                 int[] load_percent = { UtilParam.can0_bus_load_rate, UtilParam.can1_bus_load_rate, UtilParam.can2_bus_load_rate, UtilParam.can3_bus_load_rate };
-                Int32 data_timestap_qty = 200;
+                Int32 data_timestamp_qty = 200;
                 Net_Bus_Rate net_Bus_Rate = new Net_Bus_Rate();
                 net_Bus_Rate.chl = (byte)chl;
                 // The load value goes out as 16 bits, high byte first.
@@ -1410,7 +1410,7 @@ namespace Usb_can
                 net_Bus_Rate.bus_rate[1] = (byte)(load_percent[chl]);
                 // Frames in one 200-unit window, the same 200 as the heartbeat period in
                 // net_info_handle_m: rate x 200 / 1000, so a rate of 1500 gives 300.
-                Int32 bus_num = (Int32)(bus_rate_arr[chl] *(data_timestap_qty*1.0/1000));
+                Int32 bus_num = (Int32)(bus_rate_arr[chl] *(data_timestamp_qty*1.0/1000));
                 net_Bus_Rate.report_qty[0] = (byte)(bus_num >> 28);
                 net_Bus_Rate.report_qty[1] = (byte)(bus_num >> 16);
                 net_Bus_Rate.report_qty[2] = (byte)(bus_num >> 8);
@@ -1500,14 +1500,14 @@ namespace Usb_can
 
             // Host time, high byte first, as in the CAN records.
             Int64 t_temp = Util.DateTimeToTimestampUs(System.DateTime.UtcNow);
-            data_Pak.timestap[0] = (byte)(t_temp >> 56);
-            data_Pak.timestap[1] = (byte)(t_temp >> 48);
-            data_Pak.timestap[2] = (byte)(t_temp >> 40);
-            data_Pak.timestap[3] = (byte)(t_temp >> 32);
-            data_Pak.timestap[4] = (byte)(t_temp >> 24);
-            data_Pak.timestap[5] = (byte)(t_temp >> 16);
-            data_Pak.timestap[6] = (byte)(t_temp >> 8);
-            data_Pak.timestap[7] = (byte)(t_temp);
+            data_Pak.timestamp[0] = (byte)(t_temp >> 56);
+            data_Pak.timestamp[1] = (byte)(t_temp >> 48);
+            data_Pak.timestamp[2] = (byte)(t_temp >> 40);
+            data_Pak.timestamp[3] = (byte)(t_temp >> 32);
+            data_Pak.timestamp[4] = (byte)(t_temp >> 24);
+            data_Pak.timestamp[5] = (byte)(t_temp >> 16);
+            data_Pak.timestamp[6] = (byte)(t_temp >> 8);
+            data_Pak.timestamp[7] = (byte)(t_temp);
 
             int data_len_t = 80;
             data_Pak.len[0] = (byte)((data_len_t >> 8));
@@ -1744,9 +1744,9 @@ namespace Usb_can
                                 by2_t[by2_t.Length - 1] = bccl;
                                 UtilParam.tcpClient.Client.SendTimeout = 50;
                                 UtilParam.tcpClient.Client.Send(by2_t);
-                                // The reply is sent twice, with Util.delayUs(1000) between the two
+                                // The reply is sent twice, with Util.delayMs(1000) between the two
                                 // sends.
-                                Util.delayUs(1000);
+                                Util.delayMs(1000);
                                 UtilParam.tcpClient.Client.Send(by2_t);
                                 return;
                             }
@@ -1884,14 +1884,14 @@ namespace Usb_can
                     data_Pak.info[1] = (byte)(data_Pak.info[1] & 0xfd);//接收数据帧
 
                     Int64 t_temp = Util.DateTimeToTimestampUs(System.DateTime.UtcNow);
-                    data_Pak.timestap[0] = (byte)(t_temp >> 56);
-                    data_Pak.timestap[1] = (byte)(t_temp >> 48);
-                    data_Pak.timestap[2] = (byte)(t_temp >> 40);
-                    data_Pak.timestap[3] = (byte)(t_temp >> 32);
-                    data_Pak.timestap[4] = (byte)(t_temp >> 24);
-                    data_Pak.timestap[5] = (byte)(t_temp >> 16);
-                    data_Pak.timestap[6] = (byte)(t_temp >> 8);
-                    data_Pak.timestap[7] = (byte)(t_temp);
+                    data_Pak.timestamp[0] = (byte)(t_temp >> 56);
+                    data_Pak.timestamp[1] = (byte)(t_temp >> 48);
+                    data_Pak.timestamp[2] = (byte)(t_temp >> 40);
+                    data_Pak.timestamp[3] = (byte)(t_temp >> 32);
+                    data_Pak.timestamp[4] = (byte)(t_temp >> 24);
+                    data_Pak.timestamp[5] = (byte)(t_temp >> 16);
+                    data_Pak.timestamp[6] = (byte)(t_temp >> 8);
+                    data_Pak.timestamp[7] = (byte)(t_temp);
 
 
 
@@ -2711,7 +2711,7 @@ namespace Usb_can
                     }
 
                     int i = 0;
-                    // Waits at most 1000 polls of Util.delayUs(1) for the reply flag.
+                    // Waits at most 1000 polls of Util.delayMs(1) for the reply flag.
                     while (true)
                     {
                         if (UtilParam.cfg_recv_data_flag == 1)
@@ -2723,7 +2723,7 @@ namespace Usb_can
                         {
                             break;
                         }
-                        Util.delayUs(1);
+                        Util.delayMs(1);
                     }
                     //计算
                     if (UtilParam.cfg_recv_data_flag == 0 || UtilParam.cfg_recv_data_len != 533)
@@ -2760,7 +2760,7 @@ namespace Usb_can
             }
             try
             {
-                dEV_S.dEV_CFG_UNION.para = dEV_S.dEV_CFG_UNION.para.Desserialize(reb2);
+                dEV_S.dEV_CFG_UNION.para = dEV_S.dEV_CFG_UNION.para.Deserialize(reb2);
                 dEV_S.dEV_CFG_UNION.para.can0.filter = new CAN_filter[UtilParam.FILTER_NUM];
                 dEV_S.dEV_CFG_UNION.para.can1.filter = new CAN_filter[UtilParam.FILTER_NUM];
                 dEV_S.dEV_CFG_UNION.para.can2.filter = new CAN_filter[UtilParam.FILTER_NUM];
@@ -2909,12 +2909,12 @@ namespace Usb_can
                             break;
                         }
                         nj++;
-                        // Waits at most 600 polls of Util.delayUs(1).
+                        // Waits at most 600 polls of Util.delayMs(1).
                         if (nj >= 600)//超时
                         {
                             break;
                         }
-                        Util.delayUs(1);
+                        Util.delayMs(1);
                     }
                     //判断写命令是否成功
 
@@ -3482,7 +3482,7 @@ namespace Usb_can
             if (send_Data_Frm != null)
             {
                 send_Data_Frm.stop_m();
-                Util.delayUs(30);
+                Util.delayMs(30);
                 send_Data_Frm.save_t();
             }
 
@@ -3490,7 +3490,7 @@ namespace Usb_can
             if (send_Group_Frm != null)
             {
                 send_Group_Frm.save_t();
-                Util.delayUs(30);
+                Util.delayMs(30);
                 send_Group_Frm.save_t();
             }
 

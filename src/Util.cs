@@ -84,7 +84,7 @@ namespace Usb_can
 
             for (; index < len; index++)
             {
-                result ^= Convert.ToByte(buffer[index]);
+                result ^= buffer[index];
             }
 
 
@@ -202,16 +202,15 @@ namespace Usb_can
             if (UtilParam.time_format == 0)
             {
                 // Local time in 12-hour "h" form with milliseconds; no AM/PM marker is written.
-                string s = DateTime.Now.AddHours(0).ToString("yyyy/MM/dd h:mm:ss.fff");
+                string s = DateTime.Now.ToString("yyyy/MM/dd h:mm:ss.fff");
                 return s;
             }
             else
             {
-                bool ms = false;
                 // Unix time in whole seconds; Convert.ToInt64 rounds to the nearest second instead
                 // of truncating.
                 TimeSpan ts = System.DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);
-                long l = ms ? Convert.ToInt64(ts.TotalMilliseconds) : Convert.ToInt64(ts.TotalSeconds);
+                long l = Convert.ToInt64(ts.TotalSeconds);
 
                 return l.ToString();
             }
@@ -224,11 +223,10 @@ namespace Usb_can
         /// <returns></returns>
         public static long getTime_ms()
         {
-            DateTime now = DateTime.Now;
-            // Ticks are 100 ns, so dividing by 10000 gives milliseconds counted from year 1 in
-            // local time, not Unix time. Only the difference between two calls means anything, and
-            // a clock or time-zone change shifts it.
-            return (DateTime.Now.Ticks / 10000);
+            // Ticks are 100 ns, so this gives milliseconds counted from year 1 in local time, not
+            // Unix time. Only the difference between two calls means anything, and a clock or
+            // time-zone change shifts it.
+            return DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
 
 
         }
@@ -241,14 +239,13 @@ namespace Usb_can
             if (UtilParam.time_format == 0)
             {
                 // 24-hour time with no slashes or colons, so the result can sit in a file name.
-                string s = DateTime.Now.AddHours(0).ToString("yyyyMMdd HHmmssfff");
+                string s = DateTime.Now.ToString("yyyyMMdd HHmmssfff");
                 return s;
             }
             else
             {
-                bool ms = false;
                 TimeSpan ts = System.DateTime.UtcNow - new DateTime(1970, 1, 1, 0, 0, 0, 0);
-                long l = ms ? Convert.ToInt64(ts.TotalMilliseconds) : Convert.ToInt64(ts.TotalSeconds);
+                long l = Convert.ToInt64(ts.TotalSeconds);
 
                 return l.ToString();
             }
@@ -581,7 +578,7 @@ namespace Usb_can
         /// 忙等延时
         /// </summary>
         /// <param name="time">时间ms</param>
-        public static double delayUs(double time)
+        public static double delayMs(double time)
         {
             // The wait and the result are both in milliseconds. The loop keeps a CPU core busy for
             // the whole wait and returns the actual elapsed time, which is at least the requested

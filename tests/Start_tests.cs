@@ -69,7 +69,7 @@ namespace Usb_can.Tests
             {
                 back[u] = FormatConvert.StrToHexByte(pairs[u])[0];
             }
-            DEV read = new DEV().Desserialize(back);
+            DEV read = new DEV().Deserialize(back);
             Assert.Equal(259, read.can1.baud.arbit_BRP);
             Assert.Equal(0x123u, read.can1.filter[3].id);
             Assert.Equal(bytes, read.Serialize());

@@ -13,12 +13,12 @@ namespace Usb_can.Net
     [Serializable]
     public class Data_Pak
     {
-        public byte head = 0x55;
+        public byte head = UtilParam.NET_FRAME_H1;
         public byte type = 0x00;
         public byte type_p = 0x00;
         public byte resv = 0x00;
         public byte[] len = new byte[2];
-        public byte[] timestap = new byte[8];
+        public byte[] timestamp = new byte[8];
         public byte[] id = new byte[4];
         public byte[] info = new byte[2];
         public byte chl = 0;
@@ -40,7 +40,7 @@ namespace Usb_can.Net
                     writer.Write(type_p);
                     writer.Write(resv);
                     writer.Write(len);
-                    writer.Write(timestap);
+                    writer.Write(timestamp);
                     writer.Write(id);
                     writer.Write(info);
                     writer.Write(chl);
@@ -56,30 +56,30 @@ namespace Usb_can.Net
     }
 
 
-    class CANFD_FRAME_typede
+    class CANFD_FRAME_typedef
     {
         uint id;
-        byte channal;
+        byte channel;
         byte dlen;
         uint[] time_stamp = new uint[2];
         byte[] info = new byte[2];
         byte[] data = new byte[64];
     }
 
-    class NET_CANFD_FRAME_typede
+    class NET_CANFD_FRAME_typedef
     {
         public byte H1;
         public byte type;
         public byte type_para;
         public byte resvd;
         public UInt16 dlen;
-        public CANFD_FRAME_typede canfd;
+        public CANFD_FRAME_typedef canfd;
         public byte bcc;
     }
     [Serializable]
     class Net_Bus_Rate
     {
-        public byte head = 0x55;
+        public byte head = UtilParam.NET_FRAME_H1;
         public byte type = 0x03;
         public byte type_p = 0x00;
         public byte resv = 0x00;
@@ -87,8 +87,8 @@ namespace Usb_can.Net
         /// The fields written between len and bcc total 24 bytes (8+8+1+1+2+4), matching 0x18.
         /// </summary>
         public byte[] len = new byte[2] { 0x00, 0x18};
-        public byte[] start_timestap = new byte[8];
-        public byte[] stop_timestap = new byte[8] { 00, 00, 00, 00, 00, 0x03, 0x0D, 0x40};
+        public byte[] start_timestamp = new byte[8];
+        public byte[] stop_timestamp = new byte[8] { 00, 00, 00, 00, 00, 0x03, 0x0D, 0x40};
         public byte chl=0;
         public byte resv1=0;
         public byte[] bus_rate = new byte[2];
@@ -108,8 +108,8 @@ namespace Usb_can.Net
                     writer.Write(type_p);
                     writer.Write(resv);
                     writer.Write(len);
-                    writer.Write(start_timestap);
-                    writer.Write(stop_timestap);
+                    writer.Write(start_timestamp);
+                    writer.Write(stop_timestamp);
                     writer.Write(chl);
                     writer.Write(resv1);
                     writer.Write(bus_rate);

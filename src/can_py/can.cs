@@ -8,7 +8,7 @@ namespace Usb_can.can_py
     /// <summary>
     /// Per-channel config block. Serialize writes 4 flag bytes, the 12-byte baud block, then
     /// FILTER_NUM 8-byte filters, giving 16 + 8 * FILTER_NUM bytes. This order must match
-    /// DEV.Desserialize.
+    /// DEV.Deserialize.
     /// </summary>
     [Serializable]
     public class CAN
@@ -114,23 +114,8 @@ namespace Usb_can.can_py
             {
                 using (BinaryWriter writer = new BinaryWriter(ms))
                 {
-                    byte[] temp = new byte[4];
-                    byte[] b_4 = new byte[4];
-                    UInt32 temp32 = en_frametype_maskid;
-                    b_4 = BitConverter.GetBytes(temp32);
-                    temp[0] = b_4[0];
-                    temp[1] = b_4[1];
-                    temp[2] = b_4[2];
-                    temp[3] = b_4[3];
-                    writer.Write(temp);
-
-                    temp32 = id;
-                    b_4 = BitConverter.GetBytes(temp32);
-                    temp[0] = b_4[0];
-                    temp[1] = b_4[1];
-                    temp[2] = b_4[2];
-                    temp[3] = b_4[3];
-                    writer.Write(temp);
+                    writer.Write(BitConverter.GetBytes(en_frametype_maskid));
+                    writer.Write(BitConverter.GetBytes(id));
                 }
                 return ms.ToArray();
             }

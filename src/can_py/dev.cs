@@ -93,11 +93,11 @@ namespace Usb_can.can_py
             }
         }
         /// <summary>
-        /// Desserialize
+        /// Deserialize
         /// </summary>
         /// <param name="data"></param>
         /// <returns></returns>
-        public DEV Desserialize(byte[] data)
+        public DEV Deserialize(byte[] data)
         {
             // Builds and returns a new DEV; the instance it is called on is left unchanged.
             // serial_num comes from the field initializer, so its cpu_id array is already there to
@@ -110,16 +110,12 @@ namespace Usb_can.can_py
                 using (BinaryReader br = new BinaryReader(ms))
                 {
                     byte[] Buffer;
-                    int size = 0;
 
                     // Fields are read in the same order Serialize writes them.
                     dev.soft_ver = br.ReadBytes(4);
-                    size += 4;
                     dev.model = br.ReadBytes(12);
-                    size += 12;
                     // date is kept as the raw 4 bytes, with no reordering.
                     dev.serial_num.date = br.ReadBytes(4);
-                    size += 4;
                     // Each cpu_id word is placed into Buffer back to front: the first byte read
                     // lands in Buffer[3], the last in Buffer[0], before conversion.
                     for (int i = 0; i < 3; i++)
@@ -130,18 +126,15 @@ namespace Usb_can.can_py
                         Buffer[2] = br.ReadByte();
                         Buffer[1] = br.ReadByte();
                         Buffer[0] = br.ReadByte();
-                        size += 4;
                         dev.serial_num.cpu_id[i] = Util.bytesTouInt2(Buffer, 0); //new UInt32字节转化，高低要倒
                     }
                     dev.boot_ver = br.ReadBytes(4);
-                    size += 4;
                     // Four single flag bytes, in the order update_flag, can_repeater_dir,
                     // use_dll_flag, protocol_ver.
                     dev.update_flag = br.ReadByte();
                     dev.can_repeater_dir = br.ReadByte();
                     dev.use_dll_flag = br.ReadByte();
                     dev.protocol_ver = br.ReadByte();
-                    size += 4;
                     // Start of can0: 4 flag bytes, 6 single baud bytes, two 2-byte BRP values,
                     // then FILTER_NUM filters of 8 bytes each.
                     dev.can0 = new CAN();
@@ -152,17 +145,14 @@ namespace Usb_can.can_py
                     dev.can0.enable_flag_no = br.ReadByte();
                     dev.can0.resv2 = br.ReadByte();
                     dev.can0.resv3 = br.ReadByte();
-                    size += 4;
                     dev.can0.baud.self_flag = br.ReadByte();
                     dev.can0.baud.arbit_data = br.ReadByte();
                     dev.can0.baud.arbit_SJW = br.ReadByte();
                     dev.can0.baud.arbit_TSEG1 = br.ReadByte();
                     dev.can0.baud.arbit_TSEG2 = br.ReadByte();
-                    size += 5;
                     dev.can0.baud.data_SJW = br.ReadByte();
                     dev.can0.baud.data_TSEG1 = br.ReadByte();
                     dev.can0.baud.data_TSEG2 = br.ReadByte();
-                    size += 3;
                     // Only two bytes are read for each BRP. They go into Buffer[3] and Buffer[2],
                     // and the other two slots stay 0 before conversion and the Int16 cast.
                     Buffer = new byte[4];
@@ -171,14 +161,12 @@ namespace Usb_can.can_py
                     Buffer[1] = 0;
                     Buffer[0] = 0;
                     dev.can0.baud.arbit_BRP = (Int16)Util.bytesTouInt2(Buffer, 0);
-                    size += 2;
                     Buffer = new byte[4];
                     Buffer[3] = br.ReadByte();
                     Buffer[2] = br.ReadByte();
                     Buffer[1] = 0;
                     Buffer[0] = 0;
                     dev.can0.baud.data_BRP = (Int16)Util.bytesTouInt2(Buffer, 0);
-                    size += 2;
                     // A new filter array replaces the one the CAN constructor made.
                     CAN_filter[] cAN_Filters0 = new CAN_filter[UtilParam.FILTER_NUM];
                     for (int ii = 0; ii < UtilParam.FILTER_NUM; ii++)
@@ -191,15 +179,13 @@ namespace Usb_can.can_py
                         Buffer[2] = br.ReadByte();
                         Buffer[1] = br.ReadByte();
                         Buffer[0] = br.ReadByte();
-                        size += 4;
-                        cAN_Filters0[ii].en_frametype_maskid = (UInt32)Util.bytesTouInt2(Buffer, 0);
+                        cAN_Filters0[ii].en_frametype_maskid = Util.bytesTouInt2(Buffer, 0);
                         Buffer = new byte[4];
                         Buffer[3] = br.ReadByte();
                         Buffer[2] = br.ReadByte();
                         Buffer[1] = br.ReadByte();
                         Buffer[0] = br.ReadByte();
-                        cAN_Filters0[ii].id = (UInt32)Util.bytesTouInt2(Buffer, 0);
-                        size += 4;
+                        cAN_Filters0[ii].id = Util.bytesTouInt2(Buffer, 0);
                     }
                     dev.can0.filter = cAN_Filters0;
                     // can1 repeats the can0 layout exactly; a change to one channel block must be
@@ -210,31 +196,26 @@ namespace Usb_can.can_py
                     dev.can1.enable_flag_no = br.ReadByte();
                     dev.can1.resv2 = br.ReadByte();
                     dev.can1.resv3 = br.ReadByte();
-                    size += 4;
                     dev.can1.baud.self_flag = br.ReadByte();
                     dev.can1.baud.arbit_data = br.ReadByte();
                     dev.can1.baud.arbit_SJW = br.ReadByte();
                     dev.can1.baud.arbit_TSEG1 = br.ReadByte();
                     dev.can1.baud.arbit_TSEG2 = br.ReadByte();
-                    size += 5;
                     dev.can1.baud.data_SJW = br.ReadByte();
                     dev.can1.baud.data_TSEG1 = br.ReadByte();
                     dev.can1.baud.data_TSEG2 = br.ReadByte();
-                    size += 3;
                     Buffer = new byte[4];
                     Buffer[3] = br.ReadByte();
                     Buffer[2] = br.ReadByte();
                     Buffer[1] = 0;
                     Buffer[0] = 0;
                     dev.can1.baud.arbit_BRP = (Int16)Util.bytesTouInt2(Buffer, 0);
-                    size += 2;
                     Buffer = new byte[4];
                     Buffer[3] = br.ReadByte();
                     Buffer[2] = br.ReadByte();
                     Buffer[1] = 0;
                     Buffer[0] = 0;
                     dev.can1.baud.data_BRP = (Int16)Util.bytesTouInt2(Buffer, 0);
-                    size += 2;
                     CAN_filter[] cAN_Filters1 = new CAN_filter[UtilParam.FILTER_NUM];
                     for (int ii = 0; ii < UtilParam.FILTER_NUM; ii++)
                     {
@@ -244,15 +225,13 @@ namespace Usb_can.can_py
                         Buffer[2] = br.ReadByte();
                         Buffer[1] = br.ReadByte();
                         Buffer[0] = br.ReadByte();
-                        size += 4;
-                        cAN_Filters1[ii].en_frametype_maskid = (UInt32)Util.bytesTouInt2(Buffer, 0);
+                        cAN_Filters1[ii].en_frametype_maskid = Util.bytesTouInt2(Buffer, 0);
                         Buffer = new byte[4];
                         Buffer[3] = br.ReadByte();
                         Buffer[2] = br.ReadByte();
                         Buffer[1] = br.ReadByte();
                         Buffer[0] = br.ReadByte();
-                        cAN_Filters1[ii].id = (UInt32)Util.bytesTouInt2(Buffer, 0);
-                        size += 4;
+                        cAN_Filters1[ii].id = Util.bytesTouInt2(Buffer, 0);
                     }
                     dev.can1.filter = cAN_Filters1;
                     // can2 uses the same layout as can0.
@@ -262,31 +241,26 @@ namespace Usb_can.can_py
                     dev.can2.enable_flag_no = br.ReadByte();
                     dev.can2.resv2 = br.ReadByte();
                     dev.can2.resv3 = br.ReadByte();
-                    size += 4;
                     dev.can2.baud.self_flag = br.ReadByte();
                     dev.can2.baud.arbit_data = br.ReadByte();
                     dev.can2.baud.arbit_SJW = br.ReadByte();
                     dev.can2.baud.arbit_TSEG1 = br.ReadByte();
                     dev.can2.baud.arbit_TSEG2 = br.ReadByte();
-                    size += 5;
                     dev.can2.baud.data_SJW = br.ReadByte();
                     dev.can2.baud.data_TSEG1 = br.ReadByte();
                     dev.can2.baud.data_TSEG2 = br.ReadByte();
-                    size += 3;
                     Buffer = new byte[4];
                     Buffer[3] = br.ReadByte();
                     Buffer[2] = br.ReadByte();
                     Buffer[1] = 0;
                     Buffer[0] = 0;
                     dev.can2.baud.arbit_BRP = (Int16)Util.bytesTouInt2(Buffer, 0);
-                    size += 2;
                     Buffer = new byte[4];
                     Buffer[3] = br.ReadByte();
                     Buffer[2] = br.ReadByte();
                     Buffer[1] = 0;
                     Buffer[0] = 0;
                     dev.can2.baud.data_BRP = (Int16)Util.bytesTouInt2(Buffer, 0);
-                    size += 2;
                     CAN_filter[] cAN_Filters2 = new CAN_filter[UtilParam.FILTER_NUM];
                     for (int ii = 0; ii < UtilParam.FILTER_NUM; ii++)
                     {
@@ -296,15 +270,13 @@ namespace Usb_can.can_py
                         Buffer[2] = br.ReadByte();
                         Buffer[1] = br.ReadByte();
                         Buffer[0] = br.ReadByte();
-                        size += 4;
-                        cAN_Filters2[ii].en_frametype_maskid = (UInt32)Util.bytesTouInt2(Buffer, 0);
+                        cAN_Filters2[ii].en_frametype_maskid = Util.bytesTouInt2(Buffer, 0);
                         Buffer = new byte[4];
                         Buffer[3] = br.ReadByte();
                         Buffer[2] = br.ReadByte();
                         Buffer[1] = br.ReadByte();
                         Buffer[0] = br.ReadByte();
-                        cAN_Filters2[ii].id = (UInt32)Util.bytesTouInt2(Buffer, 0);
-                        size += 4;
+                        cAN_Filters2[ii].id = Util.bytesTouInt2(Buffer, 0);
                     }
                     dev.can2.filter = cAN_Filters2;
                     // can3 is the last block read; any bytes after it in data are ignored.
@@ -314,31 +286,26 @@ namespace Usb_can.can_py
                     dev.can3.enable_flag_no = br.ReadByte();
                     dev.can3.resv2 = br.ReadByte();
                     dev.can3.resv3 = br.ReadByte();
-                    size += 4;
                     dev.can3.baud.self_flag = br.ReadByte();
                     dev.can3.baud.arbit_data = br.ReadByte();
                     dev.can3.baud.arbit_SJW = br.ReadByte();
                     dev.can3.baud.arbit_TSEG1 = br.ReadByte();
                     dev.can3.baud.arbit_TSEG2 = br.ReadByte();
-                    size += 5;
                     dev.can3.baud.data_SJW = br.ReadByte();
                     dev.can3.baud.data_TSEG1 = br.ReadByte();
                     dev.can3.baud.data_TSEG2 = br.ReadByte();
-                    size += 3;
                     Buffer = new byte[4];
                     Buffer[3] = br.ReadByte();
                     Buffer[2] = br.ReadByte();
                     Buffer[1] = 0;
                     Buffer[0] = 0;
                     dev.can3.baud.arbit_BRP = (Int16)Util.bytesTouInt2(Buffer, 0);
-                    size += 2;
                     Buffer = new byte[4];
                     Buffer[3] = br.ReadByte();
                     Buffer[2] = br.ReadByte();
                     Buffer[1] = 0;
                     Buffer[0] = 0;
                     dev.can3.baud.data_BRP = (Int16)Util.bytesTouInt2(Buffer, 0);
-                    size += 2;
                     CAN_filter[] cAN_Filters3 = new CAN_filter[UtilParam.FILTER_NUM];
                     for (int ii = 0; ii < UtilParam.FILTER_NUM; ii++)
                     {
@@ -348,15 +315,13 @@ namespace Usb_can.can_py
                         Buffer[2] = br.ReadByte();
                         Buffer[1] = br.ReadByte();
                         Buffer[0] = br.ReadByte();
-                        size += 4;
-                        cAN_Filters3[ii].en_frametype_maskid = (UInt32)Util.bytesTouInt2(Buffer, 0);
+                        cAN_Filters3[ii].en_frametype_maskid = Util.bytesTouInt2(Buffer, 0);
                         Buffer = new byte[4];
                         Buffer[3] = br.ReadByte();
                         Buffer[2] = br.ReadByte();
                         Buffer[1] = br.ReadByte();
                         Buffer[0] = br.ReadByte();
-                        cAN_Filters3[ii].id = (UInt32)Util.bytesTouInt2(Buffer, 0);
-                        size += 4;
+                        cAN_Filters3[ii].id = Util.bytesTouInt2(Buffer, 0);
                     }
                     dev.can3.filter = cAN_Filters3;
                 }

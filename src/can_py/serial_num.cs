@@ -23,19 +23,10 @@ namespace Usb_can.can_py
                 {
 
                     writer.Write(date);
-                    UInt32 temp32 = 0;
-                    byte[] temp = new byte[4];
-                    byte[] b_4 = new byte[4];
                     // cpu_id must have at least three entries; only the first three are written.
                     for (int ii = 0; ii < 3; ii++)
                     {
-                        temp32 = cpu_id[ii];
-                        b_4 = BitConverter.GetBytes(temp32);
-                        temp[0] = b_4[0];
-                        temp[1] = b_4[1];
-                        temp[2] = b_4[2];
-                        temp[3] = b_4[3];
-                        writer.Write(temp);
+                        writer.Write(BitConverter.GetBytes(cpu_id[ii]));
                     }
                 }
                 return ms.ToArray();

@@ -20,7 +20,7 @@ namespace Usb_can.tool
         /// Fills usb_model_c entry cnt with every serial port whose hardware ID contains both vid
         /// and pid. Returns null on every path.
         /// </summary>
-        public string GetPortNameFormVidPid(string vid, string pid, int cnt)
+        public string GetPortNameFromVidPid(string vid, string pid, int cnt)
         {
             Guid guid = Guid.Empty;
             const string enumerator = "USB";
@@ -127,7 +127,7 @@ namespace Usb_can.tool
             usb_model_c = new Usb_Model_C();
             for (int i = 0; i < usb_model_c.vid_arr.Length; i++)
             {
-                GetPortNameFormVidPid(usb_model_c.vid_arr[i], usb_model_c.pid_arr[i], i);
+                GetPortNameFromVidPid(usb_model_c.vid_arr[i], usb_model_c.pid_arr[i], i);
             }
         }
     }
