@@ -67,7 +67,7 @@ namespace Usb_can.tool
                                 {
                                     can_frame_buff[j] = frame_buff[i + j];
                                 }
-                                NET_Ringq_Push((uint)tmp_len, can_frame_buff);
+                                NET_Ringq_Push(tmp_len, can_frame_buff);
                                 i += tmp_len;
                             }
                             else
@@ -109,12 +109,10 @@ namespace Usb_can.tool
         {
             RingBuffer_NET ringq_buff = Form1.ringbuffer_net_arr[0];
             byte active_upload_flag = 0;
-            byte parity;
             uint i = 0;
             int tail;
             uint j;
-            uint dlen = 0, da_dlen = 0;
-            byte[] buff = da;
+            uint da_dlen = 0;
             byte[] controller_type = new byte[4];
             controller_type[0] = (byte)(Form1.dEV_S.dEV_CFG_UNION.para.can0.cantype_filter >> 7);
             controller_type[1] = (byte)(Form1.dEV_S.dEV_CFG_UNION.para.can1.cantype_filter >> 7);
@@ -167,20 +165,18 @@ namespace Usb_can.tool
                     uint left_qty = (uint)ringq_buff.get_queue_left_size();
                     if (left_qty > 76 && left_qty > 10 + (uint)can_frame_dlen)
                     { //确保队列够用
-                        tail = (int)ringq_buff._nTail;
+                        tail = ringq_buff._nTail;
                         ringq_buff._buffer[tail] = UtilParam.CAN_QUEUE_FRAM_H1;
-                        tail = (int)((tail + 1) % ringq_buff._nSize);
-
-                        can_frame_dlen = da[i + UtilParam.NET_FRAME_H1_TYPE_PARA_RESVD_DLEN_LEN + 15];
+                        tail = (tail + 1) % ringq_buff._nSize;
 
                         for (j = 0; j < (8 + can_frame_dlen); j++)
                         {
                             ringq_buff._buffer[tail] = da[i + UtilParam.NET_FRAME_H1_TYPE_PARA_RESVD_DLEN_LEN + j + UtilParam.TIME_STAMP_LEN];
-                            tail = (int)((tail + 1) % ringq_buff._nSize);
+                            tail = (tail + 1) % ringq_buff._nSize;
                         }
 
                         ringq_buff._buffer[tail] = UtilParam.CAN_QUEUE_FRAM_E1;
-                        tail = (int)((tail + 1) % ringq_buff._nSize);
+                        tail = (tail + 1) % ringq_buff._nSize;
                         ringq_buff._nTail = tail;
 
 
