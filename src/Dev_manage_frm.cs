@@ -227,10 +227,10 @@ namespace Usb_can
                         // dev_start_tag is 1, which start_tcp_con_t sets.
                         if (UtilParam.dev_start_tag == 1)//设备启动状态
                         {
-                            // When usb_is_cont() is true, the port is reset, cleared and closed
+                            // When usb_is_lost() is true, the port is reset, cleared and closed
                             // before it is reopened on UtilParam.cur_uart. This order makes the
                             // reopen start from a closed port.
-                            if (form1_all.usb_is_cont())
+                            if (form1_all.usb_is_lost())
                             {
                                 form1_all.reset_c(0);
                                 form1_all.clearSerialData();
@@ -936,7 +936,7 @@ namespace Usb_can
                 form1_all.clearSerialData();
                 form1_all.close_serial();
                 form1_all.close_rev();
-                form1_all.clearTimit();
+                form1_all.clearStatus();
                 form1_all.clearSendDatas();//清除发送队列.
                 // Channel flags are cleared and mirrored into dEV_S_local only once the port
                 // really reports closed.
@@ -983,7 +983,7 @@ namespace Usb_can
                     UtilParam.is_firing_can2 = can2_t;
                     UtilParam.is_firing_can3 = can3_t;
                 }
-                form1_all.close_rev_by_my_t();
+                form1_all.close_rev_thread();
                 if (type == 0)
                 {
                     this.Size = new System.Drawing.Size(this.Size.Width, 150);
@@ -1249,7 +1249,7 @@ namespace Usb_can
                 form1_all.clearSerialData();
                 form1_all.close_serial();
                 form1_all.close_rev();
-                form1_all.clearTimit();
+                form1_all.clearStatus();
                 // When serial_ is null, nothing on the form is reset.
                 if (Form1.serial_ != null)
                 {

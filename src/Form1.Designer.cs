@@ -45,7 +45,7 @@ namespace Usb_can
             this.btn_save_real_time = new System.Windows.Forms.Button();
             this.btn_save_data = new System.Windows.Forms.Button();
             this.btn_clear = new System.Windows.Forms.Button();
-            this.button6 = new System.Windows.Forms.Button();
+            this.btn_pause = new System.Windows.Forms.Button();
             this.txt_test_temp = new System.Windows.Forms.TextBox();
             this.txt_id_filter = new System.Windows.Forms.TextBox();
             this.txt_dlc_filter = new System.Windows.Forms.TextBox();
@@ -111,7 +111,7 @@ namespace Usb_can
             this.tsm_help = new System.Windows.Forms.ToolStripMenuItem();
             this.tsm_about = new System.Windows.Forms.ToolStripMenuItem();
             this.tsm_url_website = new System.Windows.Forms.ToolStripMenuItem();
-            this.tsm_use_manaul = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsm_use_manual = new System.Windows.Forms.ToolStripMenuItem();
             this.tt_tmit = new System.Windows.Forms.ToolTip(this.components);
             this.lb_office_status = new System.Windows.Forms.Label();
             this.lb_tm_status = new System.Windows.Forms.Label();
@@ -247,19 +247,19 @@ namespace Usb_can
             this.btn_clear.UseVisualStyleBackColor = false;
             this.btn_clear.Click += new System.EventHandler(this.btn_clear_Click);
             // 
-            // button6
+            // btn_pause
             // 
-            this.button6.BackColor = System.Drawing.Color.AliceBlue;
-            this.button6.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.button6.Location = new System.Drawing.Point(1192, 14);
-            this.button6.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.button6.Name = "button6";
-            this.button6.Size = new System.Drawing.Size(41, 28);
-            this.button6.TabIndex = 0;
-            this.button6.Text = "暂停";
-            this.button6.UseVisualStyleBackColor = false;
-            this.button6.Visible = false;
-            this.button6.Click += new System.EventHandler(this.button6_Click);
+            this.btn_pause.BackColor = System.Drawing.Color.AliceBlue;
+            this.btn_pause.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btn_pause.Location = new System.Drawing.Point(1192, 14);
+            this.btn_pause.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.btn_pause.Name = "btn_pause";
+            this.btn_pause.Size = new System.Drawing.Size(41, 28);
+            this.btn_pause.TabIndex = 0;
+            this.btn_pause.Text = "暂停";
+            this.btn_pause.UseVisualStyleBackColor = false;
+            this.btn_pause.Visible = false;
+            this.btn_pause.Click += new System.EventHandler(this.btn_pause_Click);
             // 
             // txt_test_temp
             // 
@@ -424,7 +424,7 @@ namespace Usb_can
             this.p_control.Controls.Add(this.btn_show_status_all);
             this.p_control.Controls.Add(this.btn_clear);
             this.p_control.Controls.Add(this.btn_save_data);
-            this.p_control.Controls.Add(this.button6);
+            this.p_control.Controls.Add(this.btn_pause);
             this.p_control.Location = new System.Drawing.Point(13, 38);
             this.p_control.Name = "p_control";
             this.p_control.Size = new System.Drawing.Size(1260, 266);
@@ -975,7 +975,7 @@ namespace Usb_can
             this.tsm_help.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsm_about,
             this.tsm_url_website,
-            this.tsm_use_manaul});
+            this.tsm_use_manual});
             this.tsm_help.Name = "tsm_help";
             this.tsm_help.Size = new System.Drawing.Size(49, 24);
             this.tsm_help.Text = "帮助";
@@ -994,12 +994,12 @@ namespace Usb_can
             this.tsm_url_website.Text = "官网";
             this.tsm_url_website.Click += new System.EventHandler(this.tsm_url_website_Click);
             // 
-            // tsm_use_manaul
+            // tsm_use_manual
             // 
-            this.tsm_use_manaul.Name = "tsm_use_manaul";
-            this.tsm_use_manaul.Size = new System.Drawing.Size(134, 24);
-            this.tsm_use_manaul.Text = "使用手册";
-            this.tsm_use_manaul.Click += new System.EventHandler(this.tsm_use_manaul_Click);
+            this.tsm_use_manual.Name = "tsm_use_manual";
+            this.tsm_use_manual.Size = new System.Drawing.Size(134, 24);
+            this.tsm_use_manual.Text = "使用手册";
+            this.tsm_use_manual.Click += new System.EventHandler(this.tsm_use_manual_Click);
             // 
             // lb_office_status
             // 
@@ -1125,7 +1125,7 @@ namespace Usb_can
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "ZALDETEC-USB-CANFD-Tool";
             this.MinimumSizeChanged += new System.EventHandler(this.Form1_MinimumSizeChanged);
-            this.Deactivate += new System.EventHandler(this.Form1_Deactivate_1);
+            this.Deactivate += new System.EventHandler(this.Form1_Deactivate);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form1_FormClosing);
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.Load += new System.EventHandler(this.Form1_Load);
@@ -1160,7 +1160,7 @@ namespace Usb_can
         private System.Windows.Forms.Button btn_save_real_time;
         private System.Windows.Forms.Button btn_save_data;
         private System.Windows.Forms.Button btn_clear;
-        private System.Windows.Forms.Button button6;
+        private System.Windows.Forms.Button btn_pause;
         private System.Windows.Forms.TextBox txt_test_temp;
         private System.Windows.Forms.TextBox txt_id_filter;
         private System.Windows.Forms.TextBox txt_dlc_filter;
@@ -1215,7 +1215,7 @@ namespace Usb_can
         private System.Windows.Forms.Panel p_sel_show_t;
         private System.Windows.Forms.ToolStripMenuItem tsm_about;
         private System.Windows.Forms.ToolStripMenuItem tsm_url_website;
-        private System.Windows.Forms.ToolStripMenuItem tsm_use_manaul;
+        private System.Windows.Forms.ToolStripMenuItem tsm_use_manual;
         private System.Windows.Forms.Label lb_tm_status;
         private System.Windows.Forms.GroupBox gb_can3_info;
         private System.Windows.Forms.TextBox txt_rx_speed_can3;

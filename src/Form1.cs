@@ -65,7 +65,7 @@ namespace Usb_can
         /// <summary>
         /// 接收串口数据线程
         /// </summary>
-        Thread rev_by_my;
+        Thread rev_thread;
        
         Usb_can.tool.RingBuffer_C ringBufferC = new Usb_can.tool.RingBuffer_C(80000);
         /// <summary>
@@ -118,7 +118,6 @@ namespace Usb_can
         int split_offset = 0;
         byte split_flag = 0;
         int usb_recv_q_left = 0;
-        int temp_test = 0;
         int serv_cnt = 0;
         /// <summary>
         /// 发送窗口
@@ -129,7 +128,7 @@ namespace Usb_can
         /// </summary>
         NetProject netProject = new NetProject();
         /// <summary>
-        /// Number of usb_is_cont calls without serial bytes before the link counts as lost.
+        /// Number of usb_is_lost calls without serial bytes before the link counts as lost.
         /// </summary>
         int USB_HEART_TIME_MAX_tcp = 3;
         /// <summary>
@@ -177,7 +176,7 @@ namespace Usb_can
         byte[] temp_b_arr = new byte[1024 * 1024];
         int t_cnt = 0;
 
-        int sava_row = 0;
+        int save_row = 0;
         string real_file_url = "";
         int cnt_file_save_create = 0;
         List<Data_show> save_data_s_list = new List<Data_show>();
@@ -247,7 +246,7 @@ namespace Usb_can
        /// Debug窗口
        /// </summary>
         public Debug_Frm debug_Frm = new Debug_Frm();
-        int c_s = 0;
+        int show_test_click_cnt = 0;
 
 
 
@@ -291,7 +290,6 @@ namespace Usb_can
             { // 判断配置文件是否存在
 
                 FileStream fs = new FileStream(param_url, FileMode.Create, FileAccess.Write);//配置文件不存在，创建配置文件
-                StreamWriter sw = new StreamWriter(fs);//初始化生成配置文件流
                 fs.Flush();//清空缓存区，确定没有问题
                 fs.Close();//定义文件流关闭
             }
@@ -300,7 +298,6 @@ namespace Usb_can
             { // 判断配置文件是否存在
 
                 FileStream fs = new FileStream(param_url_add_1, FileMode.Create, FileAccess.Write);//配置文件不存在，创建配置文件
-                StreamWriter sw = new StreamWriter(fs);//初始化生成配置文件流
                 fs.Flush();//清空缓存区，确定没有问题
                 fs.Close();//定义文件流关闭
             }
@@ -318,8 +315,7 @@ namespace Usb_can
                 // seen twice, including a key present in both files.
                 while ((textl = sr.ReadLine()) != null)
                 {
-                    str = textl.ToString();
-                    str.Substring(0, str.IndexOf(":"));
+                    str = textl;
                     para_dictionary.Add(str.Substring(0, str.IndexOf(":")), str.Substring(str.IndexOf(":") + 1, str.Length - str.IndexOf(":") - 1));//得到两个标志符之间的字符
                 }
                 sr.Close();
@@ -328,8 +324,7 @@ namespace Usb_can
                 sr = new StreamReader(param_url_add_1, Encoding.UTF8);
                 while ((textl = sr.ReadLine()) != null)
                 {
-                    str = textl.ToString();
-                    str.Substring(0, str.IndexOf(":"));
+                    str = textl;
                     para_dictionary.Add(str.Substring(0, str.IndexOf(":")), str.Substring(str.IndexOf(":") + 1, str.Length - str.IndexOf(":") - 1));//得到两个标志符之间的字符
                 }
                 sr.Close();
@@ -618,12 +613,12 @@ namespace Usb_can
             // grow by the same amount the window grows beyond that minimum.
             if (UtilParam.show_win_size_h > this.Size.Height)
             {
-                this.Size = new Size((int)this.Size.Width, UtilParam.show_win_size_h);
+                this.Size = new Size(this.Size.Width, UtilParam.show_win_size_h);
             }
 
             if (UtilParam.show_win_size_w > this.Size.Width)
             {
-                this.Size = new Size(UtilParam.show_win_size_w, (int)this.Size.Height);
+                this.Size = new Size(UtilParam.show_win_size_w, this.Size.Height);
             }
 
 
@@ -822,35 +817,35 @@ namespace Usb_can
                 UtilParam.is_con_serial = true;
                 UtilParam.is_con_zc_serial = true;
 
-                if (rev_by_my != null)
+                if (rev_thread != null)
                 {
-                    if (rev_by_my.IsAlive == true)
+                    if (rev_thread.IsAlive == true)
                     {
                         // The old thread is told to stop and then aborted. After a 20 ms pause
                         // exit_recv goes back to 0, before the new thread starts, so the new
                         // thread does not stop on its first pass.
                         UtilParam.exit_recv = 1;
-                        rev_by_my.Abort();
+                        rev_thread.Abort();
                     }
                 }
 
                 Thread.Sleep(20);
                 UtilParam.exit_recv = 0;
-                rev_by_my = new Thread(Thread_usb_recv);
-                rev_by_my.Start();
+                rev_thread = new Thread(Thread_usb_recv);
+                rev_thread.Start();
                 lb_office_status.Text = "";
             }
             catch (Exception)
             {
             }
         }
-        public void close_rev_by_my_t()
+        public void close_rev_thread()
         {
-            if (rev_by_my != null)
+            if (rev_thread != null)
             {
-                if (rev_by_my.IsAlive == true)
+                if (rev_thread.IsAlive == true)
                 {
-                    rev_by_my.Abort();
+                    rev_thread.Abort();
                 }
             }
         }
@@ -861,18 +856,18 @@ namespace Usb_can
         {
             try
             {
-                if (rev_by_my != null)
+                if (rev_thread != null)
                 {
-                    if (rev_by_my.IsAlive == true)
+                    if (rev_thread.IsAlive == true)
                     {
                         UtilParam.exit_recv = 1;
-                        rev_by_my.Abort();
+                        rev_thread.Abort();
                     }
                 }
                 Thread.Sleep(20);
                 UtilParam.exit_recv = 0;
-                rev_by_my = new Thread(Thread_usb_recv);
-                rev_by_my.Start();
+                rev_thread = new Thread(Thread_usb_recv);
+                rev_thread.Start();
             }
             catch (Exception)
             {
@@ -1054,12 +1049,11 @@ namespace Usb_can
                                                 // A heartbeat with a bad BCC is still skipped as a
                                                 // whole, so its bytes are not copied into the CAN
                                                 // queue as data.
-                                                i += heart_frame_len_t; ;
+                                                i += heart_frame_len_t;
                                                 continue;
                                             }
                                         }
 
-                                        temp_test = 1;
                                         // Rates are 16-bit values, high byte first: bytes 0x01 and
                                         // 0xF4 give 500.
                                         UtilParam.can0_send_rate = (data[i + 2] << 8) + data[i + 3];
@@ -1087,7 +1081,7 @@ namespace Usb_can
                                             UtilParam.can1_bus_load_rate = UtilParam.can1_recv_rate;
                                         }
                                         
-                                        i = i + heart_frame_len_t; ;
+                                        i = i + heart_frame_len_t;
                                         UtilParam.heart_recv_flag = 1;
                                         continue;
                                     }
@@ -1111,11 +1105,10 @@ namespace Usb_can
                                             }
                                             if (bcc != data[i + heart_frame_len_t-2])
                                             {
-                                                i += heart_frame_len_t; ;
+                                                i += heart_frame_len_t;
                                                 continue;
                                             }
                                         }
-                                        temp_test = 1;
                                         UtilParam.can0_send_rate = (data[i + 2] << 8) + data[i + 3];
                                         UtilParam.can0_recv_rate = (data[i + 4] << 8) + data[i + 5];
                                         UtilParam.can1_send_rate = (data[i + 6] << 8) + data[i + 7];
@@ -1151,7 +1144,7 @@ namespace Usb_can
                                             UtilParam.can3_bus_load_rate = UtilParam.can3_recv_rate;
                                         }
                                         
-                                        i = i + heart_frame_len_t; ;
+                                        i = i + heart_frame_len_t;
                                         UtilParam.heart_recv_flag = 1;
                                         continue;
                                     }
@@ -1255,7 +1248,6 @@ namespace Usb_can
                 if (data[len - 2] != UtilParam.CFG_E1 || data[len - 1] != UtilParam.CFG_E2)
                 {
                     split_flag = 1;
-                    split_offset = 0;
                     split_offset = len;
                     return;
                 }
@@ -1346,7 +1338,7 @@ namespace Usb_can
                         {
                             serial_.Read(usb_recv_frame, 0, usb_recv_len);
                             Usb_Data_process(usb_recv_frame, usb_recv_len);
-                            // Any bytes at all from the adapter reset the counter usb_is_cont uses
+                            // Any bytes at all from the adapter reset the counter usb_is_lost uses
                             // to decide the link is lost.
                             UtilParam.usb_heart_counter = 0;
                         }
@@ -1592,7 +1584,7 @@ namespace Usb_can
         /// 检测是否还连接
         /// </summary>
         /// <returns></returns>
-        public bool usb_is_cont()
+        public bool usb_is_lost()
         {
             // Each call adds one to a counter that the receive thread clears whenever serial bytes
             // arrive. After USB_HEART_TIME_MAX_tcp silent calls while any channel is firing, the
@@ -1712,7 +1704,7 @@ namespace Usb_can
 
             }
             
-            int eat_num = 0;
+            int recv_num = 0;
             
             
             try
@@ -1724,15 +1716,15 @@ namespace Usb_can
                     // part of a request or several requests. The exact-length tests below match
                     // only a request that arrives alone.
                     byte[] recv_frame = new byte[1500];
-                    NetworkStream sw = UtilParam.tcpClient.GetStream();
-                    if (sw.DataAvailable)
+                    NetworkStream stream = UtilParam.tcpClient.GetStream();
+                    if (stream.DataAvailable)
                     {
-                        eat_num = sw.Read(recv_frame, 0, recv_frame.Length);
-                        if (eat_num > 0)
+                        recv_num = stream.Read(recv_frame, 0, recv_frame.Length);
+                        if (recv_num > 0)
                         {
-                            byte bcc_t = Util.Bcc(recv_frame,eat_num-1);
+                            byte bcc_t = Util.Bcc(recv_frame,recv_num-1);
                             //读取硬件工作参数
-                            if(eat_num==UtilParam.read_h_dlc && recv_frame[0] == UtilParam.tcp_head_cmd && recv_frame[1] == UtilParam.read_h_cmd && recv_frame[UtilParam.read_h_dlc-1] == bcc_t)
+                            if(recv_num==UtilParam.read_h_dlc && recv_frame[0] == UtilParam.tcp_head_cmd && recv_frame[1] == UtilParam.read_h_cmd && recv_frame[UtilParam.read_h_dlc-1] == bcc_t)
                             {
                                 UtilParam.read_h_third_cmd = recv_frame[2];
                                 String str = "55 50 03 00 00 A2 01 01 7B 22 44 65 76 54 79 70 65 22 3A 39 36 2C 22 4D 6F 64 65 6C 22 3A 22 43 41 4E 46 44 4E 45 54 2D 32 30 30 55 22 2C 22 46 69 72 6D 77 61 72 65 22 3A 22 56 31 2E 30 35 2E 30 36 22 2C 22 48 61 72 64 77 61 72 65 22 3A 22 56 32 2E 30 30 2E 30 30 22 2C 20 22 53 4E 22 3A 22 46 42 43 33 33 41 36 31 44 37 41 39 31 45 32 42 22 2C 22 43 6C 6F 75 64 53 4E 22 3A 22 38 32 36 30 32 42 31 45 41 39 44 37 36 31 33 41 43 33 46 42 22 2C 22 50 72 6F 74 6F 56 65 72 22 3A 22 56 31 2E 31 39 22 7D 00 C8";
@@ -1752,12 +1744,12 @@ namespace Usb_can
                             }
                             // This request is echoed back with its command byte raised by one and
                             // a new BCC.
-                            if (eat_num == UtilParam.read_h_encry_dlc && recv_frame[0] == UtilParam.tcp_head_cmd && recv_frame[1] == UtilParam.read_h_encry_cmd && recv_frame[UtilParam.read_h_encry_dlc - 1] == bcc_t)
+                            if (recv_num == UtilParam.read_h_encry_dlc && recv_frame[0] == UtilParam.tcp_head_cmd && recv_frame[1] == UtilParam.read_h_encry_cmd && recv_frame[UtilParam.read_h_encry_dlc - 1] == bcc_t)
                             {
                                 recv_frame[1] = (byte)(recv_frame[1] + 1);
-                                recv_frame[eat_num-1] = Util.Bcc(recv_frame, eat_num - 1);
+                                recv_frame[recv_num-1] = Util.Bcc(recv_frame, recv_num - 1);
                                 UtilParam.tcpClient.Client.SendTimeout = 50;
-                                UtilParam.tcpClient.Client.Send(recv_frame, eat_num, SocketFlags.None);
+                                UtilParam.tcpClient.Client.Send(recv_frame, recv_num, SocketFlags.None);
                                 return;
                             }
 
@@ -1766,7 +1758,7 @@ namespace Usb_can
                             // open; otherwise it is dropped.
                             if (serial_.IsOpen)
                             {
-                                netProject.NET_Recv_Process(recv_frame, (uint)eat_num); //发送数据
+                                netProject.NET_Recv_Process(recv_frame, (uint)recv_num); //发送数据
                             }
                         }
                     }
@@ -1774,7 +1766,7 @@ namespace Usb_can
             }
             catch (Exception ex)
             {
-                Console.WriteLine(ex.Message+">>>>>>"+eat_num);
+                Console.WriteLine(ex.Message+">>>>>>"+recv_num);
             }
         }
 
@@ -1782,7 +1774,7 @@ namespace Usb_can
         /// One-record version of CANQUE_Poll that builds a Data_Pak for each frame. The queue head
         /// moves only after the packet has been handed to the socket.
         /// </summary>
-        public void CANQUE_Poll_()
+        public void CANQUE_Poll_single()
         {
             byte h1 = 0;
             byte frame_num = 1;
@@ -1931,8 +1923,7 @@ namespace Usb_can
             // records and a trailing BCC. Each record holds an 8-byte timestamp, 4 ID bytes, bit 0
             // of byte2, a flags byte, the channel, the DLC and the data padded to msg_len. That is
             // 16 + 8 = 24 bytes for CAN and 16 + 64 = 80 for CANFD. The method always returns 0.
-            byte[] msg_s = new byte[1500];
-            RingBuffer_C rbc = usb_recv_q;
+            byte[] msg_s = new byte[UtilParam.NET_SEND_BUFF_SIZE];
             // With no ZCANPro connected the records stay queued until it is.
             if (UtilParam.tcpClient == null)
             {
@@ -1943,7 +1934,7 @@ namespace Usb_can
             byte h1, byte2, byte3;
             byte msg_len = 8;
             int head_len = UtilParam.NET_FRAME_H1_TYPE_PARA_RESVD_DLEN_LEN;
-            msg_s[0] = 0x55;//固定头
+            msg_s[0] = UtilParam.NET_FRAME_H1;//固定头
             msg_s[1] = 0;//固定头
             msg_s[2] = 0;//通讯端口：CAN通道
             msg_s[3] = 0;//主动发送
@@ -1960,14 +1951,14 @@ namespace Usb_can
                 // Usb_Data_process storing the tail only after whole batches.
                 if (usb_recv_q.Count != 0)
                 {
-                    index = rbc._nHead;
+                    index = usb_recv_q._nHead;
                     h1 = usb_recv_q._buffer[index];
                     index = (index + 1) % usb_recv_q._nSize;
                     // A wrong head byte means the queue has lost its place. Everything in it is
                     // dropped, and records already packed during this call are not sent either.
                     if (h1 != UtilParam.CAN_QUEUE_FRAM_H1)
                     {
-                        rbc._nHead = rbc._nTail;    //丢掉
+                        usb_recv_q._nHead = usb_recv_q._nTail;    //丢掉
                         Console.WriteLine("H1 err %x" + h1);
                         return 0;
                     }
@@ -1984,39 +1975,39 @@ namespace Usb_can
                     msg_s[head_len + (offset++)] = (byte)(t_temp);
 
 
-                    h1 = rbc._buffer[index];
-                    index = (index + 1) % rbc._nSize;
-                    byte2 = rbc._buffer[index];
-                    index = (index + 1) % rbc._nSize;
+                    h1 = usb_recv_q._buffer[index];
+                    index = (index + 1) % usb_recv_q._nSize;
+                    byte2 = usb_recv_q._buffer[index];
+                    index = (index + 1) % usb_recv_q._nSize;
                     // The low 7 bits of h1 are the data byte count. Bit 7 is the low bit of the
                     // channel number.
                     byte can_dlc = (byte)(h1 & (0x7f));
-                    byte3 = rbc._buffer[index];
-                    index = (index + 1) % rbc._nSize;
+                    byte3 = usb_recv_q._buffer[index];
+                    index = (index + 1) % usb_recv_q._nSize;
                     // Bit 7 of byte3 is the CANFD flag, so it is masked out of the first ID byte.
                     msg_s[head_len + (offset++)] = (byte)(byte3 & 0x7f);//ID
-                    msg_s[head_len + (offset++)] = rbc._buffer[index];
-                    index = (index + 1) % rbc._nSize;
-                    msg_s[head_len + (offset++)] = rbc._buffer[index];
-                    index = (index + 1) % rbc._nSize;
-                    msg_s[head_len + (offset++)] = rbc._buffer[index];
-                    index = (index + 1) % rbc._nSize;
+                    msg_s[head_len + (offset++)] = usb_recv_q._buffer[index];
+                    index = (index + 1) % usb_recv_q._nSize;
+                    msg_s[head_len + (offset++)] = usb_recv_q._buffer[index];
+                    index = (index + 1) % usb_recv_q._nSize;
+                    msg_s[head_len + (offset++)] = usb_recv_q._buffer[index];
+                    index = (index + 1) % usb_recv_q._nSize;
                     // The flags byte takes byte2 bit 2 into bit 6, byte2 bit 1 into bit 5 and the
                     // CANFD flag into bit 4. byte2 = 0x06 with byte3 = 0x80 gives 0x40 + 0x20 +
                     // 0x10 = 0x70.
-                    byte brs1_no0 = (byte)((byte2 >> 2) & 0x01);
-                    byte brs2_no1 = (byte)((byte2 >> 1) & 0x01);
-                    byte canfd_n0 = (byte)((byte3 >> 7) & 0x01);
-                    if (UtilParam.is_canfd == UtilParam.NET_FRAME_TYPE_CAN && canfd_n0 == UtilParam.NET_FRAME_TYPE_CANFD)
+                    byte ext_flag = (byte)((byte2 >> 2) & 0x01);
+                    byte rtr_flag = (byte)((byte2 >> 1) & 0x01);
+                    byte canfd_flag = (byte)((byte3 >> 7) & 0x01);
+                    if (UtilParam.is_canfd == UtilParam.NET_FRAME_TYPE_CAN && canfd_flag == UtilParam.NET_FRAME_TYPE_CANFD)
                     {
                         //CAN通道不处理CANFD: 跳过这一帧
-                        rbc._nHead = (index + can_dlc + 1) % rbc._nSize;
+                        usb_recv_q._nHead = (index + can_dlc + 1) % usb_recv_q._nSize;
                         offset -= UtilParam.TIME_STAMP_LEN + 4;
                         continue;
                     }
 
                     msg_s[head_len + (offset++)] = (byte)(byte2 & 0x01);
-                    msg_s[head_len + (offset++)] = (byte)((brs1_no0 << 6) + (brs2_no1 << 5) + (canfd_n0 << 4));
+                    msg_s[head_len + (offset++)] = (byte)((ext_flag << 6) + (rtr_flag << 5) + (canfd_flag << 4));
 
                     // Channel = h1 bit 7 plus byte2 bits 3-4 moved down to bits 1-2. h1 = 0x88
                     // with byte2 = 0x08 gives 1 + 2 = 3, which is CAN3 with 8 data bytes.
@@ -2026,22 +2017,22 @@ namespace Usb_can
 
                     for (int i = 0; i < can_dlc; i++)
                     {
-                        msg_s[head_len + (offset++)] = rbc._buffer[index];
-                        index = (index + 1) % rbc._nSize;
+                        msg_s[head_len + (offset++)] = usb_recv_q._buffer[index];
+                        index = (index + 1) % usb_recv_q._nSize;
                     }
 
                     // Unused data bytes are skipped, not written, so every record keeps its fixed
                     // length. The skipped bytes stay 0 because msg_s is allocated fresh on each
                     // call.
                     offset = offset + msg_len - can_dlc;
-                    h1 = rbc._buffer[index];
-                    index = (index + 1) % rbc._nSize;
+                    h1 = usb_recv_q._buffer[index];
+                    index = (index + 1) % usb_recv_q._nSize;
                     // The head moves past the record before the end byte is checked. A bad end
                     // byte then drops the rest of the queue too.
-                    rbc._nHead = index;
+                    usb_recv_q._nHead = index;
                     if (h1 != UtilParam.CAN_QUEUE_FRAM_E1)//如果结束遇到不对，重新判定
                     {
-                        rbc._nHead = rbc._nTail;//丢掉
+                        usb_recv_q._nHead = usb_recv_q._nTail;//丢掉
                         offset = 0;
                         return 0;
                     }
@@ -2562,7 +2553,7 @@ namespace Usb_can
         public void writeCsvRTimeData(Data_show datac_Show)
         {
             // Appends one row to the real-time CSV. A new file is opened first when none is open
-            // (sava_row 0) or the current one has passed 1,100,000 rows. The file is written in
+            // (save_row 0) or the current one has passed 1,100,000 rows. The file is written in
             // GB2312.
             try
             {
@@ -2582,7 +2573,7 @@ namespace Usb_can
                         // This changes the passed object, so later users of it see the decimal ID.
                         datac_Show.z_id = "" + datac_Show.z_id_dec;
                     }
-                    if (sava_row == 0 || sava_row > 1100000)
+                    if (save_row == 0 || save_row > 1100000)
                     {
                         if (sr != null)
                         {
@@ -2599,7 +2590,7 @@ namespace Usb_can
                         fs = new FileStream(real_file_url, FileMode.Create, FileAccess.Write);
                         sr = new StreamWriter(fs, Encoding.GetEncoding("GB2312"));
                         sr.WriteLine(title);
-                        sava_row = 0;
+                        save_row = 0;
                         save_data_s_list.Clear();
                     }
 
@@ -2607,7 +2598,7 @@ namespace Usb_can
                                     + datac_Show.z_stype + "," + datac_Show.can_type + "," + datac_Show.direction + "," + datac_Show.len + "," + datac_Show.data_str;
 
                     sr.WriteLine(stradds);
-                    sava_row++;
+                    save_row++;
                 }
             }
             catch (Exception ex)//如果报错了关闭上一个文件，创建下一个文件
@@ -2630,7 +2621,7 @@ namespace Usb_can
                     fs = new FileStream(real_file_url, FileMode.Create, FileAccess.Write);
                     sr = new StreamWriter(fs, Encoding.GetEncoding("GB2312"));
                     sr.WriteLine(title);
-                    sava_row = 0;
+                    save_row = 0;
                     save_data_s_list.Clear();
                 }
 
@@ -2697,7 +2688,7 @@ namespace Usb_can
                 {
                     // 11-byte read command framed by 0x49 0x3B and 0x45 0x2E. Byte 2 is 0 for
                     // read, where writeDevByUart sends 1.
-                    byte[] sendbf = { 0x49, 0x3B, 0x00, buffer[0], buffer[1], 0X01, 0X00, 0X00, 0X00, 0x45, 0x2E };
+                    byte[] sendbf = { UtilParam.CFG_H1, UtilParam.CFG_H2, 0x00, buffer[0], buffer[1], 0X01, 0X00, 0X00, 0X00, UtilParam.CFG_E1, UtilParam.CFG_E2 };
                     // Cleared before the command is written, so a reply to an earlier command is
                     // not taken as this one.
                     UtilParam.cfg_recv_data_flag = 0;
@@ -2707,7 +2698,7 @@ namespace Usb_can
                     }
                     if (serial_.IsOpen)
                     {
-                        serial_.Write(sendbf, 0, 11);
+                        serial_.Write(sendbf, 0, sendbf.Length);
                     }
 
                     int i = 0;
@@ -2726,7 +2717,7 @@ namespace Usb_can
                         Util.delayMs(1);
                     }
                     //计算
-                    if (UtilParam.cfg_recv_data_flag == 0 || UtilParam.cfg_recv_data_len != 533)
+                    if (UtilParam.cfg_recv_data_flag == 0 || UtilParam.cfg_recv_data_len != UtilParam.CFG_DATA_FRAME_LEN)
                     {
                         info.txt_tm = "打开设备失败!";
                         info.color = Color.Red;
@@ -2846,11 +2837,11 @@ namespace Usb_can
                     buffer_t[0] = t_b_va[1];
                     buffer_t[1] = t_b_va[0];
 
-                    byte[] sendbf = new byte[533];
+                    byte[] sendbf = new byte[UtilParam.CFG_DATA_FRAME_LEN];
 
                     //帧头
-                    sendbf[i++] = 0x49;
-                    sendbf[i++] = 0x3B;
+                    sendbf[i++] = UtilParam.CFG_H1;
+                    sendbf[i++] = UtilParam.CFG_H2;
                     //写
                     sendbf[i++] = 0x01;
                     //offset
@@ -2891,8 +2882,8 @@ namespace Usb_can
                     sendbf[i++] = s_arr[1];
 
                     //帧尾
-                    sendbf[i++] = 0x45;
-                    sendbf[i++] = 0x2E;
+                    sendbf[i++] = UtilParam.CFG_E1;
+                    sendbf[i++] = UtilParam.CFG_E2;
                     // Cleared just before the write, so a reply that came earlier does not count
                     // for this page.
                     UtilParam.cfg_recv_data_flag = 0;
@@ -2983,8 +2974,8 @@ namespace Usb_can
                 int i = 0;
                 byte[] sendbf = new byte[19];
                 //帧头
-                sendbf[i++] = 0x49;
-                sendbf[i++] = 0x3B;
+                sendbf[i++] = UtilParam.CFG_H1;
+                sendbf[i++] = UtilParam.CFG_H2;
                 sendbf[i++] = 0x32;
                 if (model == 0)
                 {
@@ -3046,8 +3037,8 @@ namespace Usb_can
                 sendbf[i++] = 0x00;
 
                 //帧尾
-                sendbf[i++] = 0x45;
-                sendbf[i++] = 0x2E;
+                sendbf[i++] = UtilParam.CFG_E1;
+                sendbf[i++] = UtilParam.CFG_E2;
                 // The flag is held only for the length of the write, so the receive thread does
                 // not push queued CAN sends into the port in the middle of this command.
                 UtilParam.enable_flag_send_prio = 1;
@@ -3137,8 +3128,8 @@ namespace Usb_can
                 }
 
                 dev_Manage_Frm.Show();
-                int x = (int)Math.Ceiling((double)this.Location.X);
-                int y = (int)Math.Ceiling((double)this.Location.Y);
+                int x = this.Location.X;
+                int y = this.Location.Y;
                 if (is_show_dev_m_first)
                 {
                     dev_Manage_Frm.setPosFrm(x, y);
@@ -3221,7 +3212,7 @@ namespace Usb_can
         public void clearDGV()
         {
             // Resets the counters and the grid. When logging is on, a new file is started with
-            // sava_row at 1, because writeCsvRTimeData opens another file whenever it finds 0.
+            // save_row at 1, because writeCsvRTimeData opens another file whenever it finds 0.
             UtilParam.can_num_total = 0;
             data_num_send = 0;
             cnt_file_save_create = 0;
@@ -3244,7 +3235,7 @@ namespace Usb_can
                 fs = new FileStream(real_file_url, FileMode.Create, FileAccess.Write);
                 sr = new StreamWriter(fs, Encoding.GetEncoding("GB2312"));
                 sr.WriteLine(title);
-                sava_row = 1;
+                save_row = 1;
             }
             save_data_s_list.Clear();
             cnt_real_head = 0;
@@ -3410,7 +3401,7 @@ namespace Usb_can
         /// </summary>
         /// <param name="time"></param>
         /// <returns></returns>
-        public double delayUs(double time)
+        public double delayMs(double time)
         {
             // time is compared with TotalMilliseconds, so it counts milliseconds. The wait is a
             // busy spin that holds the calling thread. It returns the real elapsed time, which is
@@ -3457,7 +3448,7 @@ namespace Usb_can
             }
         }
 
-        public void clearTimit()
+        public void clearStatus()
         {
             UtilParam.is_dev_open = 0;
             can0_status.Text = "";
@@ -3586,7 +3577,7 @@ namespace Usb_can
                     fs.Close();
                 }
 
-                string str_239 = 
+                string str_add_1 = 
                     "repeater_mode_add_1" + ":" + UtilParam.repeater_mode + "\n" +
                     "old_repeater_byOffToOnlineTag_add_1" + ":" + UtilParam.old_repeater_byOffToOnlineTag + "\n" +
                     "repeater_tag_local_add_1" + ":" + UtilParam.repeater_tag_local;
@@ -3596,7 +3587,7 @@ namespace Usb_can
 
                     FileStream fs = new FileStream("C:\\dalvavik\\can_set_usbby4_add_1.txt", FileMode.Create, FileAccess.Write);//配置文件不存在，创建配置文件
                     StreamWriter sw = new StreamWriter(fs);//初始化生成配置文件流
-                    sw.Write(str_239);
+                    sw.Write(str_add_1);
                     sw.Close();
                     fs.Flush();//清空缓存区，确定没有问题
                     fs.Close();//定义文件流关闭
@@ -3605,7 +3596,7 @@ namespace Usb_can
                 {
                     FileStream fs = new FileStream("C:\\dalvavik\\can_set_usbby4_add_1.txt", FileMode.Create, FileAccess.Write);
                     StreamWriter sw = new StreamWriter(fs);
-                    sw.WriteLine(str_239);
+                    sw.WriteLine(str_add_1);
                     sw.Close();
                     fs.Close();
                 }
@@ -3647,7 +3638,7 @@ namespace Usb_can
             {
                 reset_c(0);
             }
-            // rev_by_my is a foreground thread with an endless loop, so without Kill the process
+            // rev_thread is a foreground thread with an endless loop, so without Kill the process
             // would not end when the form closes.
             Process.GetCurrentProcess().Kill();
         }
@@ -3663,7 +3654,7 @@ namespace Usb_can
         }
 
 
-        private void button6_Click(object sender, EventArgs e)
+        private void btn_pause_Click(object sender, EventArgs e)
         {
             try
             {
@@ -3676,9 +3667,6 @@ namespace Usb_can
             ringBufferC.Clear();
         }
 
-        private void button1_Click(object sender, EventArgs e)
-        {
-        }
         /// <summary>
         /// 实时保存目录设置
         /// </summary>
@@ -3709,9 +3697,9 @@ namespace Usb_can
                     fs = new FileStream(real_file_url, FileMode.Create, FileAccess.Write);
                     sr = new StreamWriter(fs, Encoding.GetEncoding("GB2312"));
                     sr.WriteLine(title);
-                    // sava_row 1 keeps the writer on the file just opened, for the same reason as
+                    // save_row 1 keeps the writer on the file just opened, for the same reason as
                     // in clearDGV.
-                    sava_row = 1;
+                    save_row = 1;
                     if (write_t != null)
                     {
                         write_t.Abort();
@@ -3794,14 +3782,9 @@ namespace Usb_can
         /// <summary>
         /// 取消组发送
         /// </summary>
-        public void cancel_gorup_send()
+        public void cancel_group_send()
         {
             cb_group_send.Checked = false;
-        }
-
-        private void panel2_Paint(object sender, PaintEventArgs e)
-        {
-
         }
 
         private void cb_rtime_save_file_CheckedChanged(object sender, EventArgs e)
@@ -3845,7 +3828,7 @@ namespace Usb_can
         {
         }
 
-        private void Form1_Deactivate_1(object sender, EventArgs e)
+        private void Form1_Deactivate(object sender, EventArgs e)
         {
 
         }
@@ -4089,11 +4072,11 @@ namespace Usb_can
         private void p_sel_show_t_Click(object sender, EventArgs e)
         {
             // Thirty clicks on the panel toggle the hidden test box.
-            c_s++;
-            if (c_s == 30)
+            show_test_click_cnt++;
+            if (show_test_click_cnt == 30)
             {
                 txt_test_temp.Visible =!txt_test_temp.Visible;
-                c_s = 0;
+                show_test_click_cnt = 0;
             }
         }
 
@@ -4109,7 +4092,7 @@ namespace Usb_can
             }
         }
 
-        private void tsm_use_manaul_Click(object sender, EventArgs e)
+        private void tsm_use_manual_Click(object sender, EventArgs e)
         {
             try
             {

@@ -356,7 +356,7 @@ namespace Usb_can
         private void Send_group_Frm_FormClosed(object sender, FormClosedEventArgs e)
         {
             // Closing cancels the group send in the main form and clears send_group_start.
-            form1_cur.cancel_gorup_send();
+            form1_cur.cancel_group_send();
             UtilParam.send_group_start = 0;
         }
 
