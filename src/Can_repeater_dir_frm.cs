@@ -17,8 +17,8 @@ namespace Usb_can
         private Label label1;
         private ComboBox cmb_can_repeater_dir;
         private Panel panel1;
-        private Label lb_model;
-        private ComboBox cmd_mode;
+        private Label lb_mode;
+        private ComboBox cmb_mode;
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
@@ -30,23 +30,23 @@ namespace Usb_can
             InitializeComponent();
             this.form1_cur = form1;
             this.cmb_can_repeater_dir.SelectedIndex = UtilParam.can_repeater_dir;
-            IList<string> cmds = new List<string>();
-            cmds.Add("在线模式");
+            IList<string> modes = new List<string>();
+            modes.Add("在线模式");
             if (UtilParam.can_qty != 2)
             {
-                cmds.Add("脱机模式");
+                modes.Add("脱机模式");
             }
-            cmd_mode.DataSource = cmds;
-            cmd_mode.SelectedIndex = 0;
+            cmb_mode.DataSource = modes;
+            cmb_mode.SelectedIndex = 0;
             if (UtilParam.repeater_mode == Repeater_Mode.online)
             {
-                cmd_mode.SelectedIndex = 0;
+                cmb_mode.SelectedIndex = 0;
             }
             else if (UtilParam.repeater_mode == Repeater_Mode.offline)
             {
-                cmd_mode.SelectedIndex = 0;
+                cmb_mode.SelectedIndex = 0;
             }
-            // Selecting a mode can fire cmd_mode_SelectedIndexChanged, which resets the direction,
+            // Selecting a mode can fire cmb_mode_SelectedIndexChanged, which resets the direction,
             // so the stored direction is reapplied after the mode is chosen.
             if (UtilParam.can_qty == 2)
             {
@@ -63,8 +63,8 @@ namespace Usb_can
             }
             else
             {
-                cmd_mode.SelectedIndex = 1;
-                cmd_mode.Enabled = false;
+                cmb_mode.SelectedIndex = 1;
+                cmb_mode.Enabled = false;
             }
 
         }
@@ -77,7 +77,7 @@ namespace Usb_can
         {
             if (UtilParam.can_qty == 2)
             {
-                if (cmd_mode.SelectedIndex == 0)
+                if (cmb_mode.SelectedIndex == 0)
                 {
                     //在线模式
                     UtilParam.repeater_mode = Repeater_Mode.online;
@@ -164,7 +164,7 @@ namespace Usb_can
             // Only the low two bits are replaced and bit 2 is kept. Example: stored 0x06 with
             // index 1 gives (0x06 & 0x04) | 1 = 0x05.
             byte can_repeater_dir_old = dEV_S.dEV_CFG_UNION.para.can_repeater_dir;
-            dEV_S.dEV_CFG_UNION.para.can_repeater_dir = (byte)((dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x04) | ((byte)this.cmb_can_repeater_dir.SelectedIndex));
+            dEV_S.dEV_CFG_UNION.para.can_repeater_dir = (byte)((dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x04) | this.cmb_can_repeater_dir.SelectedIndex);
             entity.Info dev_info = form1_cur.writeDevByUart(UtilParam.cur_uart);
             // 串口写入数据
             if (!dev_info.iscomplete)
@@ -177,25 +177,25 @@ namespace Usb_can
             else
             {
                 // The display follows the low two bits of the configuration byte after the write.
-                if ((byte)(dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x03) == 0)
+                if ((dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x03) == 0)
                 {
                     UtilParam.can_repeater_dir = 0;
                     form1_cur.write_can_repeater_dir("");
                     form1_cur.write_can_repeater_dir_mode("中继状态禁止");
                 }
-                else if ((byte)(dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x03) == 1)
+                else if ((dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x03) == 1)
                 {
                     UtilParam.can_repeater_dir = 1;
                     form1_cur.write_can_repeater_dir("中继(CAN0到CAN1)");
                     form1_cur.write_can_repeater_dir_mode("中继状态开启（脱机模式）");
                 }
-                else if ((byte)(dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x03) == 2)
+                else if ((dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x03) == 2)
                 {
                     UtilParam.can_repeater_dir = 2;
                     form1_cur.write_can_repeater_dir("中继(CAN1到CAN0)");
                     form1_cur.write_can_repeater_dir_mode("中继状态开启（脱机模式）");
                 }
-                else if ((byte)(dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x03) == 3)
+                else if ((dEV_S.dEV_CFG_UNION.para.can_repeater_dir & 0x03) == 3)
                 {
                     UtilParam.can_repeater_dir = 3;
                     form1_cur.write_can_repeater_dir("CAN0和CAN1互转；");
@@ -241,8 +241,8 @@ namespace Usb_can
             this.label1 = new System.Windows.Forms.Label();
             this.cmb_can_repeater_dir = new System.Windows.Forms.ComboBox();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.lb_model = new System.Windows.Forms.Label();
-            this.cmd_mode = new System.Windows.Forms.ComboBox();
+            this.lb_mode = new System.Windows.Forms.Label();
+            this.cmb_mode = new System.Windows.Forms.ComboBox();
             this.SuspendLayout();
             // 
             // btn_save
@@ -288,27 +288,27 @@ namespace Usb_can
             this.panel1.Size = new System.Drawing.Size(682, 10);
             this.panel1.TabIndex = 15;
             // 
-            // lb_model
+            // lb_mode
             // 
-            this.lb_model.AutoSize = true;
-            this.lb_model.Location = new System.Drawing.Point(35, 35);
-            this.lb_model.Name = "lb_model";
-            this.lb_model.Size = new System.Drawing.Size(35, 17);
-            this.lb_model.TabIndex = 16;
-            this.lb_model.Text = "模式:";
+            this.lb_mode.AutoSize = true;
+            this.lb_mode.Location = new System.Drawing.Point(35, 35);
+            this.lb_mode.Name = "lb_mode";
+            this.lb_mode.Size = new System.Drawing.Size(35, 17);
+            this.lb_mode.TabIndex = 16;
+            this.lb_mode.Text = "模式:";
             // 
-            // cmd_mode
+            // cmb_mode
             // 
-            this.cmd_mode.FormattingEnabled = true;
-            this.cmd_mode.Items.AddRange(new object[] {
+            this.cmb_mode.FormattingEnabled = true;
+            this.cmb_mode.Items.AddRange(new object[] {
             "在线模式"});
-            this.cmd_mode.Location = new System.Drawing.Point(86, 27);
-            this.cmd_mode.Name = "cmd_mode";
-            this.cmd_mode.Size = new System.Drawing.Size(330, 25);
-            this.cmd_mode.TabIndex = 17;
-            this.cmd_mode.Text = "在线模式";
-            this.cmd_mode.SelectedIndexChanged += new System.EventHandler(this.cmd_mode_SelectedIndexChanged);
-            this.cmd_mode.Click += new System.EventHandler(this.cmd_mode_Click);
+            this.cmb_mode.Location = new System.Drawing.Point(86, 27);
+            this.cmb_mode.Name = "cmb_mode";
+            this.cmb_mode.Size = new System.Drawing.Size(330, 25);
+            this.cmb_mode.TabIndex = 17;
+            this.cmb_mode.Text = "在线模式";
+            this.cmb_mode.SelectedIndexChanged += new System.EventHandler(this.cmb_mode_SelectedIndexChanged);
+            this.cmb_mode.Click += new System.EventHandler(this.cmb_mode_Click);
             // 
             // Can_repeater_dir_frm
             // 
@@ -316,8 +316,8 @@ namespace Usb_can
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.ButtonHighlight;
             this.ClientSize = new System.Drawing.Size(461, 193);
-            this.Controls.Add(this.cmd_mode);
-            this.Controls.Add(this.lb_model);
+            this.Controls.Add(this.cmb_mode);
+            this.Controls.Add(this.lb_mode);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.cmb_can_repeater_dir);
             this.Controls.Add(this.label1);
@@ -342,9 +342,9 @@ namespace Usb_can
         /// Changing the mode resets the direction to a default: both ways for index 0, off for any
         /// other index.
         /// </summary>
-        private void cmd_mode_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb_mode_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (cmd_mode.SelectedIndex == 0)
+            if (cmb_mode.SelectedIndex == 0)
             {
                 cmb_can_repeater_dir.SelectedIndex = 3;//双向传输
             }
@@ -354,9 +354,9 @@ namespace Usb_can
             }
         }
 
-        private void cmd_mode_Click(object sender, EventArgs e)
+        private void cmb_mode_Click(object sender, EventArgs e)
         {
-            this.cmd_mode.DroppedDown = true;
+            this.cmb_mode.DroppedDown = true;
         }
     }
 }

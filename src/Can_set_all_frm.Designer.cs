@@ -18,9 +18,9 @@ namespace Usb_can
         private void InitializeComponent()
         {
             this.label1 = new System.Windows.Forms.Label();
-            this.cmb_agree_on = new System.Windows.Forms.ComboBox();
+            this.cmb_protocol = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.cmb_canfd_criterion = new System.Windows.Forms.ComboBox();
+            this.cmb_canfd_standard = new System.Windows.Forms.ComboBox();
             this.label4 = new System.Windows.Forms.Label();
             this.cmb_arb_baud = new System.Windows.Forms.ComboBox();
             this.label5 = new System.Windows.Forms.Label();
@@ -37,14 +37,14 @@ namespace Usb_can
             this.label1.Size = new System.Drawing.Size(118, 23);
             this.label1.Text = "协议";
             // 
-            // cmb_agree_on
+            // cmb_protocol
             // 
-            this.cmb_agree_on.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmb_agree_on.Enabled = false;
-            this.cmb_agree_on.Items.AddRange(new object[] { "CAN", "CANFD" });
-            this.cmb_agree_on.Location = new System.Drawing.Point(146, 26);
-            this.cmb_agree_on.Name = "cmb_agree_on";
-            this.cmb_agree_on.Size = new System.Drawing.Size(180, 23);
+            this.cmb_protocol.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmb_protocol.Enabled = false;
+            this.cmb_protocol.Items.AddRange(new object[] { "CAN", "CANFD" });
+            this.cmb_protocol.Location = new System.Drawing.Point(146, 26);
+            this.cmb_protocol.Name = "cmb_protocol";
+            this.cmb_protocol.Size = new System.Drawing.Size(180, 23);
             // 
             // label2
             // 
@@ -53,13 +53,13 @@ namespace Usb_can
             this.label2.Size = new System.Drawing.Size(118, 23);
             this.label2.Text = "CANFD标准";
             // 
-            // cmb_canfd_criterion
+            // cmb_canfd_standard
             // 
-            this.cmb_canfd_criterion.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cmb_canfd_criterion.Items.AddRange(new object[] { "ISO", "Non-ISO" });
-            this.cmb_canfd_criterion.Location = new System.Drawing.Point(146, 55);
-            this.cmb_canfd_criterion.Name = "cmb_canfd_criterion";
-            this.cmb_canfd_criterion.Size = new System.Drawing.Size(180, 23);
+            this.cmb_canfd_standard.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cmb_canfd_standard.Items.AddRange(new object[] { "ISO", "Non-ISO" });
+            this.cmb_canfd_standard.Location = new System.Drawing.Point(146, 55);
+            this.cmb_canfd_standard.Name = "cmb_canfd_standard";
+            this.cmb_canfd_standard.Size = new System.Drawing.Size(180, 23);
             // 
             // label4
             // 
@@ -115,9 +115,9 @@ namespace Usb_can
             // 
             this.ClientSize = new System.Drawing.Size(350, 215);
             this.Controls.Add(this.label1);
-            this.Controls.Add(this.cmb_agree_on);
+            this.Controls.Add(this.cmb_protocol);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.cmb_canfd_criterion);
+            this.Controls.Add(this.cmb_canfd_standard);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.cmb_arb_baud);
             this.Controls.Add(this.label5);
@@ -137,9 +137,9 @@ namespace Usb_can
         #endregion
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ComboBox cmb_agree_on;
+        private System.Windows.Forms.ComboBox cmb_protocol;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.ComboBox cmb_canfd_criterion;
+        private System.Windows.Forms.ComboBox cmb_canfd_standard;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.ComboBox cmb_arb_baud;
         private System.Windows.Forms.Label label5;

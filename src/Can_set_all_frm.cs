@@ -44,15 +44,15 @@ namespace Usb_can
             // 协议由型号决定
             if (Usb_info.usb_model_c.canfd_arr[index_model] == 1)
             {
-                cmb_agree_on.SelectedIndex = 1;
+                cmb_protocol.SelectedIndex = 1;
             }
             else
             {
-                cmb_agree_on.SelectedIndex = 0;
-                cmb_canfd_criterion.Enabled = false;
+                cmb_protocol.SelectedIndex = 0;
+                cmb_canfd_standard.Enabled = false;
                 cmb_data_baud.Enabled = false;
             }
-            cmb_canfd_criterion.SelectedIndex = 0;
+            cmb_canfd_standard.SelectedIndex = 0;
         }
 
         private void btn_confirm_Click(object sender, EventArgs e)
@@ -67,8 +67,8 @@ namespace Usb_can
             {
                 // 与Can_set_frm相同的位: 8协议,5 ISO标准,4滤波;仲裁域序号在高4位,数据域在低4位
                 cans[chl].enable_flag_no = 1;
-                cans[chl].cantype_filter = Util.set_bit(cans[chl].cantype_filter, 8, cmb_agree_on.SelectedIndex == 1);
-                cans[chl].cantype_filter = Util.set_bit(cans[chl].cantype_filter, 5, cmb_canfd_criterion.SelectedIndex == 1);
+                cans[chl].cantype_filter = Util.set_bit(cans[chl].cantype_filter, 8, cmb_protocol.SelectedIndex == 1);
+                cans[chl].cantype_filter = Util.set_bit(cans[chl].cantype_filter, 5, cmb_canfd_standard.SelectedIndex == 1);
                 cans[chl].cantype_filter = Util.set_bit(cans[chl].cantype_filter, 4, false);
                 cans[chl].baud.self_flag = Util.set_bit(cans[chl].baud.self_flag, 1, false);
                 cans[chl].baud.arbit_data = (byte)(((num_item & 0x0f) << 4) + (item & 0x0f));

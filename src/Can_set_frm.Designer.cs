@@ -30,9 +30,9 @@ namespace Usb_can
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Can_set_frm));
             this.label1 = new System.Windows.Forms.Label();
-            this.cmb_agree_on = new System.Windows.Forms.ComboBox();
+            this.cmb_protocol = new System.Windows.Forms.ComboBox();
             this.label2 = new System.Windows.Forms.Label();
-            this.cmb_canfd_criterion = new System.Windows.Forms.ComboBox();
+            this.cmb_canfd_standard = new System.Windows.Forms.ComboBox();
             this.label4 = new System.Windows.Forms.Label();
             this.cmb_arb_baud = new System.Windows.Forms.ComboBox();
             this.label5 = new System.Windows.Forms.Label();
@@ -59,21 +59,21 @@ namespace Usb_can
             this.label1.TabIndex = 0;
             this.label1.Text = "协议";
             // 
-            // cmb_agree_on
+            // cmb_protocol
             // 
-            this.cmb_agree_on.Enabled = false;
-            this.cmb_agree_on.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.cmb_agree_on.FormattingEnabled = true;
-            this.cmb_agree_on.Items.AddRange(new object[] {
+            this.cmb_protocol.Enabled = false;
+            this.cmb_protocol.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmb_protocol.FormattingEnabled = true;
+            this.cmb_protocol.Items.AddRange(new object[] {
             "CAN",
             "CANFD"});
-            this.cmb_agree_on.Location = new System.Drawing.Point(146, 26);
-            this.cmb_agree_on.Name = "cmb_agree_on";
-            this.cmb_agree_on.Size = new System.Drawing.Size(262, 25);
-            this.cmb_agree_on.TabIndex = 1;
-            this.cmb_agree_on.Text = "CANFD";
-            this.cmb_agree_on.SelectedIndexChanged += new System.EventHandler(this.cmb_agree_on_SelectedIndexChanged);
-            this.cmb_agree_on.Click += new System.EventHandler(this.cmb_agree_on_Click);
+            this.cmb_protocol.Location = new System.Drawing.Point(146, 26);
+            this.cmb_protocol.Name = "cmb_protocol";
+            this.cmb_protocol.Size = new System.Drawing.Size(262, 25);
+            this.cmb_protocol.TabIndex = 1;
+            this.cmb_protocol.Text = "CANFD";
+            this.cmb_protocol.SelectedIndexChanged += new System.EventHandler(this.cmb_protocol_SelectedIndexChanged);
+            this.cmb_protocol.Click += new System.EventHandler(this.cmb_protocol_Click);
             // 
             // label2
             // 
@@ -85,19 +85,19 @@ namespace Usb_can
             this.label2.Text = "CANFD标准";
             this.label2.Click += new System.EventHandler(this.label2_Click);
             // 
-            // cmb_canfd_criterion
+            // cmb_canfd_standard
             // 
-            this.cmb_canfd_criterion.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.cmb_canfd_criterion.FormattingEnabled = true;
-            this.cmb_canfd_criterion.Items.AddRange(new object[] {
+            this.cmb_canfd_standard.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmb_canfd_standard.FormattingEnabled = true;
+            this.cmb_canfd_standard.Items.AddRange(new object[] {
             "ISO",
             "Non-ISO"});
-            this.cmb_canfd_criterion.Location = new System.Drawing.Point(146, 55);
-            this.cmb_canfd_criterion.Name = "cmb_canfd_criterion";
-            this.cmb_canfd_criterion.Size = new System.Drawing.Size(262, 25);
-            this.cmb_canfd_criterion.TabIndex = 1;
-            this.cmb_canfd_criterion.Text = "ISO";
-            this.cmb_canfd_criterion.Click += new System.EventHandler(this.cmb_canfd_criterion_Click);
+            this.cmb_canfd_standard.Location = new System.Drawing.Point(146, 55);
+            this.cmb_canfd_standard.Name = "cmb_canfd_standard";
+            this.cmb_canfd_standard.Size = new System.Drawing.Size(262, 25);
+            this.cmb_canfd_standard.TabIndex = 1;
+            this.cmb_canfd_standard.Text = "ISO";
+            this.cmb_canfd_standard.Click += new System.EventHandler(this.cmb_canfd_standard_Click);
             // 
             // label4
             // 
@@ -286,10 +286,10 @@ namespace Usb_can
             this.Controls.Add(this.cmb_data_baud);
             this.Controls.Add(this.cmb_arb_baud);
             this.Controls.Add(this.label5);
-            this.Controls.Add(this.cmb_canfd_criterion);
+            this.Controls.Add(this.cmb_canfd_standard);
             this.Controls.Add(this.label4);
             this.Controls.Add(this.label2);
-            this.Controls.Add(this.cmb_agree_on);
+            this.Controls.Add(this.cmb_protocol);
             this.Controls.Add(this.label1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -307,9 +307,9 @@ namespace Usb_can
         #endregion
 
         private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.ComboBox cmb_agree_on;
+        private System.Windows.Forms.ComboBox cmb_protocol;
         private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.ComboBox cmb_canfd_criterion;
+        private System.Windows.Forms.ComboBox cmb_canfd_standard;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.ComboBox cmb_arb_baud;
         private System.Windows.Forms.Label label5;

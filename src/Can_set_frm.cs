@@ -25,7 +25,7 @@ namespace Usb_can
         /// Values 0–3 pick can0–can3 in every branch. Value 2 also sets the start title and loads
         /// no stored settings.
         /// </summary>
-        private int can_type_all = 0;//0-can0;1-can1
+        private int can_chl_all = 0;//0-can0;1-can1;2-can2;3-can3
         /// <summary>
         /// can_m picks the channel whose stored settings fill the controls. dev_manage_frm receives
         /// the chosen rates and the status change on success, and form performs the write to
@@ -53,7 +53,7 @@ namespace Usb_can
             }
             cmb_data_baud.DataSource = data_int_lb;
 
-            this.can_type_all = can_m;
+            this.can_chl_all = can_m;
             this.form_cur = form;
             this.port_name_all = port_name;
             // Channel 2 only gets a title here. Its controls keep their designer defaults, apart
@@ -72,54 +72,54 @@ namespace Usb_can
                     // same bits back through set_bit positions 8 and 5.
                     if ((Form1.dEV_S.dEV_CFG_UNION.para.can0.cantype_filter & UtilParam.bit_get[7]) == UtilParam.bit_get[7])
                     {
-                        cmb_agree_on.SelectedIndex = 1;
+                        cmb_protocol.SelectedIndex = 1;
                     }
                     else
                     {
-                        cmb_agree_on.SelectedIndex = 0;
+                        cmb_protocol.SelectedIndex = 0;
                     }
                     if ((Form1.dEV_S.dEV_CFG_UNION.para.can0.cantype_filter & UtilParam.bit_get[4]) == UtilParam.bit_get[4])
                     {
-                        cmb_canfd_criterion.SelectedIndex = 1;
+                        cmb_canfd_standard.SelectedIndex = 1;
                     }
                     else
                     {
-                        cmb_canfd_criterion.SelectedIndex = 0;
+                        cmb_canfd_standard.SelectedIndex = 0;
                     }
                     byte to_b = 0;
                     // arbit_data holds two rate codes. The upper nibble is the arbitration list
                     // index and the lower nibble the data list index, matching what
                     // btn_confirm_Click writes. These four lines move bits 4–7 into bits 0–3 of
                     // to_b; e.g. arbit_data 0x52 gives arbitration index 5.
-                    to_b = Util.set_bit(to_b, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    to_b = Util.set_bit(to_b, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                    to_b = Util.set_bit(to_b, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                    to_b = Util.set_bit(to_b, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
+                    to_b = Util.set_bit(to_b, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    to_b = Util.set_bit(to_b, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                    to_b = Util.set_bit(to_b, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                    to_b = Util.set_bit(to_b, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
                     byte[] data_temp = new byte[2];
                     data_temp[0] = to_b;
-                    // The zero high byte makes bed equal to to_b, so it is 0–15. The nibble value
-                    // 15 falls back to the first list entry.
-                    int bed = System.BitConverter.ToUInt16(data_temp, 0);
-                    if (bed > 14)
+                    // The zero high byte makes arb_index equal to to_b, so it is 0–15. The nibble
+                    // value 15 falls back to the first list entry.
+                    int arb_index = System.BitConverter.ToUInt16(data_temp, 0);
+                    if (arb_index > 14)
                     {
-                        bed = 0;
+                        arb_index = 0;
                     }
-                    cmb_arb_baud.SelectedIndex = bed;
+                    cmb_arb_baud.SelectedIndex = arb_index;
 
                     byte to_b2 = 0;
                     data_temp = new byte[2];
                     // This is the same extraction for bits 0–3 of arbit_data, the data rate index.
-                    to_b2 = Util.set_bit(to_b2, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    to_b2 = Util.set_bit(to_b2, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    to_b2 = Util.set_bit(to_b2, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    to_b2 = Util.set_bit(to_b2, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
+                    to_b2 = Util.set_bit(to_b2, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    to_b2 = Util.set_bit(to_b2, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    to_b2 = Util.set_bit(to_b2, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    to_b2 = Util.set_bit(to_b2, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
                     data_temp[0] = to_b2;
-                    int bed2 = System.BitConverter.ToUInt16(data_temp, 0);
-                    if (bed2 >= data_int.Length)
+                    int data_index = System.BitConverter.ToUInt16(data_temp, 0);
+                    if (data_index >= data_int.Length)
                     {
-                        bed2 = 0;
+                        data_index = 0;
                     }
-                    cmb_data_baud.SelectedIndex = bed2;
+                    cmb_data_baud.SelectedIndex = data_index;
                     // Only a byte equal to exactly 1 ticks the box. btn_confirm_Click changes just
                     // bit 0 and keeps the other bits, so if any other bit is set this reads as
                     // unticked. Setting Checked from code raises CheckedChanged, not Click, so the
@@ -153,48 +153,48 @@ namespace Usb_can
                     this.Text = "CAN1 设置";
                     if ((Form1.dEV_S.dEV_CFG_UNION.para.can1.cantype_filter & UtilParam.bit_get[7]) == UtilParam.bit_get[7])
                     {
-                        cmb_agree_on.SelectedIndex = 1;
+                        cmb_protocol.SelectedIndex = 1;
                     }
                     else
                     {
-                        cmb_agree_on.SelectedIndex = 0;
+                        cmb_protocol.SelectedIndex = 0;
                     }
                     if ((Form1.dEV_S.dEV_CFG_UNION.para.can1.cantype_filter & UtilParam.bit_get[4]) == UtilParam.bit_get[4])
                     {
-                        cmb_canfd_criterion.SelectedIndex = 1;
+                        cmb_canfd_standard.SelectedIndex = 1;
                     }
                     else
                     {
-                        cmb_canfd_criterion.SelectedIndex = 0;
+                        cmb_canfd_standard.SelectedIndex = 0;
                     }
 
                     byte to_b = 0;
-                    to_b = Util.set_bit(to_b, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    to_b = Util.set_bit(to_b, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                    to_b = Util.set_bit(to_b, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                    to_b = Util.set_bit(to_b, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
+                    to_b = Util.set_bit(to_b, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    to_b = Util.set_bit(to_b, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                    to_b = Util.set_bit(to_b, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                    to_b = Util.set_bit(to_b, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
                     byte[] data_temp = new byte[2];
                     data_temp[0] = to_b;
-                    int bed = System.BitConverter.ToUInt16(data_temp, 0);
-                    if (bed > 14)
+                    int arb_index = System.BitConverter.ToUInt16(data_temp, 0);
+                    if (arb_index > 14)
                     {
-                        bed = 0;
+                        arb_index = 0;
                     }
-                    cmb_arb_baud.SelectedIndex = bed;
+                    cmb_arb_baud.SelectedIndex = arb_index;
 
                     byte to_b2 = 0;
                     data_temp = new byte[2];
-                    to_b2 = Util.set_bit(to_b2, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    to_b2 = Util.set_bit(to_b2, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    to_b2 = Util.set_bit(to_b2, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    to_b2 = Util.set_bit(to_b2, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
+                    to_b2 = Util.set_bit(to_b2, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    to_b2 = Util.set_bit(to_b2, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    to_b2 = Util.set_bit(to_b2, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    to_b2 = Util.set_bit(to_b2, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
                     data_temp[0] = to_b2;
-                    int bed2 = System.BitConverter.ToUInt16(data_temp, 0);
-                    if (bed2 >= data_int.Length)
+                    int data_index = System.BitConverter.ToUInt16(data_temp, 0);
+                    if (data_index >= data_int.Length)
                     {
-                        bed2 = 0;
+                        data_index = 0;
                     }
-                    cmb_data_baud.SelectedIndex = bed2;
+                    cmb_data_baud.SelectedIndex = data_index;
                     if (Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.self_flag == 1)
                     {
                         can_self_flag_cust.Checked = true;
@@ -220,48 +220,48 @@ namespace Usb_can
                     this.Text = "CAN3 设置";
                     if ((Form1.dEV_S.dEV_CFG_UNION.para.can3.cantype_filter & UtilParam.bit_get[7]) == UtilParam.bit_get[7])
                     {
-                        cmb_agree_on.SelectedIndex = 1;
+                        cmb_protocol.SelectedIndex = 1;
                     }
                     else
                     {
-                        cmb_agree_on.SelectedIndex = 0;
+                        cmb_protocol.SelectedIndex = 0;
                     }
                     if ((Form1.dEV_S.dEV_CFG_UNION.para.can3.cantype_filter & UtilParam.bit_get[4]) == UtilParam.bit_get[4])
                     {
-                        cmb_canfd_criterion.SelectedIndex = 1;
+                        cmb_canfd_standard.SelectedIndex = 1;
                     }
                     else
                     {
-                        cmb_canfd_criterion.SelectedIndex = 0;
+                        cmb_canfd_standard.SelectedIndex = 0;
                     }
 
                     byte to_b = 0;
-                    to_b = Util.set_bit(to_b, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    to_b = Util.set_bit(to_b, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                    to_b = Util.set_bit(to_b, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                    to_b = Util.set_bit(to_b, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
+                    to_b = Util.set_bit(to_b, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    to_b = Util.set_bit(to_b, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                    to_b = Util.set_bit(to_b, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                    to_b = Util.set_bit(to_b, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
                     byte[] data_temp = new byte[2];
                     data_temp[0] = to_b;
-                    int bed = System.BitConverter.ToUInt16(data_temp, 0);
-                    if (bed > 14)
+                    int arb_index = System.BitConverter.ToUInt16(data_temp, 0);
+                    if (arb_index > 14)
                     {
-                        bed = 0;
+                        arb_index = 0;
                     }
-                    cmb_arb_baud.SelectedIndex = bed;
+                    cmb_arb_baud.SelectedIndex = arb_index;
 
                     byte to_b2 = 0;
                     data_temp = new byte[2];
-                    to_b2 = Util.set_bit(to_b2, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    to_b2 = Util.set_bit(to_b2, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    to_b2 = Util.set_bit(to_b2, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    to_b2 = Util.set_bit(to_b2, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
+                    to_b2 = Util.set_bit(to_b2, 1, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    to_b2 = Util.set_bit(to_b2, 2, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    to_b2 = Util.set_bit(to_b2, 3, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    to_b2 = Util.set_bit(to_b2, 4, ((Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
                     data_temp[0] = to_b2;
-                    int bed2 = System.BitConverter.ToUInt16(data_temp, 0);
-                    if (bed2 >= data_int.Length)
+                    int data_index = System.BitConverter.ToUInt16(data_temp, 0);
+                    if (data_index >= data_int.Length)
                     {
-                        bed2 = 0;
+                        data_index = 0;
                     }
-                    cmb_data_baud.SelectedIndex = bed2;
+                    cmb_data_baud.SelectedIndex = data_index;
                     if (Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.self_flag == 1)
                     {
                         can_self_flag_cust.Checked = true;
@@ -285,21 +285,21 @@ namespace Usb_can
             }
 
             // This runs after the per-channel load, so the global is_canfd flag overrides the
-            // protocol bit read from the channel config. cmb_agree_on is disabled in the designer,
+            // protocol bit read from the channel config. cmb_protocol is disabled in the designer,
             // so the user cannot change it afterwards.
             if (UtilParam.is_canfd == 1)
             {
-                // Changing SelectedIndex raises cmb_agree_on_SelectedIndexChanged, which enables
+                // Changing SelectedIndex raises cmb_protocol_SelectedIndexChanged, which enables
                 // the ISO/Non-ISO choice.
-                cmb_agree_on.SelectedIndex = 1;
+                cmb_protocol.SelectedIndex = 1;
             }
             else
             {
-                cmb_agree_on.SelectedIndex = 0;
+                cmb_protocol.SelectedIndex = 0;
                 // This is set directly because SelectedIndexChanged does not fire when the index
                 // was already 0. In plain CAN mode the data rate list is locked too, and its
                 // stored index is still written back on confirm.
-                this.cmb_canfd_criterion.Enabled = false;
+                this.cmb_canfd_standard.Enabled = false;
                 this.cmb_data_baud.Enabled = false;
             }
 
@@ -310,7 +310,7 @@ namespace Usb_can
         /// 根据指定can的波特率参数计算自定义波特率并显示
         /// </summary>
         /// <param name="can">0:can0;1:can1;2:can2;3:can3</param>
-        public void getCustBaud(int can,int d)
+        public void getCustBaud(int can,int set_default)
         {
             // This renders one channel's stored custom timing into txt_baud_c_val, or clears the
             // text when the custom box is unticked. A can value outside 0–3 leaves the text
@@ -320,13 +320,13 @@ namespace Usb_can
             {
                 if (can_self_flag_cust.Checked)
                 {
-                    // In this form d == 1 comes only from the checkbox click. These six writes go
-                    // straight into the shared Form1.dEV_S config, so closing with Cancel does not
-                    // restore the old values. SJW fields are not touched and keep their stored
-                    // values. With both SJW fields stored as 0, the defaults render as 60 MHz / 3
-                    // / (14 + 5 + 1) = 1000 kbps at 75%, and 60 MHz / 1 / (8 + 3 + 1) = 5000 kbps
-                    // at 75%.
-                    if (d == 1)
+                    // In this form set_default == 1 comes only from the checkbox click. These six
+                    // writes go straight into the shared Form1.dEV_S config, so closing with Cancel
+                    // does not restore the old values. SJW fields are not touched and keep their
+                    // stored values. With both SJW fields stored as 0, the defaults render as 60 MHz
+                    // / 3 / (14 + 5 + 1) = 1000 kbps at 75%, and 60 MHz / 1 / (8 + 3 + 1) = 5000
+                    // kbps at 75%.
+                    if (set_default == 1)
                     {
                         Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_BRP = 3;
                         Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_TSEG1 = 13;
@@ -349,8 +349,7 @@ namespace Usb_can
                     data[0] = Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_SJW;
                     int arbit_SJW = System.BitConverter.ToUInt16(data, 0);
                     arbit_SJW = arbit_SJW + 1;
-                    int arbit_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_BRP;
-                    arbit_BRP = arbit_BRP;//现在设备配置的brp不做1/2处理，后续如果需要再处理,server端也不做
+                    int arbit_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_BRP;//现在设备配置的brp不做1/2处理，后续如果需要再处理,server端也不做
 
                     data[0] = Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.data_TSEG1;
                     int data_TSEG1 = System.BitConverter.ToUInt16(data, 0);
@@ -362,7 +361,6 @@ namespace Usb_can
                     int data_SJW = System.BitConverter.ToUInt16(data, 0);
                     data_SJW = data_SJW + 1;
                     int data_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.data_BRP;
-                    data_BRP = data_BRP;
 
                     //计算波特率：时钟频率60MHz
                     double arbit_baudrate = 60000000d / arbit_BRP / (arbit_TSEG1 + arbit_TSEG2 +arbit_SJW);
@@ -374,18 +372,18 @@ namespace Usb_can
                     data_baudrate = Math.Floor(data_baudrate) / 1000;
 
                     //计算采样点：
-                    double arbit_capacity = Math.Round(((double)(arbit_SJW + arbit_TSEG1) / (double)(arbit_TSEG1 + arbit_TSEG2 + arbit_SJW)) * 100, 2);
+                    double arbit_sample_point = Math.Round(((double)(arbit_SJW + arbit_TSEG1) / (double)(arbit_TSEG1 + arbit_TSEG2 + arbit_SJW)) * 100, 2);
                     // The sample point above is (SJW + TSEG1) / (SJW + TSEG1 + TSEG2) in percent,
                     // rounded to two decimals. Counts 1, 14, 5 give 15/20 = 75; counts 1, 13, 5
                     // give 14/19 = 73.68.
-                    arbit_capacity = Math.Round(arbit_capacity, 3);
-                    double data_capacity = Math.Round(((double)(data_SJW + data_TSEG1) / (double)(data_TSEG1 + data_TSEG2 + data_SJW)) * 100, 2);
-                    data_capacity = Math.Round(data_capacity, 3);
+                    arbit_sample_point = Math.Round(arbit_sample_point, 3);
+                    double data_sample_point = Math.Round(((double)(data_SJW + data_TSEG1) / (double)(data_TSEG1 + data_TSEG2 + data_SJW)) * 100, 2);
+                    data_sample_point = Math.Round(data_sample_point, 3);
 
                     //仲裁域1（  0000 0100 0110 0000   00000010 00000011  00000000 00000100  00000000 00000100 ）
                     string string_baud_spi = "";
                     //1.预分频
-                    byte[] arbit_BRPs = FormatConvert.intToBytes(arbit_SJW);
+                    byte[] arbit_SJWs = FormatConvert.intToBytes(arbit_SJW);
                     byte[] arbit_BRP_spi = FormatConvert.intToBytes(arbit_BRP);
                     // The second byte packs two fields. Its upper six bits are overwritten with
                     // the six low bits of the SJW count in reversed order: SJW bit 0 goes to bit 7
@@ -394,19 +392,19 @@ namespace Usb_can
                     // FormatConvert.intToBytes produced, and the confirm parser reads them back as
                     // BRP bits 8–9. btn_confirm_Click undoes exactly this layout, so both sides
                     // must change together.
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 8, ((arbit_BRPs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 7, ((arbit_BRPs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 6, ((arbit_BRPs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 5, ((arbit_BRPs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 4, ((arbit_BRPs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 3, ((arbit_BRPs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 8, ((arbit_SJWs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 7, ((arbit_SJWs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 6, ((arbit_SJWs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 5, ((arbit_SJWs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 4, ((arbit_SJWs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 3, ((arbit_SJWs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
                     // Pair 1: the confirm parser reads this as the low byte of BRP.
                     string_baud_spi += FormatConvert.ByteToHexStr(arbit_BRP_spi, 1).PadLeft(2, '0');
                     //2.CP
-                    byte[] tem0 = { arbit_BRP_spi[1] };
+                    byte[] arbit_cp = { arbit_BRP_spi[1] };
                     // Pair 2 is the packed byte built above: BRP bits 8–9 in bits 0–1 and reversed
                     // SJW in bits 2–7.
-                    string_baud_spi += FormatConvert.ByteToHexStr(tem0, 1).PadLeft(2, '0');
+                    string_baud_spi += FormatConvert.ByteToHexStr(arbit_cp, 1).PadLeft(2, '0');
                     //3.PS1
                     arbit_BRP_spi = FormatConvert.intToBytes(arbit_TSEG1);
                     // PS1 is the TSEG1 count (stored value plus one); the parser subtracts the one
@@ -420,20 +418,20 @@ namespace Usb_can
                     string string_baud_data = "";
 
                     //1.预分频
-                    byte[] data_BRPs = FormatConvert.intToBytes(data_SJW);
+                    byte[] data_SJWs = FormatConvert.intToBytes(data_SJW);
                     // The data phase uses the same four-pair layout as the arbitration phase; the
                     // parser reads it from part 4 of the text.
                     byte[] data_BRP_spi = FormatConvert.intToBytes(data_BRP);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 8, ((data_BRPs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 7, ((data_BRPs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 6, ((data_BRPs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 5, ((data_BRPs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 4, ((data_BRPs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 3, ((data_BRPs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 8, ((data_SJWs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 7, ((data_SJWs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 6, ((data_SJWs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 5, ((data_SJWs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 4, ((data_SJWs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 3, ((data_SJWs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
                     //2.CP
-                    byte[] tem1 = { data_BRP_spi[1] };
-                    string_baud_data += FormatConvert.ByteToHexStr(tem1, 1).PadLeft(2, '0');
+                    byte[] data_cp = { data_BRP_spi[1] };
+                    string_baud_data += FormatConvert.ByteToHexStr(data_cp, 1).PadLeft(2, '0');
                     //3.PS1
                     data_BRP_spi = FormatConvert.intToBytes(data_TSEG1);
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
@@ -446,7 +444,7 @@ namespace Usb_can
                     // Each group is four two-digit pairs in the order written above: BRP pair,
                     // packed pair, PS1, PS2. PS1 and PS2 hold counts (stored value plus one), not
                     // the stored register form.
-                    txt_baud_c_val.Text = arbit_baudrate + "kbps(" + arbit_capacity + "%)," + data_baudrate + "kbps(" + data_capacity + "%)," + "(" + "60," + string_baud_spi + "," + string_baud_data + ")";
+                    txt_baud_c_val.Text = arbit_baudrate + "kbps(" + arbit_sample_point + "%)," + data_baudrate + "kbps(" + data_sample_point + "%)," + "(" + "60," + string_baud_spi + "," + string_baud_data + ")";
                 }
                 else
                 {
@@ -458,7 +456,7 @@ namespace Usb_can
                 // This is the same rendering as the can0 branch, reading and resetting can1.
                 if (can_self_flag_cust.Checked)
                 {
-                    if (d == 1)
+                    if (set_default == 1)
                     {
                         Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_BRP = 3;
                         Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_TSEG1 = 13;
@@ -477,8 +475,7 @@ namespace Usb_can
                     data[0] = Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_SJW;
                     int arbit_SJW = System.BitConverter.ToUInt16(data, 0);
                     arbit_SJW = arbit_SJW + 1;
-                    int arbit_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_BRP;
-                    arbit_BRP = arbit_BRP;//现在设备配置的brp不做1/2处理，后续如果需要再处理,server端也不做
+                    int arbit_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_BRP;//现在设备配置的brp不做1/2处理，后续如果需要再处理,server端也不做
 
                     data[0] = Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.data_TSEG1;
                     int data_TSEG1 = System.BitConverter.ToUInt16(data, 0);
@@ -490,7 +487,6 @@ namespace Usb_can
                     int data_SJW = System.BitConverter.ToUInt16(data, 0);
                     data_SJW = data_SJW + 1;
                     int data_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.data_BRP;
-                    data_BRP = data_BRP;
 
                     //计算波特率：时钟频率60MHz
                     double arbit_baudrate = 60000000d / arbit_BRP / (arbit_TSEG1 + arbit_TSEG2 + arbit_SJW);
@@ -499,26 +495,26 @@ namespace Usb_can
                     data_baudrate = Math.Floor(data_baudrate) / 1000;
 
                     //计算采样点：
-                    double arbit_capacity = Math.Round(((double)(arbit_SJW + arbit_TSEG1) / (double)(arbit_TSEG1 + arbit_TSEG2 + arbit_SJW)) * 100, 2);
-                    arbit_capacity = Math.Round(arbit_capacity, 3);
-                    double data_capacity = Math.Round(((double)(data_SJW + data_TSEG1) / (double)(data_TSEG1 + data_TSEG2 + data_SJW)) * 100, 2);
-                    data_capacity = Math.Round(data_capacity, 3);
+                    double arbit_sample_point = Math.Round(((double)(arbit_SJW + arbit_TSEG1) / (double)(arbit_TSEG1 + arbit_TSEG2 + arbit_SJW)) * 100, 2);
+                    arbit_sample_point = Math.Round(arbit_sample_point, 3);
+                    double data_sample_point = Math.Round(((double)(data_SJW + data_TSEG1) / (double)(data_TSEG1 + data_TSEG2 + data_SJW)) * 100, 2);
+                    data_sample_point = Math.Round(data_sample_point, 3);
 
                     //仲裁域1（  0000 0100 0110 0000   00000010 00000011  00000000 00000100  00000000 00000100 ）
                     string string_baud_spi = "";
                     //1.预分频
-                    byte[] arbit_BRPs = FormatConvert.intToBytes(arbit_SJW);
+                    byte[] arbit_SJWs = FormatConvert.intToBytes(arbit_SJW);
                     byte[] arbit_BRP_spi = FormatConvert.intToBytes(arbit_BRP);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 8, ((arbit_BRPs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 7, ((arbit_BRPs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 6, ((arbit_BRPs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 5, ((arbit_BRPs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 4, ((arbit_BRPs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 3, ((arbit_BRPs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 8, ((arbit_SJWs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 7, ((arbit_SJWs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 6, ((arbit_SJWs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 5, ((arbit_SJWs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 4, ((arbit_SJWs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 3, ((arbit_SJWs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
                     string_baud_spi += FormatConvert.ByteToHexStr(arbit_BRP_spi, 1).PadLeft(2, '0');
                     //2.CP
-                    byte[] tem0 = { arbit_BRP_spi[1] };
-                    string_baud_spi += FormatConvert.ByteToHexStr(tem0, 1).PadLeft(2, '0');
+                    byte[] arbit_cp = { arbit_BRP_spi[1] };
+                    string_baud_spi += FormatConvert.ByteToHexStr(arbit_cp, 1).PadLeft(2, '0');
                     //3.PS1
                     arbit_BRP_spi = FormatConvert.intToBytes(arbit_TSEG1);
                     string_baud_spi += FormatConvert.ByteToHexStr(arbit_BRP_spi, 1).PadLeft(2, '0');
@@ -530,18 +526,18 @@ namespace Usb_can
                     string string_baud_data = "";
 
                     //1.预分频
-                    byte[] data_BRPs = FormatConvert.intToBytes(data_SJW);
+                    byte[] data_SJWs = FormatConvert.intToBytes(data_SJW);
                     byte[] data_BRP_spi = FormatConvert.intToBytes(data_BRP);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 8, ((data_BRPs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 7, ((data_BRPs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 6, ((data_BRPs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 5, ((data_BRPs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 4, ((data_BRPs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 3, ((data_BRPs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 8, ((data_SJWs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 7, ((data_SJWs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 6, ((data_SJWs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 5, ((data_SJWs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 4, ((data_SJWs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 3, ((data_SJWs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
                     //2.CP
-                    byte[] tem1 = { data_BRP_spi[1] };
-                    string_baud_data += FormatConvert.ByteToHexStr(tem1, 1).PadLeft(2, '0');
+                    byte[] data_cp = { data_BRP_spi[1] };
+                    string_baud_data += FormatConvert.ByteToHexStr(data_cp, 1).PadLeft(2, '0');
                     //3.PS1
                     data_BRP_spi = FormatConvert.intToBytes(data_TSEG1);
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
@@ -549,7 +545,7 @@ namespace Usb_can
                     data_BRP_spi = FormatConvert.intToBytes(data_TSEG2);
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
 
-                    txt_baud_c_val.Text = arbit_baudrate + "kbps(" + arbit_capacity + "%)," + data_baudrate + "kbps(" + data_capacity + "%)," + "(" + "60," + string_baud_spi + "," + string_baud_data + ")";
+                    txt_baud_c_val.Text = arbit_baudrate + "kbps(" + arbit_sample_point + "%)," + data_baudrate + "kbps(" + data_sample_point + "%)," + "(" + "60," + string_baud_spi + "," + string_baud_data + ")";
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
 
                 }
@@ -563,7 +559,7 @@ namespace Usb_can
                 // This is the same rendering as the can0 branch, reading and resetting can2.
                 if (can_self_flag_cust.Checked)
                 {
-                    if (d == 1)
+                    if (set_default == 1)
                     {
                         Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_BRP = 3;
                         Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_TSEG1 = 13;
@@ -582,8 +578,7 @@ namespace Usb_can
                     data[0] = Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_SJW;
                     int arbit_SJW = System.BitConverter.ToUInt16(data, 0);
                     arbit_SJW = arbit_SJW + 1;
-                    int arbit_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_BRP;
-                    arbit_BRP = arbit_BRP;//现在设备配置的brp不做1/2处理，后续如果需要再处理,server端也不做
+                    int arbit_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_BRP;//现在设备配置的brp不做1/2处理，后续如果需要再处理,server端也不做
 
                     data[0] = Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.data_TSEG1;
                     int data_TSEG1 = System.BitConverter.ToUInt16(data, 0);
@@ -595,7 +590,6 @@ namespace Usb_can
                     int data_SJW = System.BitConverter.ToUInt16(data, 0);
                     data_SJW = data_SJW + 1;
                     int data_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.data_BRP;
-                    data_BRP = data_BRP;
 
                     //计算波特率：时钟频率60MHz
                     double arbit_baudrate = 60000000d / arbit_BRP / (arbit_TSEG1 + arbit_TSEG2 + arbit_SJW);
@@ -604,26 +598,26 @@ namespace Usb_can
                     data_baudrate = Math.Floor(data_baudrate) / 1000;
 
                     //计算采样点：
-                    double arbit_capacity = Math.Round(((double)(arbit_SJW + arbit_TSEG1) / (double)(arbit_TSEG1 + arbit_TSEG2 + arbit_SJW)) * 100, 2);
-                    arbit_capacity = Math.Round(arbit_capacity, 3);
-                    double data_capacity = Math.Round(((double)(data_SJW + data_TSEG1) / (double)(data_TSEG1 + data_TSEG2 + data_SJW)) * 100, 2);
-                    data_capacity = Math.Round(data_capacity, 3);
+                    double arbit_sample_point = Math.Round(((double)(arbit_SJW + arbit_TSEG1) / (double)(arbit_TSEG1 + arbit_TSEG2 + arbit_SJW)) * 100, 2);
+                    arbit_sample_point = Math.Round(arbit_sample_point, 3);
+                    double data_sample_point = Math.Round(((double)(data_SJW + data_TSEG1) / (double)(data_TSEG1 + data_TSEG2 + data_SJW)) * 100, 2);
+                    data_sample_point = Math.Round(data_sample_point, 3);
 
                     //仲裁域1（  0000 0100 0110 0000   00000010 00000011  00000000 00000100  00000000 00000100 ）
                     string string_baud_spi = "";
                     //1.预分频
-                    byte[] arbit_BRPs = FormatConvert.intToBytes(arbit_SJW);
+                    byte[] arbit_SJWs = FormatConvert.intToBytes(arbit_SJW);
                     byte[] arbit_BRP_spi = FormatConvert.intToBytes(arbit_BRP);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 8, ((arbit_BRPs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 7, ((arbit_BRPs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 6, ((arbit_BRPs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 5, ((arbit_BRPs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 4, ((arbit_BRPs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 3, ((arbit_BRPs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 8, ((arbit_SJWs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 7, ((arbit_SJWs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 6, ((arbit_SJWs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 5, ((arbit_SJWs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 4, ((arbit_SJWs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 3, ((arbit_SJWs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
                     string_baud_spi += FormatConvert.ByteToHexStr(arbit_BRP_spi, 1).PadLeft(2, '0');
                     //2.CP
-                    byte[] tem0 = { arbit_BRP_spi[1] };
-                    string_baud_spi += FormatConvert.ByteToHexStr(tem0, 1).PadLeft(2, '0');
+                    byte[] arbit_cp = { arbit_BRP_spi[1] };
+                    string_baud_spi += FormatConvert.ByteToHexStr(arbit_cp, 1).PadLeft(2, '0');
                     //3.PS1
                     arbit_BRP_spi = FormatConvert.intToBytes(arbit_TSEG1);
                     string_baud_spi += FormatConvert.ByteToHexStr(arbit_BRP_spi, 1).PadLeft(2, '0');
@@ -635,18 +629,18 @@ namespace Usb_can
                     string string_baud_data = "";
 
                     //1.预分频
-                    byte[] data_BRPs = FormatConvert.intToBytes(data_SJW);
+                    byte[] data_SJWs = FormatConvert.intToBytes(data_SJW);
                     byte[] data_BRP_spi = FormatConvert.intToBytes(data_BRP);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 8, ((data_BRPs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 7, ((data_BRPs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 6, ((data_BRPs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 5, ((data_BRPs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 4, ((data_BRPs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 3, ((data_BRPs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 8, ((data_SJWs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 7, ((data_SJWs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 6, ((data_SJWs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 5, ((data_SJWs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 4, ((data_SJWs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 3, ((data_SJWs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
                     //2.CP
-                    byte[] tem1 = { data_BRP_spi[1] };
-                    string_baud_data += FormatConvert.ByteToHexStr(tem1, 1).PadLeft(2, '0');
+                    byte[] data_cp = { data_BRP_spi[1] };
+                    string_baud_data += FormatConvert.ByteToHexStr(data_cp, 1).PadLeft(2, '0');
                     //3.PS1
                     data_BRP_spi = FormatConvert.intToBytes(data_TSEG1);
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
@@ -654,7 +648,7 @@ namespace Usb_can
                     data_BRP_spi = FormatConvert.intToBytes(data_TSEG2);
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
 
-                    txt_baud_c_val.Text = arbit_baudrate + "kbps(" + arbit_capacity + "%)," + data_baudrate + "kbps(" + data_capacity + "%)," + "(" + "60," + string_baud_spi + "," + string_baud_data + ")";
+                    txt_baud_c_val.Text = arbit_baudrate + "kbps(" + arbit_sample_point + "%)," + data_baudrate + "kbps(" + data_sample_point + "%)," + "(" + "60," + string_baud_spi + "," + string_baud_data + ")";
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
 
                 }
@@ -668,7 +662,7 @@ namespace Usb_can
                 // This is the same rendering as the can0 branch, reading and resetting can3.
                 if (can_self_flag_cust.Checked)
                 {
-                    if (d == 1)
+                    if (set_default == 1)
                     {
                         Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_BRP = 3;
                         Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_TSEG1 = 13;
@@ -687,8 +681,7 @@ namespace Usb_can
                     data[0] = Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_SJW;
                     int arbit_SJW = System.BitConverter.ToUInt16(data, 0);
                     arbit_SJW = arbit_SJW + 1;
-                    int arbit_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_BRP;
-                    arbit_BRP = arbit_BRP;//现在设备配置的brp不做1/2处理，后续如果需要再处理,server端也不做
+                    int arbit_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_BRP;//现在设备配置的brp不做1/2处理，后续如果需要再处理,server端也不做
 
                     data[0] = Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.data_TSEG1;
                     int data_TSEG1 = System.BitConverter.ToUInt16(data, 0);
@@ -700,7 +693,6 @@ namespace Usb_can
                     int data_SJW = System.BitConverter.ToUInt16(data, 0);
                     data_SJW = data_SJW + 1;
                     int data_BRP = Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.data_BRP;
-                    data_BRP = data_BRP;
 
                     //计算波特率：时钟频率60MHz
                     double arbit_baudrate = 60000000d / arbit_BRP / (arbit_TSEG1 + arbit_TSEG2 + arbit_SJW);
@@ -709,26 +701,26 @@ namespace Usb_can
                     data_baudrate = Math.Floor(data_baudrate) / 1000;
 
                     //计算采样点：
-                    double arbit_capacity = Math.Round(((double)(arbit_SJW + arbit_TSEG1) / (double)(arbit_TSEG1 + arbit_TSEG2 + arbit_SJW)) * 100, 2);
-                    arbit_capacity = Math.Round(arbit_capacity, 3);
-                    double data_capacity = Math.Round(((double)(data_SJW + data_TSEG1) / (double)(data_TSEG1 + data_TSEG2 + data_SJW)) * 100, 2);
-                    data_capacity = Math.Round(data_capacity, 3);
+                    double arbit_sample_point = Math.Round(((double)(arbit_SJW + arbit_TSEG1) / (double)(arbit_TSEG1 + arbit_TSEG2 + arbit_SJW)) * 100, 2);
+                    arbit_sample_point = Math.Round(arbit_sample_point, 3);
+                    double data_sample_point = Math.Round(((double)(data_SJW + data_TSEG1) / (double)(data_TSEG1 + data_TSEG2 + data_SJW)) * 100, 2);
+                    data_sample_point = Math.Round(data_sample_point, 3);
 
                     //仲裁域1（  0000 0100 0110 0000   00000010 00000011  00000000 00000100  00000000 00000100 ）
                     string string_baud_spi = "";
                     //1.预分频
-                    byte[] arbit_BRPs = FormatConvert.intToBytes(arbit_SJW);
+                    byte[] arbit_SJWs = FormatConvert.intToBytes(arbit_SJW);
                     byte[] arbit_BRP_spi = FormatConvert.intToBytes(arbit_BRP);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 8, ((arbit_BRPs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 7, ((arbit_BRPs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 6, ((arbit_BRPs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 5, ((arbit_BRPs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 4, ((arbit_BRPs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 3, ((arbit_BRPs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 8, ((arbit_SJWs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 7, ((arbit_SJWs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 6, ((arbit_SJWs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 5, ((arbit_SJWs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 4, ((arbit_SJWs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    arbit_BRP_spi[1] = Util.set_bit(arbit_BRP_spi[1], 3, ((arbit_SJWs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
                     string_baud_spi += FormatConvert.ByteToHexStr(arbit_BRP_spi, 1).PadLeft(2, '0');
                     //2.CP
-                    byte[] tem0 = { arbit_BRP_spi[1] };
-                    string_baud_spi += FormatConvert.ByteToHexStr(tem0, 1).PadLeft(2, '0');
+                    byte[] arbit_cp = { arbit_BRP_spi[1] };
+                    string_baud_spi += FormatConvert.ByteToHexStr(arbit_cp, 1).PadLeft(2, '0');
                     //3.PS1
                     arbit_BRP_spi = FormatConvert.intToBytes(arbit_TSEG1);
                     string_baud_spi += FormatConvert.ByteToHexStr(arbit_BRP_spi, 1).PadLeft(2, '0');
@@ -740,18 +732,18 @@ namespace Usb_can
                     string string_baud_data = "";
 
                     //1.预分频
-                    byte[] data_BRPs = FormatConvert.intToBytes(data_SJW);
+                    byte[] data_SJWs = FormatConvert.intToBytes(data_SJW);
                     byte[] data_BRP_spi = FormatConvert.intToBytes(data_BRP);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 8, ((data_BRPs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 7, ((data_BRPs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 6, ((data_BRPs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 5, ((data_BRPs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 4, ((data_BRPs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 3, ((data_BRPs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 8, ((data_SJWs[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 7, ((data_SJWs[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 6, ((data_SJWs[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 5, ((data_SJWs[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 4, ((data_SJWs[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                    data_BRP_spi[1] = Util.set_bit(data_BRP_spi[1], 3, ((data_SJWs[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
                     //2.CP
-                    byte[] tem1 = { data_BRP_spi[1] };
-                    string_baud_data += FormatConvert.ByteToHexStr(tem1, 1).PadLeft(2, '0');
+                    byte[] data_cp = { data_BRP_spi[1] };
+                    string_baud_data += FormatConvert.ByteToHexStr(data_cp, 1).PadLeft(2, '0');
                     //3.PS1
                     data_BRP_spi = FormatConvert.intToBytes(data_TSEG1);
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
@@ -759,7 +751,7 @@ namespace Usb_can
                     data_BRP_spi = FormatConvert.intToBytes(data_TSEG2);
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
 
-                    txt_baud_c_val.Text = arbit_baudrate + "kbps(" + arbit_capacity + "%)," + data_baudrate + "kbps(" + data_capacity + "%)," + "(" + "60," + string_baud_spi + "," + string_baud_data + ")";
+                    txt_baud_c_val.Text = arbit_baudrate + "kbps(" + arbit_sample_point + "%)," + data_baudrate + "kbps(" + data_sample_point + "%)," + "(" + "60," + string_baud_spi + "," + string_baud_data + ")";
                     string_baud_data += FormatConvert.ByteToHexStr(data_BRP_spi, 1).PadLeft(2, '0');
 
                 }
@@ -797,7 +789,7 @@ namespace Usb_can
         /// </summary>
         private void btn_filter_set_Click(object sender, EventArgs e)
         {
-            Can_filter_frm can_fil = new Can_filter_frm(can_type_all);
+            Can_filter_frm can_fil = new Can_filter_frm(can_chl_all);
             can_fil.ShowDialog();
         }
 
@@ -835,7 +827,7 @@ namespace Usb_can
             lb_status.Text = "";
             Form1.dEV_S.dEV_CFG_UNION.para.use_dll_flag = 0;
             entity.Info info;
-            if (can_type_all == 0)
+            if (can_chl_all == 0)
             {
                 // This is set before the write so the device receives the channel as enabled. The
                 // failure path below clears it again.
@@ -843,7 +835,7 @@ namespace Usb_can
                 // Each step is a read-modify-write that changes one bit of cantype_filter and
                 // keeps the rest: position 8 is the protocol, 5 the ISO/Non-ISO standard, 4 the
                 // filter enable.
-                if (cmb_agree_on.SelectedIndex == 0)
+                if (cmb_protocol.SelectedIndex == 0)
                 {
                     byte temp = Form1.dEV_S.dEV_CFG_UNION.para.can0.cantype_filter;
                     temp = Util.set_bit(temp, 8, false);
@@ -855,7 +847,7 @@ namespace Usb_can
                     temp = Util.set_bit(temp, 8, true);
                     Form1.dEV_S.dEV_CFG_UNION.para.can0.cantype_filter = temp;
                 }
-                if (cmb_canfd_criterion.SelectedIndex == 0)
+                if (cmb_canfd_standard.SelectedIndex == 0)
                 {
                     byte temp = Form1.dEV_S.dEV_CFG_UNION.para.can0.cantype_filter;
                     temp = Util.set_bit(temp, 5, false);
@@ -901,20 +893,20 @@ namespace Usb_can
                 // UtilParam's tables changes what stored configs mean.
                 int num_item = this.cmb_arb_baud.SelectedIndex;//仲裁域选择
                 byte[] b_temp = FormatConvert.intToBytes(num_item);
-                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 5, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 6, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 7, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 8, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
+                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 5, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 6, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 7, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 8, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
                 int item = this.cmb_data_baud.SelectedIndex;//数据域选择
                 b_temp = FormatConvert.intToBytes(item);
-                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 1, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 2, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 3, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 4, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
+                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 1, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 2, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 3, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_data, 4, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
                 // The preset rates are always reported here. If the custom text below parses,
                 // giveBaudSet is called a second time with the custom values; otherwise this call
                 // is the only one.
-                dev_manage_frm_all.giveBaudSet(arb_int[num_item], data_int[item], can_type_all, cb_filter.Checked, UtilParam.arb_int_smp[num_item], UtilParam.data_int_smp[item]);//界面波特率处理 //0-can0//1-can1
+                dev_manage_frm_all.giveBaudSet(arb_int[num_item], data_int[item], can_chl_all, cb_filter.Checked, UtilParam.arb_int_smp[num_item], UtilParam.data_int_smp[item]);//界面波特率处理 //0-can0//1-can1
                 if (can_self_flag_cust.Checked)
                 {
                     // Empty text skips custom parsing. The self_flag bit is still set from the
@@ -940,9 +932,9 @@ namespace Usb_can
                             // order: BRP low byte, packed BRP-high/SJW byte, TSEG1, TSEG2. Only
                             // indices 0–3 are read.
                             string[] rs_arbit_baud = Util.SplitByLen(result[3], 2);
-                            byte[] b3 = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
+                            byte[] ps1_b = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
                             byte[] b_temp2 = new byte[4];
-                            b_temp2[0] = b3[0];
+                            b_temp2[0] = ps1_b[0];
                             // Each field is one byte copied into a zero-filled buffer, so ToUInt16
                             // returns 0–255. The text holds counts, and subtracting one turns a
                             // count back into the stored form that getCustBaud adds one to. A 0
@@ -951,9 +943,9 @@ namespace Usb_can
                             if (val_TSEG1 > 0) { val_TSEG1 -= 1; }//进位问题
                             byte[] tem_tseg1 = FormatConvert.intToBytes(val_TSEG1);
                             Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_TSEG1 = tem_tseg1[0];
-                            byte[] b4 = FormatConvert.StrToHexByte(rs_arbit_baud[3]);
+                            byte[] ps2_b = FormatConvert.StrToHexByte(rs_arbit_baud[3]);
                             byte[] b_temp3 = new byte[4];
-                            b_temp3[0] = b4[0];
+                            b_temp3[0] = ps2_b[0];
                             int val_TSEG2 = System.BitConverter.ToUInt16(b_temp3, 0);
                             if (val_TSEG2 > 0) { val_TSEG2 -= 1; }//进位问题                                                                
                             byte[] tem_tseg2 = FormatConvert.intToBytes(val_TSEG2);
@@ -963,7 +955,6 @@ namespace Usb_can
                             byte[] brp2 = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
                             brp_sp[0] = brp1[0];
                             brp_sp[1] = brp2[0];
-                            byte result_spi_1 = brp_sp[1];
                             // Clearing positions 3–8 drops the SJW bits and keeps bits 0–1 of the
                             // second pair as BRP bits 8–9. The first pair is the low byte, so BRP
                             // ranges 0–1023 and fits the short cast. Example: pairs 03 and 81 give
@@ -975,52 +966,47 @@ namespace Usb_can
                             brp_sp[1] = Util.set_bit(brp_sp[1], 7, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 8, false);
                             uint result_spi = System.BitConverter.ToUInt16(brp_sp, 0);
-                            if (result_spi != 0)
-                            {
-                                result_spi = result_spi;
-                            }
                             Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_BRP = (short)result_spi;
-                            byte[] b2 = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
+                            byte[] cp_b = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
                             byte b_spi = 0;
                             // SJW is read from bits 7 down to 2 of the same second pair and
                             // reversed back into bits 0–5, giving 0–63 before the minus one.
                             // Example: second pair 81 has only bit 7 set among those bits, so SJW
                             // reads as 1 and is stored as 0.
-                            b_spi = Util.set_bit(b_spi, 1, ((b2[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 2, ((b2[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 3, ((b2[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 4, ((b2[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 5, ((b2[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 6, ((b2[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                            byte[] b1 = new byte[4];
-                            b1[0] = b_spi;
-                            int sjw_arb_num = System.BitConverter.ToUInt16(b1, 0);
+                            b_spi = Util.set_bit(b_spi, 1, ((cp_b[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
+                            b_spi = Util.set_bit(b_spi, 2, ((cp_b[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                            b_spi = Util.set_bit(b_spi, 3, ((cp_b[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                            b_spi = Util.set_bit(b_spi, 4, ((cp_b[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                            b_spi = Util.set_bit(b_spi, 5, ((cp_b[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                            b_spi = Util.set_bit(b_spi, 6, ((cp_b[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                            byte[] sjw_buf = new byte[4];
+                            sjw_buf[0] = b_spi;
+                            int sjw_arb_num = System.BitConverter.ToUInt16(sjw_buf, 0);
                             if (sjw_arb_num > 0) { sjw_arb_num -= 1; }//进位问题
                             byte[] tem_sjw = FormatConvert.intToBytes(sjw_arb_num);
                             Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.arbit_SJW = tem_sjw[0];
                             // The data group in part 4 has the same four-pair layout and gets the
                             // same decoding.
                             string[] rs_data_baud = Util.SplitByLen(result[4], 2);
-                            byte[] b7 = FormatConvert.StrToHexByte(rs_data_baud[2]);
+                            byte[] data_ps1_b = FormatConvert.StrToHexByte(rs_data_baud[2]);
                             byte[] b_temp4 = new byte[4];
-                            b_temp4[0] = b7[0];
+                            b_temp4[0] = data_ps1_b[0];
                             int val_TSEG1_1 = System.BitConverter.ToUInt16(b_temp4, 0);
                             if (val_TSEG1_1 > 0) { val_TSEG1_1 -= 1; }//进位问题
-                            byte[] tem_tseg1_1 = FormatConvert.intToBytes(val_TSEG1_1);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.data_TSEG1 = tem_tseg1_1[0];
-                            byte[] b8 = FormatConvert.StrToHexByte(rs_data_baud[3]);
+                            byte[] tem_data_tseg1 = FormatConvert.intToBytes(val_TSEG1_1);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.data_TSEG1 = tem_data_tseg1[0];
+                            byte[] data_ps2_b = FormatConvert.StrToHexByte(rs_data_baud[3]);
                             byte[] b_temp5 = new byte[4];
-                            b_temp5[0] = b8[0];
+                            b_temp5[0] = data_ps2_b[0];
                             int val_TSEG2_1 = System.BitConverter.ToUInt16(b_temp5, 0);
                             if (val_TSEG2_1 > 0) { val_TSEG2_1 -= 1; }//进位问题
-                            byte[] tem_tseg2_1 = FormatConvert.intToBytes(val_TSEG2_1);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.data_TSEG2 = tem_tseg2_1[0];
+                            byte[] tem_data_tseg2 = FormatConvert.intToBytes(val_TSEG2_1);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.data_TSEG2 = tem_data_tseg2[0];
                             byte[] brpd_sj = new byte[2];
                             byte[] brpd1 = FormatConvert.StrToHexByte(rs_data_baud[0]);
                             byte[] brpd2 = FormatConvert.StrToHexByte(rs_data_baud[1]);
                             brpd_sj[0] = brpd1[0];
                             brpd_sj[1] = brpd2[0];
-                            byte result_d_1 = brpd_sj[1];
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 3, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 4, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 5, false);
@@ -1028,25 +1014,21 @@ namespace Usb_can
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 7, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 8, false);
                             uint result_d = System.BitConverter.ToUInt16(brpd_sj, 0);
-                            if (result_d != 0)
-                            {
-                                result_d = result_d;
-                            }
                             Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.data_BRP = (short)result_d;
-                            byte[] b4_sj = FormatConvert.StrToHexByte(rs_data_baud[1]);
+                            byte[] data_cp_b = FormatConvert.StrToHexByte(rs_data_baud[1]);
                             byte b_sj = 0;
-                            b_sj = Util.set_bit(b_sj, 1, ((b4_sj[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 2, ((b4_sj[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 3, ((b4_sj[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 4, ((b4_sj[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 5, ((b4_sj[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 6, ((b4_sj[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                            byte[] b5 = new byte[4];
-                            b5[0] = b_sj;
-                            int sjw_data_num = System.BitConverter.ToUInt16(b5, 0);
+                            b_sj = Util.set_bit(b_sj, 1, ((data_cp_b[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
+                            b_sj = Util.set_bit(b_sj, 2, ((data_cp_b[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                            b_sj = Util.set_bit(b_sj, 3, ((data_cp_b[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                            b_sj = Util.set_bit(b_sj, 4, ((data_cp_b[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                            b_sj = Util.set_bit(b_sj, 5, ((data_cp_b[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                            b_sj = Util.set_bit(b_sj, 6, ((data_cp_b[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                            byte[] data_sjw_buf = new byte[4];
+                            data_sjw_buf[0] = b_sj;
+                            int sjw_data_num = System.BitConverter.ToUInt16(data_sjw_buf, 0);
                             if (sjw_data_num > 0) { sjw_data_num -= 1; }//进位问题
-                            byte[] tem_data_tseg2 = FormatConvert.intToBytes(sjw_data_num);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.data_SJW = tem_data_tseg2[0];
+                            byte[] tem_data_sjw = FormatConvert.intToBytes(sjw_data_num);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can0.baud.data_SJW = tem_data_sjw[0];
                             // This recomputes the rate for giveBaudSet with the same formula as
                             // getCustBaud: 60 MHz / BRP / (SJW + TSEG1 + TSEG2), each quantum term
                             // being the stored value plus one, so the sum is at least 3. A BRP of
@@ -1058,21 +1040,21 @@ namespace Usb_can
                             baud_data = Math.Floor(baud_data) / 1000;
                             // This uses the same sample point formula as getCustBaud, applied to
                             // the counts just parsed.
-                            double arbit_capacity = Math.Round(((double)(sjw_arb_num + 1 + (val_TSEG1 + 1)) / (double)(sjw_arb_num + 1 + (val_TSEG1 + 1) + (val_TSEG2 + 1))) * 100, 2);
-                            arbit_capacity = Math.Round(arbit_capacity, 3);
-                            double data_capacity = Math.Round(((double)(sjw_data_num + 1 + (val_TSEG1_1 + 1)) / (double)(sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1))) * 100, 2);
-                            data_capacity = Math.Round(data_capacity, 3);
-                            dev_manage_frm_all.giveBaudSet(baud_arbit, baud_data, can_type_all, cb_filter.Checked, arbit_capacity + "%", data_capacity + "%");
+                            double arbit_sample_point = Math.Round(((double)(sjw_arb_num + 1 + (val_TSEG1 + 1)) / (double)(sjw_arb_num + 1 + (val_TSEG1 + 1) + (val_TSEG2 + 1))) * 100, 2);
+                            arbit_sample_point = Math.Round(arbit_sample_point, 3);
+                            double data_sample_point = Math.Round(((double)(sjw_data_num + 1 + (val_TSEG1_1 + 1)) / (double)(sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1))) * 100, 2);
+                            data_sample_point = Math.Round(data_sample_point, 3);
+                            dev_manage_frm_all.giveBaudSet(baud_arbit, baud_data, can_chl_all, cb_filter.Checked, arbit_sample_point + "%", data_sample_point + "%");
                         }
                     }
                 }
                 UtilParam.is_firing_can0 = 1;
             }
-            else if (can_type_all == 1)
+            else if (can_chl_all == 1)
             {
                 // This follows the same sequence as the CAN0 branch, on can1.
                 Form1.dEV_S.dEV_CFG_UNION.para.can1.enable_flag_no = 1;
-                if (cmb_agree_on.SelectedIndex == 0)
+                if (cmb_protocol.SelectedIndex == 0)
                 {
                     byte temp = Form1.dEV_S.dEV_CFG_UNION.para.can1.cantype_filter;
                     temp = Util.set_bit(temp, 8, false);
@@ -1084,7 +1066,7 @@ namespace Usb_can
                     temp = Util.set_bit(temp, 8, true);
                     Form1.dEV_S.dEV_CFG_UNION.para.can1.cantype_filter = temp;
                 }
-                if (cmb_canfd_criterion.SelectedIndex == 0)
+                if (cmb_canfd_standard.SelectedIndex == 0)
                 {
                     byte temp = Form1.dEV_S.dEV_CFG_UNION.para.can1.cantype_filter;
                     temp = Util.set_bit(temp, 5, false);
@@ -1122,17 +1104,17 @@ namespace Usb_can
                 }
                 int num_item = this.cmb_arb_baud.SelectedIndex;//仲裁域选择
                 byte[] b_temp = FormatConvert.intToBytes(num_item);
-                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 5, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 6, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 7, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 8, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
+                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 5, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 6, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 7, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 8, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
                 int item = this.cmb_data_baud.SelectedIndex;//数据域选择
                 b_temp = FormatConvert.intToBytes(item);
-                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 1, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 2, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 3, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 4, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                dev_manage_frm_all.giveBaudSet(arb_int[num_item], data_int[item], can_type_all, cb_filter.Checked, UtilParam.arb_int_smp[num_item], UtilParam.data_int_smp[item]);//界面波特率处理 //0-can0//1-can1
+                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 1, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 2, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 3, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_data, 4, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                dev_manage_frm_all.giveBaudSet(arb_int[num_item], data_int[item], can_chl_all, cb_filter.Checked, UtilParam.arb_int_smp[num_item], UtilParam.data_int_smp[item]);//界面波特率处理 //0-can0//1-can1
                 if (can_self_flag_cust.Checked)
                 {
                     if (!this.txt_baud_c_val.Text.Equals(""))
@@ -1145,26 +1127,25 @@ namespace Usb_can
                         if (result.Length == 5 && result[3].Length >= 8 && result[4].Length >= 8)
                         {
                             string[] rs_arbit_baud = Util.SplitByLen(result[3], 2);
-                            byte[] b3 = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
+                            byte[] ps1_b = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
                             byte[] b_temp2 = new byte[4];
-                            b_temp2[0] = b3[0];
+                            b_temp2[0] = ps1_b[0];
                             int val_TSEG1 = System.BitConverter.ToUInt16(b_temp2, 0);
                             if (val_TSEG1 > 0) { val_TSEG1 -= 1; }//进位问题
-                            byte[] tem_arb_data1 = FormatConvert.intToBytes(val_TSEG1);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_TSEG1 = tem_arb_data1[0];
-                            byte[] b4 = FormatConvert.StrToHexByte(rs_arbit_baud[3]);
+                            byte[] tem_tseg1 = FormatConvert.intToBytes(val_TSEG1);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_TSEG1 = tem_tseg1[0];
+                            byte[] ps2_b = FormatConvert.StrToHexByte(rs_arbit_baud[3]);
                             byte[] b_temp3 = new byte[4];
-                            b_temp3[0] = b4[0];
+                            b_temp3[0] = ps2_b[0];
                             int val_TSEG2 = System.BitConverter.ToUInt16(b_temp3, 0);
                             if (val_TSEG2 > 0) { val_TSEG2 -= 1; }//进位问题
-                            byte[] tem_arb_data2 = FormatConvert.intToBytes(val_TSEG2);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_TSEG2 = tem_arb_data2[0];
+                            byte[] tem_tseg2 = FormatConvert.intToBytes(val_TSEG2);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_TSEG2 = tem_tseg2[0];
                             byte[] brp_sp = new byte[2];
                             byte[] brp1 = FormatConvert.StrToHexByte(rs_arbit_baud[0]);
                             byte[] brp2 = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
                             brp_sp[0] = brp1[0];
                             brp_sp[1] = brp2[0];
-                            byte result_spi_1 = brp_sp[1];
                             brp_sp[1] = Util.set_bit(brp_sp[1], 3, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 4, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 5, false);
@@ -1172,46 +1153,41 @@ namespace Usb_can
                             brp_sp[1] = Util.set_bit(brp_sp[1], 7, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 8, false);
                             uint result_spi = System.BitConverter.ToUInt16(brp_sp, 0);
-                            if (result_spi != 0)
-                            {
-                                result_spi = result_spi;
-                            }
                             Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_BRP = (short)result_spi;
-                            byte[] b2 = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
+                            byte[] cp_b = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
                             byte b_spi = 0;
-                            b_spi = Util.set_bit(b_spi, 1, ((b2[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 2, ((b2[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 3, ((b2[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 4, ((b2[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 5, ((b2[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 6, ((b2[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                            byte[] b1 = new byte[4];
-                            b1[0] = b_spi;
-                            int sjw_arb_num = System.BitConverter.ToUInt16(b1, 0);
+                            b_spi = Util.set_bit(b_spi, 1, ((cp_b[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
+                            b_spi = Util.set_bit(b_spi, 2, ((cp_b[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                            b_spi = Util.set_bit(b_spi, 3, ((cp_b[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                            b_spi = Util.set_bit(b_spi, 4, ((cp_b[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                            b_spi = Util.set_bit(b_spi, 5, ((cp_b[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                            b_spi = Util.set_bit(b_spi, 6, ((cp_b[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                            byte[] sjw_buf = new byte[4];
+                            sjw_buf[0] = b_spi;
+                            int sjw_arb_num = System.BitConverter.ToUInt16(sjw_buf, 0);
                             if (sjw_arb_num > 0) { sjw_arb_num -= 1; }//进位问题
-                            byte[] tem_arb_data3 = FormatConvert.intToBytes(sjw_arb_num);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_SJW = tem_arb_data3[0];
+                            byte[] tem_sjw = FormatConvert.intToBytes(sjw_arb_num);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.arbit_SJW = tem_sjw[0];
                             string[] rs_data_baud = Util.SplitByLen(result[4], 2);                            
-                            byte[] b7 = FormatConvert.StrToHexByte(rs_data_baud[2]);
+                            byte[] data_ps1_b = FormatConvert.StrToHexByte(rs_data_baud[2]);
                             byte[] b_temp4 = new byte[4];
-                            b_temp4[0] = b7[0];
+                            b_temp4[0] = data_ps1_b[0];
                             int val_TSEG1_1 = System.BitConverter.ToUInt16(b_temp4, 0);
                             if (val_TSEG1_1 > 0) { val_TSEG1_1 -= 1; }//进位问题
-                            byte[] tem_arb_data4= FormatConvert.intToBytes(val_TSEG1_1);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.data_TSEG1 = tem_arb_data4[0];
-                            byte[] b8 = FormatConvert.StrToHexByte(rs_data_baud[3]);
+                            byte[] tem_data_tseg1= FormatConvert.intToBytes(val_TSEG1_1);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.data_TSEG1 = tem_data_tseg1[0];
+                            byte[] data_ps2_b = FormatConvert.StrToHexByte(rs_data_baud[3]);
                             byte[] b_temp5 = new byte[4];
-                            b_temp5[0] = b8[0];
+                            b_temp5[0] = data_ps2_b[0];
                             int val_TSEG2_1 = System.BitConverter.ToUInt16(b_temp5, 0);
                             if (val_TSEG2_1 > 0) { val_TSEG2_1 -= 1; }//进位问题
-                            byte[] tem_arb_data5 = FormatConvert.intToBytes(val_TSEG2_1);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.data_TSEG2 = tem_arb_data5[0];
+                            byte[] tem_data_tseg2 = FormatConvert.intToBytes(val_TSEG2_1);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.data_TSEG2 = tem_data_tseg2[0];
                             byte[] brpd_sj = new byte[2];
                             byte[] brpd1 = FormatConvert.StrToHexByte(rs_data_baud[0]);
                             byte[] brpd2 = FormatConvert.StrToHexByte(rs_data_baud[1]);
                             brpd_sj[0] = brpd1[0];
                             brpd_sj[1] = brpd2[0];
-                            byte result_d_1 = brpd_sj[1];
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 3, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 4, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 5, false);
@@ -1219,22 +1195,18 @@ namespace Usb_can
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 7, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 8, false);
                             uint result_d = System.BitConverter.ToUInt16(brpd_sj, 0);
-                            if (result_d != 0)
-                            {
-                                result_d = result_d;
-                            }
                             Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.data_BRP = (short)result_d;
-                            byte[] b4_sj = FormatConvert.StrToHexByte(rs_data_baud[1]);
+                            byte[] data_cp_b = FormatConvert.StrToHexByte(rs_data_baud[1]);
                             byte b_sj = 0;
-                            b_sj = Util.set_bit(b_sj, 1, ((b4_sj[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 2, ((b4_sj[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 3, ((b4_sj[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 4, ((b4_sj[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 5, ((b4_sj[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 6, ((b4_sj[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                            byte[] b5 = new byte[4];
-                            b5[0] = b_sj;
-                            int sjw_data_num = System.BitConverter.ToUInt16(b5, 0);
+                            b_sj = Util.set_bit(b_sj, 1, ((data_cp_b[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
+                            b_sj = Util.set_bit(b_sj, 2, ((data_cp_b[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                            b_sj = Util.set_bit(b_sj, 3, ((data_cp_b[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                            b_sj = Util.set_bit(b_sj, 4, ((data_cp_b[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                            b_sj = Util.set_bit(b_sj, 5, ((data_cp_b[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                            b_sj = Util.set_bit(b_sj, 6, ((data_cp_b[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                            byte[] data_sjw_buf = new byte[4];
+                            data_sjw_buf[0] = b_sj;
+                            int sjw_data_num = System.BitConverter.ToUInt16(data_sjw_buf, 0);
                             if (sjw_data_num > 0) { sjw_data_num -= 1; }//进位问题
                             byte[] tem_data_sjw = FormatConvert.intToBytes(sjw_data_num);
                             Form1.dEV_S.dEV_CFG_UNION.para.can1.baud.data_SJW = tem_data_sjw[0];
@@ -1245,21 +1217,21 @@ namespace Usb_can
                             baud_arbit = Math.Round(((baud_arbit / 1000000) * 1000), 3);
                             double baud_data = 60000000d / result_d / (sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1));
                             baud_data = Math.Round(((baud_data / 1000000) * 1000), 3);
-                            double arbit_capacity = Math.Round(((double)(sjw_arb_num + 1 + (val_TSEG1 + 1)) / (double)(sjw_arb_num + 1 + (val_TSEG1 + 1) + (val_TSEG2 + 1))) * 100, 2);
-                            arbit_capacity = Math.Round(arbit_capacity, 3);
-                            double data_capacity = Math.Round(((double)(sjw_data_num + 1 + (val_TSEG1_1 + 1)) / (double)(sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1))) * 100, 2);
-                            data_capacity = Math.Round(data_capacity, 3);
-                            dev_manage_frm_all.giveBaudSet(baud_arbit, baud_data, can_type_all, cb_filter.Checked, arbit_capacity + "%", data_capacity + "%");
+                            double arbit_sample_point = Math.Round(((double)(sjw_arb_num + 1 + (val_TSEG1 + 1)) / (double)(sjw_arb_num + 1 + (val_TSEG1 + 1) + (val_TSEG2 + 1))) * 100, 2);
+                            arbit_sample_point = Math.Round(arbit_sample_point, 3);
+                            double data_sample_point = Math.Round(((double)(sjw_data_num + 1 + (val_TSEG1_1 + 1)) / (double)(sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1))) * 100, 2);
+                            data_sample_point = Math.Round(data_sample_point, 3);
+                            dev_manage_frm_all.giveBaudSet(baud_arbit, baud_data, can_chl_all, cb_filter.Checked, arbit_sample_point + "%", data_sample_point + "%");
                         }
                     }
                 }
                 UtilParam.is_firing_can1 = 1;
             }
-            else if (can_type_all == 2)
+            else if (can_chl_all == 2)
             {
                 // This follows the same sequence as the CAN0 branch, on can2.
                 Form1.dEV_S.dEV_CFG_UNION.para.can2.enable_flag_no = 1;
-                if (cmb_agree_on.SelectedIndex == 0)
+                if (cmb_protocol.SelectedIndex == 0)
                 {
                     byte temp = Form1.dEV_S.dEV_CFG_UNION.para.can2.cantype_filter;
                     temp = Util.set_bit(temp, 8, false);
@@ -1271,7 +1243,7 @@ namespace Usb_can
                     temp = Util.set_bit(temp, 8, true);
                     Form1.dEV_S.dEV_CFG_UNION.para.can2.cantype_filter = temp;
                 }
-                if (cmb_canfd_criterion.SelectedIndex == 0)
+                if (cmb_canfd_standard.SelectedIndex == 0)
                 {
                     byte temp = Form1.dEV_S.dEV_CFG_UNION.para.can2.cantype_filter;
                     temp = Util.set_bit(temp, 5, false);
@@ -1309,17 +1281,17 @@ namespace Usb_can
                 }
                 int num_item = this.cmb_arb_baud.SelectedIndex;//仲裁域选择
                 byte[] b_temp = FormatConvert.intToBytes(num_item);
-                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 5, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 6, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 7, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 8, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
+                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 5, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 6, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 7, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 8, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
                 int item = this.cmb_data_baud.SelectedIndex;//数据域选择
                 b_temp = FormatConvert.intToBytes(item);
-                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 1, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 2, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 3, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 4, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                dev_manage_frm_all.giveBaudSet(arb_int[num_item], data_int[item], can_type_all, cb_filter.Checked, UtilParam.arb_int_smp[num_item], UtilParam.data_int_smp[item]);//界面波特率处理 //0-can0//1-can1
+                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 1, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 2, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 3, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_data, 4, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                dev_manage_frm_all.giveBaudSet(arb_int[num_item], data_int[item], can_chl_all, cb_filter.Checked, UtilParam.arb_int_smp[num_item], UtilParam.data_int_smp[item]);//界面波特率处理 //0-can0//1-can1
                 if (can_self_flag_cust.Checked)
                 {
                     if (!this.txt_baud_c_val.Text.Equals(""))
@@ -1332,16 +1304,16 @@ namespace Usb_can
                         if (result.Length == 5 && result[3].Length >= 8 && result[4].Length >= 8)
                         {
                             string[] rs_arbit_baud = Util.SplitByLen(result[3], 2);
-                            byte[] b3 = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
+                            byte[] ps1_b = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
                             byte[] b_temp2 = new byte[4];
-                            b_temp2[0] = b3[0];
+                            b_temp2[0] = ps1_b[0];
                             int val_TSEG1 = System.BitConverter.ToUInt16(b_temp2, 0);
                             if (val_TSEG1 > 0) { val_TSEG1 -= 1; }//进位问题
                             byte[] tem_tseg1 = FormatConvert.intToBytes(val_TSEG1);
                             Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_TSEG1 = tem_tseg1[0];
-                            byte[] b4 = FormatConvert.StrToHexByte(rs_arbit_baud[3]);
+                            byte[] ps2_b = FormatConvert.StrToHexByte(rs_arbit_baud[3]);
                             byte[] b_temp3 = new byte[4];
-                            b_temp3[0] = b4[0];
+                            b_temp3[0] = ps2_b[0];
                             int val_TSEG2 = System.BitConverter.ToUInt16(b_temp3, 0);
                             if (val_TSEG2 > 0) { val_TSEG2 -= 1; }//进位问题
                             byte[] tem_tseg2 = FormatConvert.intToBytes(val_TSEG2);
@@ -1351,7 +1323,6 @@ namespace Usb_can
                             byte[] brp2 = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
                             brp_sp[0] = brp1[0];
                             brp_sp[1] = brp2[0];
-                            byte result_spi_1 = brp_sp[1];
                             brp_sp[1] = Util.set_bit(brp_sp[1], 3, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 4, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 5, false);
@@ -1359,36 +1330,32 @@ namespace Usb_can
                             brp_sp[1] = Util.set_bit(brp_sp[1], 7, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 8, false);
                             uint result_spi = System.BitConverter.ToUInt16(brp_sp, 0);
-                            if (result_spi != 0)
-                            {
-                                result_spi = result_spi;
-                            }
                             Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_BRP = (short)result_spi;
-                            byte[] b2 = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
+                            byte[] cp_b = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
                             byte b_spi = 0;
-                            b_spi = Util.set_bit(b_spi, 1, ((b2[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 2, ((b2[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 3, ((b2[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 4, ((b2[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 5, ((b2[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 6, ((b2[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                            byte[] b1 = new byte[4];
-                            b1[0] = b_spi;
-                            int sjw_arb_num = System.BitConverter.ToUInt16(b1, 0);
+                            b_spi = Util.set_bit(b_spi, 1, ((cp_b[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
+                            b_spi = Util.set_bit(b_spi, 2, ((cp_b[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                            b_spi = Util.set_bit(b_spi, 3, ((cp_b[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                            b_spi = Util.set_bit(b_spi, 4, ((cp_b[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                            b_spi = Util.set_bit(b_spi, 5, ((cp_b[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                            b_spi = Util.set_bit(b_spi, 6, ((cp_b[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                            byte[] sjw_buf = new byte[4];
+                            sjw_buf[0] = b_spi;
+                            int sjw_arb_num = System.BitConverter.ToUInt16(sjw_buf, 0);
                             if (sjw_arb_num > 0) { sjw_arb_num -= 1; }//进位问题
-                            byte[] tem_sjw_tseq = FormatConvert.intToBytes(sjw_arb_num);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_SJW = tem_sjw_tseq[0];
+                            byte[] tem_sjw = FormatConvert.intToBytes(sjw_arb_num);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.arbit_SJW = tem_sjw[0];
                             string[] rs_data_baud = Util.SplitByLen(result[4], 2);                           
-                            byte[] b7 = FormatConvert.StrToHexByte(rs_data_baud[2]);
+                            byte[] data_ps1_b = FormatConvert.StrToHexByte(rs_data_baud[2]);
                             byte[] b_temp4 = new byte[4];
-                            b_temp4[0] = b7[0];
+                            b_temp4[0] = data_ps1_b[0];
                             int val_TSEG1_1 = System.BitConverter.ToUInt16(b_temp4, 0);
                             if (val_TSEG1_1 > 0) { val_TSEG1_1 -= 1; }//进位问题
                             byte[] tem_data_tseg1 = FormatConvert.intToBytes(val_TSEG1_1);
                             Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.data_TSEG1 = tem_data_tseg1[0];
-                            byte[] b8 = FormatConvert.StrToHexByte(rs_data_baud[3]);
+                            byte[] data_ps2_b = FormatConvert.StrToHexByte(rs_data_baud[3]);
                             byte[] b_temp5 = new byte[4];
-                            b_temp5[0] = b8[0];
+                            b_temp5[0] = data_ps2_b[0];
                             int val_TSEG2_1 = System.BitConverter.ToUInt16(b_temp5, 0);
                             if (val_TSEG2_1 > 0) { val_TSEG2_1 -= 1; }//进位问题
                             byte[] tem_data_tseg2 = FormatConvert.intToBytes(val_TSEG2_1);
@@ -1398,7 +1365,6 @@ namespace Usb_can
                             byte[] brpd2 = FormatConvert.StrToHexByte(rs_data_baud[1]);
                             brpd_sj[0] = brpd1[0];
                             brpd_sj[1] = brpd2[0];
-                            byte result_d_1 = brpd_sj[1];
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 3, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 4, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 5, false);
@@ -1406,22 +1372,18 @@ namespace Usb_can
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 7, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 8, false);
                             uint result_d = System.BitConverter.ToUInt16(brpd_sj, 0);
-                            if (result_d != 0)
-                            {
-                                result_d = result_d;
-                            }
                             Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.data_BRP = (short)result_d;
-                            byte[] b4_sj = FormatConvert.StrToHexByte(rs_data_baud[1]);
+                            byte[] data_cp_b = FormatConvert.StrToHexByte(rs_data_baud[1]);
                             byte b_sj = 0;
-                            b_sj = Util.set_bit(b_sj, 1, ((b4_sj[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 2, ((b4_sj[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 3, ((b4_sj[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 4, ((b4_sj[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 5, ((b4_sj[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 6, ((b4_sj[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                            byte[] b5 = new byte[4];
-                            b5[0] = b_sj;
-                            int sjw_data_num = System.BitConverter.ToUInt16(b5, 0);
+                            b_sj = Util.set_bit(b_sj, 1, ((data_cp_b[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
+                            b_sj = Util.set_bit(b_sj, 2, ((data_cp_b[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                            b_sj = Util.set_bit(b_sj, 3, ((data_cp_b[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                            b_sj = Util.set_bit(b_sj, 4, ((data_cp_b[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                            b_sj = Util.set_bit(b_sj, 5, ((data_cp_b[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                            b_sj = Util.set_bit(b_sj, 6, ((data_cp_b[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                            byte[] data_sjw_buf = new byte[4];
+                            data_sjw_buf[0] = b_sj;
+                            int sjw_data_num = System.BitConverter.ToUInt16(data_sjw_buf, 0);
                             if (sjw_data_num > 0) { sjw_data_num -= 1; }//进位问题
                             byte[] tem_data_sjw = FormatConvert.intToBytes(sjw_data_num);
                             Form1.dEV_S.dEV_CFG_UNION.para.can2.baud.data_SJW = tem_data_sjw[0];
@@ -1430,21 +1392,21 @@ namespace Usb_can
                             baud_arbit = Math.Round(((baud_arbit / 1000000) * 1000), 3);
                             double baud_data = 60000000d / result_d / (sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1));
                             baud_data = Math.Round(((baud_data / 1000000) * 1000), 3);
-                            double arbit_capacity = Math.Round(((double)(sjw_arb_num + 1 + (val_TSEG1 + 1)) / (double)(sjw_arb_num + 1 + (val_TSEG1 + 1) + (val_TSEG2 + 1))) * 100, 2);
-                            arbit_capacity = Math.Round(arbit_capacity, 3);
-                            double data_capacity = Math.Round(((double)(sjw_data_num + 1 + (val_TSEG1_1 + 1)) / (double)(sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1))) * 100, 2);
-                            data_capacity = Math.Round(data_capacity, 3);
-                            dev_manage_frm_all.giveBaudSet(baud_arbit, baud_data, can_type_all, cb_filter.Checked, arbit_capacity + "%", data_capacity + "%");
+                            double arbit_sample_point = Math.Round(((double)(sjw_arb_num + 1 + (val_TSEG1 + 1)) / (double)(sjw_arb_num + 1 + (val_TSEG1 + 1) + (val_TSEG2 + 1))) * 100, 2);
+                            arbit_sample_point = Math.Round(arbit_sample_point, 3);
+                            double data_sample_point = Math.Round(((double)(sjw_data_num + 1 + (val_TSEG1_1 + 1)) / (double)(sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1))) * 100, 2);
+                            data_sample_point = Math.Round(data_sample_point, 3);
+                            dev_manage_frm_all.giveBaudSet(baud_arbit, baud_data, can_chl_all, cb_filter.Checked, arbit_sample_point + "%", data_sample_point + "%");
                         }
                     }
                 }
                 UtilParam.is_firing_can2 = 1;
             }
-            else if (can_type_all == 3)
+            else if (can_chl_all == 3)
             {
                 // This follows the same sequence as the CAN0 branch, on can3.
                 Form1.dEV_S.dEV_CFG_UNION.para.can3.enable_flag_no = 1;
-                if (cmb_agree_on.SelectedIndex == 0)
+                if (cmb_protocol.SelectedIndex == 0)
                 {
                     byte temp = Form1.dEV_S.dEV_CFG_UNION.para.can3.cantype_filter;
                     temp = Util.set_bit(temp, 8, false);
@@ -1456,7 +1418,7 @@ namespace Usb_can
                     temp = Util.set_bit(temp, 8, true);
                     Form1.dEV_S.dEV_CFG_UNION.para.can3.cantype_filter = temp;
                 }
-                if (cmb_canfd_criterion.SelectedIndex == 0)
+                if (cmb_canfd_standard.SelectedIndex == 0)
                 {
                     byte temp = Form1.dEV_S.dEV_CFG_UNION.para.can3.cantype_filter;
                     temp = Util.set_bit(temp, 5, false);
@@ -1494,17 +1456,17 @@ namespace Usb_can
                 }
                 int num_item = this.cmb_arb_baud.SelectedIndex;//仲裁域选择
                 byte[] b_temp = FormatConvert.intToBytes(num_item);
-                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 5, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 6, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 7, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 8, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
+                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 5, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 6, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 7, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 8, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
                 int item = this.cmb_data_baud.SelectedIndex;//数据域选择
                 b_temp = FormatConvert.intToBytes(item);
-                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 1, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 2, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 3, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 4, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                dev_manage_frm_all.giveBaudSet(arb_int[num_item], data_int[item], can_type_all, cb_filter.Checked, UtilParam.arb_int_smp[num_item], UtilParam.data_int_smp[item]);//界面波特率处理 //0-can0//1-can1
+                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 1, ((b_temp[0] & UtilParam.bit_get[0]) == UtilParam.bit_get[0]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 2, ((b_temp[0] & UtilParam.bit_get[1]) == UtilParam.bit_get[1]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 3, ((b_temp[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data = Util.set_bit(Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_data, 4, ((b_temp[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                dev_manage_frm_all.giveBaudSet(arb_int[num_item], data_int[item], can_chl_all, cb_filter.Checked, UtilParam.arb_int_smp[num_item], UtilParam.data_int_smp[item]);//界面波特率处理 //0-can0//1-can1
                 if (can_self_flag_cust.Checked)
                 {
                     if (!this.txt_baud_c_val.Text.Equals(""))
@@ -1517,26 +1479,25 @@ namespace Usb_can
                         if (result.Length == 5 && result[3].Length >= 8 && result[4].Length >= 8)
                         {
                             string[] rs_arbit_baud = Util.SplitByLen(result[3], 2);
-                            byte[] b3 = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
+                            byte[] ps1_b = FormatConvert.StrToHexByte(rs_arbit_baud[2]);
                             byte[] b_temp2 = new byte[4];
-                            b_temp2[0] = b3[0];
+                            b_temp2[0] = ps1_b[0];
                             int val_TSEG1 = System.BitConverter.ToUInt16(b_temp2, 0);
                             if (val_TSEG1 > 0) { val_TSEG1 -= 1; }//进位问题
-                            byte[] tem0 = FormatConvert.intToBytes(val_TSEG1);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_TSEG1 = tem0[0];
-                            byte[] b4 = FormatConvert.StrToHexByte(rs_arbit_baud[3]);
+                            byte[] tem_tseg1 = FormatConvert.intToBytes(val_TSEG1);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_TSEG1 = tem_tseg1[0];
+                            byte[] ps2_b = FormatConvert.StrToHexByte(rs_arbit_baud[3]);
                             byte[] b_temp3 = new byte[4];
-                            b_temp3[0] = b4[0];
+                            b_temp3[0] = ps2_b[0];
                             int val_TSEG2 = System.BitConverter.ToUInt16(b_temp3, 0);
                             if (val_TSEG2 > 0) { val_TSEG2 -= 1; }//进位问题
-                            byte[] tem1 = FormatConvert.intToBytes(val_TSEG2);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_TSEG2 = tem1[0];
+                            byte[] tem_tseg2 = FormatConvert.intToBytes(val_TSEG2);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_TSEG2 = tem_tseg2[0];
                             byte[] brp_sp = new byte[2];
                             byte[] brp1 = FormatConvert.StrToHexByte(rs_arbit_baud[0]);
                             byte[] brp2 = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
                             brp_sp[0] = brp1[0];
                             brp_sp[1] = brp2[0];
-                            byte result_spi_1 = brp_sp[1];
                             brp_sp[1] = Util.set_bit(brp_sp[1], 3, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 4, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 5, false);
@@ -1544,46 +1505,41 @@ namespace Usb_can
                             brp_sp[1] = Util.set_bit(brp_sp[1], 7, false);
                             brp_sp[1] = Util.set_bit(brp_sp[1], 8, false);
                             uint result_spi = System.BitConverter.ToUInt16(brp_sp, 0);
-                            if (result_spi != 0)
-                            {
-                                result_spi = result_spi;
-                            }
                             Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_BRP = (short)result_spi;
-                            byte[] b2 = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
+                            byte[] cp_b = FormatConvert.StrToHexByte(rs_arbit_baud[1]);
                             byte b_spi = 0;
-                            b_spi = Util.set_bit(b_spi, 1, ((b2[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 2, ((b2[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 3, ((b2[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 4, ((b2[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 5, ((b2[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                            b_spi = Util.set_bit(b_spi, 6, ((b2[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                            byte[] b1 = new byte[4];
-                            b1[0] = b_spi;
-                            int sjw_arb_num = System.BitConverter.ToUInt16(b1, 0);
+                            b_spi = Util.set_bit(b_spi, 1, ((cp_b[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
+                            b_spi = Util.set_bit(b_spi, 2, ((cp_b[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                            b_spi = Util.set_bit(b_spi, 3, ((cp_b[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                            b_spi = Util.set_bit(b_spi, 4, ((cp_b[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                            b_spi = Util.set_bit(b_spi, 5, ((cp_b[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                            b_spi = Util.set_bit(b_spi, 6, ((cp_b[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                            byte[] sjw_buf = new byte[4];
+                            sjw_buf[0] = b_spi;
+                            int sjw_arb_num = System.BitConverter.ToUInt16(sjw_buf, 0);
                             if (sjw_arb_num > 0) { sjw_arb_num -= 1; }//进位问题
-                            byte[] tem2 = FormatConvert.intToBytes(sjw_arb_num);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_SJW = tem2[0];
+                            byte[] tem_sjw = FormatConvert.intToBytes(sjw_arb_num);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.arbit_SJW = tem_sjw[0];
                             string[] rs_data_baud = Util.SplitByLen(result[4], 2);                           
-                            byte[] b7 = FormatConvert.StrToHexByte(rs_data_baud[2]);
+                            byte[] data_ps1_b = FormatConvert.StrToHexByte(rs_data_baud[2]);
                             byte[] b_temp4 = new byte[4];
-                            b_temp4[0] = b7[0];
+                            b_temp4[0] = data_ps1_b[0];
                             int val_TSEG1_1 = System.BitConverter.ToUInt16(b_temp4, 0);
                             if (val_TSEG1_1 > 0) { val_TSEG1_1 -= 1; }//进位问题
-                            byte[] tem3 = FormatConvert.intToBytes(val_TSEG1_1);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.data_TSEG1 = tem3[0];
-                            byte[] b8 = FormatConvert.StrToHexByte(rs_data_baud[3]);
+                            byte[] tem_data_tseg1 = FormatConvert.intToBytes(val_TSEG1_1);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.data_TSEG1 = tem_data_tseg1[0];
+                            byte[] data_ps2_b = FormatConvert.StrToHexByte(rs_data_baud[3]);
                             byte[] b_temp5 = new byte[4];
-                            b_temp5[0] = b8[0];
+                            b_temp5[0] = data_ps2_b[0];
                             int val_TSEG2_1 = System.BitConverter.ToUInt16(b_temp5, 0);
                             if (val_TSEG2_1 > 0) { val_TSEG2_1 -= 1; }//进位问题
-                            byte[] tem4 = FormatConvert.intToBytes(val_TSEG2_1);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.data_TSEG2 = tem4[0];
+                            byte[] tem_data_tseg2 = FormatConvert.intToBytes(val_TSEG2_1);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.data_TSEG2 = tem_data_tseg2[0];
                             byte[] brpd_sj = new byte[2];
                             byte[] brpd1 = FormatConvert.StrToHexByte(rs_data_baud[0]);
                             byte[] brpd2 = FormatConvert.StrToHexByte(rs_data_baud[1]);
                             brpd_sj[0] = brpd1[0];
                             brpd_sj[1] = brpd2[0];
-                            byte result_d_1 = brpd_sj[1];
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 3, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 4, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 5, false);
@@ -1591,35 +1547,31 @@ namespace Usb_can
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 7, false);
                             brpd_sj[1] = Util.set_bit(brpd_sj[1], 8, false);
                             uint result_d = System.BitConverter.ToUInt16(brpd_sj, 0);
-                            if (result_d != 0)
-                            {
-                                result_d = result_d;
-                            }
                             Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.data_BRP = (short)result_d;
-                            byte[] b4_sj = FormatConvert.StrToHexByte(rs_data_baud[1]);
+                            byte[] data_cp_b = FormatConvert.StrToHexByte(rs_data_baud[1]);
                             byte b_sj = 0;
-                            b_sj = Util.set_bit(b_sj, 1, ((b4_sj[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 2, ((b4_sj[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 3, ((b4_sj[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 4, ((b4_sj[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 5, ((b4_sj[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]) ? true : false);
-                            b_sj = Util.set_bit(b_sj, 6, ((b4_sj[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]) ? true : false);
-                            byte[] b5 = new byte[4];
-                            b5[0] = b_sj;
-                            int sjw_data_num = System.BitConverter.ToUInt16(b5, 0);
+                            b_sj = Util.set_bit(b_sj, 1, ((data_cp_b[0] & UtilParam.bit_get[7]) == UtilParam.bit_get[7]));
+                            b_sj = Util.set_bit(b_sj, 2, ((data_cp_b[0] & UtilParam.bit_get[6]) == UtilParam.bit_get[6]));
+                            b_sj = Util.set_bit(b_sj, 3, ((data_cp_b[0] & UtilParam.bit_get[5]) == UtilParam.bit_get[5]));
+                            b_sj = Util.set_bit(b_sj, 4, ((data_cp_b[0] & UtilParam.bit_get[4]) == UtilParam.bit_get[4]));
+                            b_sj = Util.set_bit(b_sj, 5, ((data_cp_b[0] & UtilParam.bit_get[3]) == UtilParam.bit_get[3]));
+                            b_sj = Util.set_bit(b_sj, 6, ((data_cp_b[0] & UtilParam.bit_get[2]) == UtilParam.bit_get[2]));
+                            byte[] data_sjw_buf = new byte[4];
+                            data_sjw_buf[0] = b_sj;
+                            int sjw_data_num = System.BitConverter.ToUInt16(data_sjw_buf, 0);
                             if (sjw_data_num > 0) { sjw_data_num -= 1; }//进位问题
-                            byte[] tem5 = FormatConvert.intToBytes(sjw_data_num);
-                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.data_SJW = tem5[0];
+                            byte[] tem_data_sjw = FormatConvert.intToBytes(sjw_data_num);
+                            Form1.dEV_S.dEV_CFG_UNION.para.can3.baud.data_SJW = tem_data_sjw[0];
                             double baud_arbit = 60000000d / result_spi / (sjw_arb_num + 1 + (val_TSEG1 + 1) + (val_TSEG2 + 1));
                             // This rounds to three decimals of kbps, as in the CAN1 branch.
                             baud_arbit = Math.Round(((baud_arbit / 1000000) * 1000), 3);
                             double baud_data = 60000000d / result_d / (sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1));
                             baud_data = Math.Round(((baud_data / 1000000) * 1000), 3);
-                            double arbit_capacity = Math.Round(((double)(sjw_arb_num + 1 + (val_TSEG1 + 1)) / (double)(sjw_arb_num + 1 + (val_TSEG1 + 1) + (val_TSEG2 + 1))) * 100, 2);
-                            arbit_capacity = Math.Round(arbit_capacity, 3);
-                            double data_capacity = Math.Round(((double)(sjw_data_num + 1 + (val_TSEG1_1 + 1)) / (double)(sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1))) * 100, 2);
-                            data_capacity = Math.Round(data_capacity, 3);
-                            dev_manage_frm_all.giveBaudSet(baud_arbit, baud_data, can_type_all, cb_filter.Checked, arbit_capacity + "%", data_capacity + "%");
+                            double arbit_sample_point = Math.Round(((double)(sjw_arb_num + 1 + (val_TSEG1 + 1)) / (double)(sjw_arb_num + 1 + (val_TSEG1 + 1) + (val_TSEG2 + 1))) * 100, 2);
+                            arbit_sample_point = Math.Round(arbit_sample_point, 3);
+                            double data_sample_point = Math.Round(((double)(sjw_data_num + 1 + (val_TSEG1_1 + 1)) / (double)(sjw_data_num + 1 + (val_TSEG1_1 + 1) + (val_TSEG2_1 + 1))) * 100, 2);
+                            data_sample_point = Math.Round(data_sample_point, 3);
+                            dev_manage_frm_all.giveBaudSet(baud_arbit, baud_data, can_chl_all, cb_filter.Checked, arbit_sample_point + "%", data_sample_point + "%");
                         }
                     }
                 }
@@ -1635,15 +1587,15 @@ namespace Usb_can
             // pressed again.
             if (!info.iscomplete)
             {
-                if (can_type_all == 0)
+                if (can_chl_all == 0)
                 {
                     Form1.dEV_S.dEV_CFG_UNION.para.can0.enable_flag_no = 0;
                 }
-                else if (can_type_all == 1)
+                else if (can_chl_all == 1)
                 {
                     Form1.dEV_S.dEV_CFG_UNION.para.can1.enable_flag_no = 0;
                 }
-                else if (can_type_all == 2)
+                else if (can_chl_all == 2)
                 {
                     Form1.dEV_S.dEV_CFG_UNION.para.can2.enable_flag_no = 0;
                 }
@@ -1659,7 +1611,7 @@ namespace Usb_can
             {
                 // The device manager is updated and start_tcp_con_t is called only after a
                 // complete write, and before the dialog closes.
-                dev_manage_frm_all.changeStatus(can_type_all);
+                dev_manage_frm_all.changeStatus(can_chl_all);
                 dev_manage_frm_all.start_tcp_con_t();
                 this.Close();
             }            
@@ -1669,16 +1621,16 @@ namespace Usb_can
         /// Only the ISO/Non-ISO choice follows the protocol here; cmb_data_baud is enabled or
         /// disabled only in the constructor.
         /// </summary>
-        private void cmb_agree_on_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb_protocol_SelectedIndexChanged(object sender, EventArgs e)
         {
-            int index = this.cmb_agree_on.SelectedIndex;
+            int index = this.cmb_protocol.SelectedIndex;
             if (index == 0)
             {
-                this.cmb_canfd_criterion.Enabled = false;
+                this.cmb_canfd_standard.Enabled = false;
             }
             else
             {
-                this.cmb_canfd_criterion.Enabled = true;
+                this.cmb_canfd_standard.Enabled = true;
             }
         }
 
@@ -1689,9 +1641,10 @@ namespace Usb_can
 
         /// <summary>
         /// This handles Click rather than CheckedChanged, so only a user toggle gets here; the
-        /// constructor's code-set Checked does not. Passing d = 1 makes getCustBaud overwrite the
-        /// stored BRP and TSEG values with its defaults whenever the box ends up ticked. So every
-        /// re-tick replaces a previously stored custom timing. Unticking only clears the text.
+        /// constructor's code-set Checked does not. Passing set_default = 1 makes getCustBaud
+        /// overwrite the stored BRP and TSEG values with its defaults whenever the box ends up
+        /// ticked. So every re-tick replaces a previously stored custom timing. Unticking only
+        /// clears the text.
         /// </summary>
         private void can_self_flag_cust_Click(object sender, EventArgs e)
         {
@@ -1703,21 +1656,21 @@ namespace Usb_can
             {
                 txt_baud_c_val.Enabled = false;
             }
-            getCustBaud(can_type_all, 1);
+            getCustBaud(can_chl_all, 1);
         }
 
         /// <summary>
         /// This opens the list on a click anywhere in the box, not only on the arrow; the three
         /// handlers below do the same.
         /// </summary>
-        private void cmb_agree_on_Click(object sender, EventArgs e)
+        private void cmb_protocol_Click(object sender, EventArgs e)
         {
-            cmb_agree_on.DroppedDown = true;
+            cmb_protocol.DroppedDown = true;
         }
 
-        private void cmb_canfd_criterion_Click(object sender, EventArgs e)
+        private void cmb_canfd_standard_Click(object sender, EventArgs e)
         {
-            cmb_canfd_criterion.DroppedDown = true;
+            cmb_canfd_standard.DroppedDown = true;
         }
 
         private void cmb_arb_baud_Click(object sender, EventArgs e)
