@@ -63,7 +63,7 @@ namespace Usb_can
             this.label12 = new System.Windows.Forms.Label();
             this.label6 = new System.Windows.Forms.Label();
             this.cmb_send_type = new System.Windows.Forms.ComboBox();
-            this.txt_chl = new System.Windows.Forms.ComboBox();
+            this.cmb_chl = new System.Windows.Forms.ComboBox();
             this.cmb_tx_ft = new System.Windows.Forms.ComboBox();
             this.label5 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
@@ -104,7 +104,7 @@ namespace Usb_can
             this.gb_t.Controls.Add(this.label12);
             this.gb_t.Controls.Add(this.label6);
             this.gb_t.Controls.Add(this.cmb_send_type);
-            this.gb_t.Controls.Add(this.txt_chl);
+            this.gb_t.Controls.Add(this.cmb_chl);
             this.gb_t.Controls.Add(this.cmb_tx_ft);
             this.gb_t.Controls.Add(this.label5);
             this.gb_t.Controls.Add(this.label2);
@@ -334,7 +334,7 @@ namespace Usb_can
             this.cmb_tx_ff.Size = new System.Drawing.Size(85, 25);
             this.cmb_tx_ff.TabIndex = 1;
             this.cmb_tx_ff.Text = "标准帧";
-            this.cmb_tx_ff.SelectedIndexChanged += new System.EventHandler(this.cmb_tx_ff_SelectedIndexChanged_1);
+            this.cmb_tx_ff.SelectedIndexChanged += new System.EventHandler(this.cmb_tx_ff_SelectedIndexChanged);
             this.cmb_tx_ff.Click += new System.EventHandler(this.cmb_tx_ff_Click);
             // 
             // lb_style
@@ -393,19 +393,19 @@ namespace Usb_can
             this.cmb_send_type.Text = "正常发送";
             this.cmb_send_type.Click += new System.EventHandler(this.cmb_send_type_Click);
             // 
-            // txt_chl
+            // cmb_chl
             // 
-            this.txt_chl.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txt_chl.FormattingEnabled = true;
-            this.txt_chl.Items.AddRange(new object[] {
+            this.cmb_chl.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmb_chl.FormattingEnabled = true;
+            this.cmb_chl.Items.AddRange(new object[] {
             "CAN0",
             "CAN1"});
-            this.txt_chl.Location = new System.Drawing.Point(19, 44);
-            this.txt_chl.Name = "txt_chl";
-            this.txt_chl.Size = new System.Drawing.Size(124, 25);
-            this.txt_chl.TabIndex = 1;
-            this.txt_chl.Text = "CAN0";
-            this.txt_chl.Click += new System.EventHandler(this.txt_chl_Click);
+            this.cmb_chl.Location = new System.Drawing.Point(19, 44);
+            this.cmb_chl.Name = "cmb_chl";
+            this.cmb_chl.Size = new System.Drawing.Size(124, 25);
+            this.cmb_chl.TabIndex = 1;
+            this.cmb_chl.Text = "CAN0";
+            this.cmb_chl.Click += new System.EventHandler(this.cmb_chl_Click);
             // 
             // cmb_tx_ft
             // 
@@ -419,7 +419,7 @@ namespace Usb_can
             this.cmb_tx_ft.Size = new System.Drawing.Size(100, 25);
             this.cmb_tx_ft.TabIndex = 1;
             this.cmb_tx_ft.Text = "数据帧";
-            this.cmb_tx_ft.SelectedIndexChanged += new System.EventHandler(this.cmb_tx_ff_SelectedIndexChanged);
+            this.cmb_tx_ft.SelectedIndexChanged += new System.EventHandler(this.cmb_tx_ft_SelectedIndexChanged);
             this.cmb_tx_ft.Click += new System.EventHandler(this.cmb_tx_ft_Click);
             // 
             // label5

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using Usb_can.entity;
+using Usb_can.enum_;
 using Usb_can.Net;
 using System.Diagnostics;
 using System.Linq;
@@ -57,7 +58,7 @@ namespace Usb_can
         private System.Windows.Forms.CheckBox cb_data_increment;
         private System.Windows.Forms.CheckBox cb_id_increment;
         private System.Windows.Forms.Button btn_send;
-        private System.Windows.Forms.ComboBox txt_chl;
+        private System.Windows.Forms.ComboBox cmb_chl;
         private System.Windows.Forms.Label label7;
         private System.Windows.Forms.Panel p_t;
         private System.Windows.Forms.ComboBox cmb_can_type;
@@ -96,8 +97,8 @@ namespace Usb_can
             // A channel count other than 1, 2 or 4 keeps the designer's CAN0/CAN1 list.
             if (1 == UtilParam.can_qty)
             {
-                txt_chl.SelectedIndex = 0;
-                txt_chl.Enabled = false;
+                cmb_chl.SelectedIndex = 0;
+                cmb_chl.Enabled = false;
             }
             else if (2 == UtilParam.can_qty)
             {
@@ -107,10 +108,10 @@ namespace Usb_can
                 {
                     cmbItem0.Add("CAN" + i);
                 }
-                txt_chl.DataSource = cmbItem0;
+                cmb_chl.DataSource = cmbItem0;
 
-                txt_chl.SelectedIndex = 0;
-                txt_chl.Enabled = true;
+                cmb_chl.SelectedIndex = 0;
+                cmb_chl.Enabled = true;
             }
             else if (4 == UtilParam.can_qty)
             {
@@ -120,18 +121,18 @@ namespace Usb_can
                 {
                     cmbItem0.Add("CAN" + i);
                 }
-                txt_chl.DataSource = cmbItem0;
+                cmb_chl.DataSource = cmbItem0;
 
-                txt_chl.SelectedIndex = 0;
-                txt_chl.Enabled = true;
+                cmb_chl.SelectedIndex = 0;
+                cmb_chl.Enabled = true;
             }
 
             // A saved channel beyond the current list falls back to 0.
-            if (Usb_can.entity.Send_Data_E_all.chl > txt_chl.Items.Count - 1)
+            if (Usb_can.entity.Send_Data_E_all.chl > cmb_chl.Items.Count - 1)
             {
                 Usb_can.entity.Send_Data_E_all.chl = 0;
             }
-            txt_chl.SelectedIndex = Usb_can.entity.Send_Data_E_all.chl;
+            cmb_chl.SelectedIndex = Usb_can.entity.Send_Data_E_all.chl;
 
             cmb_can_type.SelectedIndex = Usb_can.entity.Send_Data_E_all.can_type;
             cmb_tx_ft.SelectedIndex = Usb_can.entity.Send_Data_E_all.type;
@@ -166,10 +167,10 @@ namespace Usb_can
 
             // Called directly because the DLC list must be built even when the restored index did
             // not change, and then no change event fires.
-            cmb_tx_ff_SelectedIndexChanged(null, null);
+            cmb_tx_ft_SelectedIndexChanged(null, null);
             cmb_can_type_SelectedIndexChanged(null, null);
 
-            cmb_dlc.Text = (8.ToString());
+            cmb_dlc.Text = "8";
 
             // The saved length is applied after the list rebuild, since the rebuild rewrites the
             // text.
@@ -182,7 +183,7 @@ namespace Usb_can
             // The send and stop buttons are locked only in repeater mode 0 on a two-channel device
             // with repeater_tag_local set. The other branches hide the prompt but do not re-enable
             // the buttons.
-            if (((int)UtilParam.repeater_mode == 0) && (UtilParam.can_qty == 2))
+            if ((UtilParam.repeater_mode == Repeater_Mode.online) && (UtilParam.can_qty == 2))
             {
                 if (UtilParam.repeater_tag_local != 0)
                 {
@@ -212,13 +213,13 @@ namespace Usb_can
         
         public int sel_can_chl_cur()
         {
-            return txt_chl.SelectedIndex;
+            return cmb_chl.SelectedIndex;
         }
         private void btn_send_Click(object sender, EventArgs e)
         {
             if (is_run == 0)
             {
-                if (txt_chl.SelectedIndex == 0)
+                if (cmb_chl.SelectedIndex == 0)
                 {
                     if (!(0x01 == Form1.dEV_S.dEV_CFG_UNION.para.can0.enable_flag_no))
                     {
@@ -226,7 +227,7 @@ namespace Usb_can
                         return;
                     }
                 }
-                if (txt_chl.SelectedIndex == 1)
+                if (cmb_chl.SelectedIndex == 1)
                 {
                     if (!(0x01 == Form1.dEV_S.dEV_CFG_UNION.para.can1.enable_flag_no))
                     {
@@ -234,7 +235,7 @@ namespace Usb_can
                         return;
                     }
                 }
-                if (txt_chl.SelectedIndex == 2)
+                if (cmb_chl.SelectedIndex == 2)
                 {
                     if (!(0x01 == Form1.dEV_S.dEV_CFG_UNION.para.can2.enable_flag_no))
                     {
@@ -242,7 +243,7 @@ namespace Usb_can
                         return;
                     }
                 }
-                if (txt_chl.SelectedIndex == 3)
+                if (cmb_chl.SelectedIndex == 3)
                 {
                     if (!(0x01 == Form1.dEV_S.dEV_CFG_UNION.para.can3.enable_flag_no))
                     {
@@ -258,7 +259,7 @@ namespace Usb_can
                 }
                 else if ((txt_send_data.Text.Equals("")))
                 {
-                    txt_send_data.Text = (0.ToString());
+                    txt_send_data.Text = "0";
                 }
                 else
                 {
@@ -289,40 +290,34 @@ namespace Usb_can
                     }
                     else
                     {
-                        send_cnt_total = (UInt64)(Convert.ToUInt64(txt_send_cnt.Text));
+                        send_cnt_total = Convert.ToUInt64(txt_send_cnt.Text);
                     }
                     if (txt_send_id.Text.Equals(""))
                     {
-                        txt_send_id.Text = (0.ToString());
+                        txt_send_id.Text = "0";
                     }
-                    string str_temp = txt_send_id.Text.ToString();
                     // The ID is left-padded to 8 hex digits, giving 4 bytes, then masked to 11
                     // bits for standard frames or 29 bits for extended frames. For example, 0xFFF
                     // as a standard ID becomes 0x7FF.
                     string str_t = txt_send_id.Text.ToString().PadLeft(8, '0');
                     byte[] tt = FormatConvert.StrToHexByte(str_t);
 
-                    byte[] tmp = new byte[4];
-                    tmp[3] = tt[3];
-                    tmp[2] = tt[2];
-                    tmp[1] = tt[1];
-                    tmp[0] = tt[0];
-                    uint id_tmp_t = FormatConvert.bytesTouInt2(tmp, 0);
+                    uint id_tmp_t = FormatConvert.bytesTouInt2(tt, 0);
 
                     if (cmb_tx_ff.SelectedIndex == 0)
                     {
-                        id_tmp_t = (UInt32)(id_tmp_t & 0x7ff);
+                        id_tmp_t = id_tmp_t & 0x7ff;
                     }
                     else
                     {
-                        id_tmp_t = (UInt32)(id_tmp_t & 0x1fffffff);
+                        id_tmp_t = id_tmp_t & 0x1fffffff;
                     }
 
                     UtilParam.SEND_CNT_TOTAL = send_cnt_total;
 
                     if (txt_int_tm.Text.Equals(""))
                     {
-                        txt_int_tm.Text = (0.ToString());
+                        txt_int_tm.Text = "0";
                     }
                     int_tm_i = Convert.ToInt32(txt_int_tm.Text);
                     if (cb_id_increment.Checked.Equals(true))
@@ -378,7 +373,7 @@ namespace Usb_can
         }
         public void set_use_status(bool status)
         {
-            txt_chl.Enabled = status;
+            cmb_chl.Enabled = status;
             cmb_can_type.Enabled = status;
             cmb_tx_ft.Enabled = status;
             cmb_tx_ff.Enabled = status;
@@ -427,8 +422,8 @@ namespace Usb_can
             }
             if (1 == UtilParam.can_qty)
             {
-                txt_chl.SelectedIndex = 0;
-                txt_chl.Enabled = false;
+                cmb_chl.SelectedIndex = 0;
+                cmb_chl.Enabled = false;
             }
 
         }
@@ -467,8 +462,8 @@ namespace Usb_can
                 // Bit 0 of the channel sits in bit 7 and the length in the low bits. For example,
                 // channel 3 with length 8 gives 0x88, and bit 3 of the next byte carries channel
                 // bit 1.
-                send.frame[temp++] = (byte)((txt_chl.SelectedIndex << 7) + send.dlc);
-                send.frame[temp++] = (byte)((cmb_send_type.SelectedIndex << 6) + ((txt_chl.SelectedIndex >> 1) << 3) + (cmb_tx_ff.SelectedIndex << 2) + (cmb_tx_ft.SelectedIndex << 1) + cmb_brs.SelectedIndex);
+                send.frame[temp++] = (byte)((cmb_chl.SelectedIndex << 7) + send.dlc);
+                send.frame[temp++] = (byte)((cmb_send_type.SelectedIndex << 6) + ((cmb_chl.SelectedIndex >> 1) << 3) + (cmb_tx_ff.SelectedIndex << 2) + (cmb_tx_ft.SelectedIndex << 1) + cmb_brs.SelectedIndex);
                 send.frame[temp++] = (byte)(send.id >> 24);
                 send.frame[temp++] = (byte)(send.id >> 16);
                 send.frame[temp++] = (byte)(send.id >> 8);
@@ -478,7 +473,7 @@ namespace Usb_can
                 // Missing data is padded with zeros, and data beyond the length is not used. With
                 // length 8 and "1122", bytes 11 22 are followed by six zeros. An odd digit count
                 // drops the last digit: "112" gives one byte.
-                byte realDataLenth = (byte)send.dlc;
+                byte realDataLenth = send.dlc;
                 if (temChar.Length < (send.dlc * 2))
                 {
                     lenth = (byte)(send.dlc - (byte)(temChar.Length / 2));
@@ -523,7 +518,7 @@ namespace Usb_can
         /// <summary>
         /// The argument is compared with milliseconds. The calling thread spins for the whole wait.
         /// </summary>
-        public double delayUs(double time)
+        public double delayMs(double time)
         {
             Stopwatch sw = new Stopwatch();
             sw.Start();
@@ -609,7 +604,7 @@ namespace Usb_can
                     // When the total length is an exact multiple of the USB packet size, four 0xff
                     // bytes are appended so the write never ends on a packet boundary. With a
                     // 64-byte packet, 128 bytes become 132.
-                    if ((send_num_all % (int)UtilParam.USB_CDC_DATA_PACKET_SIZE) == 0)
+                    if ((send_num_all % UtilParam.USB_CDC_DATA_PACKET_SIZE) == 0)
                     {
                         send_buff[send_num_all++] = 0xff;
                         send_buff[send_num_all++] = 0xff;
@@ -650,18 +645,18 @@ namespace Usb_can
                 // Rebuilds the channel from the frame. It takes bit 7 of byte 1, plus bit 3 of
                 // byte 2 as value 2. For channel 3, 1 + 2 = 3. Channels 0 and 1 read the low and
                 // high 3 bits of buf_status, and channels 2 and 3 read can2_3_buf_status.
-                byte temp = (byte)(((send_temp[1] >> 7) & 1) + ((send_temp[2] >> 2) & 6));
-                if (temp == 1)
+                byte chl = (byte)(((send_temp[1] >> 7) & 1) + ((send_temp[2] >> 2) & 6));
+                if (chl == 1)
                 {
                     buf_status = (byte)((UtilParam.buf_status >> 3) & 0x07);
                     status_all_bus = (byte)(UtilParam.status_bus & 0x03);
                 }
-                else if (temp == 2)
+                else if (chl == 2)
                 {
                     buf_status = (byte)((UtilParam.can2_3_buf_status) & 0x07);
                     status_all_bus = (byte)((UtilParam.can2_3_status_bus >> 2) & 0x03);
                 }
-                else if (temp == 3)
+                else if (chl == 3)
                 {
                     buf_status = (byte)((UtilParam.can2_3_buf_status >> 3) & 0x07);
                     status_all_bus = (byte)(UtilParam.can2_3_status_bus & 0x03);
@@ -875,7 +870,7 @@ namespace Usb_can
                     {
                         Byte[] tHeader = new Byte[7];
                         Byte frameDLC;
-                        Byte[] frameDate;
+                        Byte[] frameData;
                         Byte tTail;
                         for (int k = 0; k < tHeader.Length; k++)
                         {
@@ -886,15 +881,15 @@ namespace Usb_can
                         nHead_temp = (nHead_temp + 1) % ringbuffer_net._nSize;
                         // The last header byte is the channel. On a mismatch the head is left
                         // where it is, so the same frame is met again on the next poll.
-                        if( (byte)(tHeader[tHeader.Length - 1]) != chl)
+                        if( tHeader[tHeader.Length - 1] != chl)
                         {
                             Console.WriteLine("can chl patch err");
                             return queue_length;
                         }
-                        frameDate = new Byte[frameDLC];
+                        frameData = new Byte[frameDLC];
                         for (int k = 0; k < frameDLC; k++)
                         {
-                            frameDate[k] = ringbuffer_net._buffer[nHead_temp];
+                            frameData[k] = ringbuffer_net._buffer[nHead_temp];
                             nHead_temp = (nHead_temp + 1) % ringbuffer_net._nSize;
                         }
                         tTail = ringbuffer_net._buffer[nHead_temp];
@@ -909,7 +904,7 @@ namespace Usb_can
                         {
                             // Bit 4 of header byte 5 tells a CAN frame from a CAN FD frame. A CAN
                             // frame longer than 8 bytes clears the queue.
-                            if ((byte)(tHeader[5] >> 4 & 0x01) == UtilParam.NET_FRAME_TYPE_CAN)
+                            if ((tHeader[5] >> 4 & 0x01) == UtilParam.NET_FRAME_TYPE_CAN)
                             {
                                 if (frameDLC > 8)
                                 {
@@ -920,9 +915,9 @@ namespace Usb_can
                             }
                             // A CAN FD frame with the remote bit (bit 5) set is rejected the same
                             // way.
-                            if ((byte)(tHeader[5] >> 4 & 0x01) == UtilParam.NET_FRAME_TYPE_CANFD)
+                            if ((tHeader[5] >> 4 & 0x01) == UtilParam.NET_FRAME_TYPE_CANFD)
                             {
-                                if ((byte)(tHeader[5] >> 5 & 0x01) == UtilParam.NET_CANFRAME_TYPE_RTR)
+                                if ((tHeader[5] >> 5 & 0x01) == UtilParam.NET_CANFRAME_TYPE_RTR)
                                 {
                                     ringbuffer_net._nHead = ringbuffer_net._nTail;
                                     Console.WriteLine("RTR err");
@@ -931,7 +926,7 @@ namespace Usb_can
                             }
 
                             // CAN FD frames are refused when the device is a classic CAN one.
-                            if ((byte)(tHeader[5] >> 4 & 0x01) == UtilParam.NET_FRAME_TYPE_CANFD)
+                            if ((tHeader[5] >> 4 & 0x01) == UtilParam.NET_FRAME_TYPE_CANFD)
                             {
                                 if (UtilParam.is_canfd == UtilParam.CAN_DEV)
                                 {
@@ -944,7 +939,7 @@ namespace Usb_can
                             // The data bytes of a remote frame have already been read past, but
                             // none are forwarded. For example, a queued remote frame with length 8
                             // goes out with DLC 0 and the 8 bytes are skipped.
-                            if ((byte)(tHeader[5] >> 5 & 0x01) == UtilParam.NET_CANFRAME_TYPE_RTR)
+                            if ((tHeader[5] >> 5 & 0x01) == UtilParam.NET_CANFRAME_TYPE_RTR)
                             {
                                 frameDLC = 0;
                             }
@@ -968,7 +963,7 @@ namespace Usb_can
                             send_data[queue_length++] = tHeader[3];
                             for (int k = 0; k < frameDLC; k++)
                             {
-                                send_data[queue_length++] = frameDate[k];
+                                send_data[queue_length++] = frameData[k];
                             }
                             send_data[queue_length++] = UtilParam.CAN_QUEUE_FRAM_E1;
                             ringbuffer_net._nHead = nHead_temp;
@@ -1022,16 +1017,16 @@ namespace Usb_can
 
             // An empty length saves nothing at all. An empty count is stored as "-1" (continuous),
             // and an empty ID or data as "00".
-            string try_buff = cmb_dlc.Text;
-            if (try_buff.Equals(""))
+            string dlc_text = cmb_dlc.Text;
+            if (dlc_text.Equals(""))
             {
             }
             else
             {
-                string send_counter = txt_send_cnt.Text.ToString();
-                if (send_counter.Equals(""))
+                string send_cnt = txt_send_cnt.Text.ToString();
+                if (send_cnt.Equals(""))
                 {
-                    send_counter = "-1";
+                    send_cnt = "-1";
                 }
                 string send_id = txt_send_id.Text.ToString();
                 if (send_id.Equals(""))
@@ -1044,19 +1039,19 @@ namespace Usb_can
                     send_data = "00";
                 }
 
-                Usb_can.entity.Send_Data_E_all.chl = txt_chl.SelectedIndex;
+                Usb_can.entity.Send_Data_E_all.chl = cmb_chl.SelectedIndex;
                 Usb_can.entity.Send_Data_E_all.type = cmb_tx_ft.SelectedIndex;
                 Usb_can.entity.Send_Data_E_all.stype = cmb_tx_ff.SelectedIndex;
                 Usb_can.entity.Send_Data_E_all.can_type = cmb_can_type.SelectedIndex;
                 Usb_can.entity.Send_Data_E_all.id_hex = (send_id);
                 Usb_can.entity.Send_Data_E_all.data_hex = (send_data);
-                Usb_can.entity.Send_Data_E_all.send_qty = (send_counter);
+                Usb_can.entity.Send_Data_E_all.send_qty = (send_cnt);
                 Usb_can.entity.Send_Data_E_all.cycle = int_cycle_t;
                 Usb_can.entity.Send_Data_E_all.id_increment = (cb_id_increment.Checked);
                 Usb_can.entity.Send_Data_E_all.data_increment = (cb_data_increment.Checked);
                 Usb_can.entity.Send_Data_E_all.brs = cmb_brs.SelectedIndex;
                 Usb_can.entity.Send_Data_E_all.send_type = cmb_send_type.SelectedIndex;
-                Usb_can.entity.Send_Data_E_all.send_dlc = System.Convert.ToInt16(try_buff);
+                Usb_can.entity.Send_Data_E_all.send_dlc = System.Convert.ToInt16(dlc_text);
 
                 // Closing the dialog also stops any sending in progress.
                 UtilParam.send_start = 0;
@@ -1132,7 +1127,7 @@ namespace Usb_can
 
         }
 
-        private void cmb_tx_ff_SelectedIndexChanged(object sender, EventArgs e)
+        private void cmb_tx_ft_SelectedIndexChanged(object sender, EventArgs e)
         {
 
         }
@@ -1201,9 +1196,9 @@ namespace Usb_can
         {
         }
 
-        private void txt_chl_Click(object sender, EventArgs e)
+        private void cmb_chl_Click(object sender, EventArgs e)
         {
-            txt_chl.DroppedDown = true;
+            cmb_chl.DroppedDown = true;
         }
 
         private void cmb_send_type_Click(object sender, EventArgs e)
@@ -1231,29 +1226,23 @@ namespace Usb_can
             cmb_brs.DroppedDown = true;
         }
 
-        private void cmb_tx_ff_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void cmb_tx_ff_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Re-masks the ID text when the frame format changes. With 0x12345678, standard gives
             // 0x678, which is shown as "0678" because odd lengths are padded to even. Extended
             // leaves it unchanged.
-            string str_temp = txt_send_id.Text.ToString();
             string str_t = txt_send_id.Text.ToString().PadLeft(8, '0');
             byte[] tt = FormatConvert.StrToHexByte(str_t);
 
-            byte[] tmp = new byte[4];
-            tmp[3] = tt[3];
-            tmp[2] = tt[2];
-            tmp[1] = tt[1];
-            tmp[0] = tt[0];
-            uint id_tmp_t = FormatConvert.bytesTouInt2(tmp, 0);
+            uint id_tmp_t = FormatConvert.bytesTouInt2(tt, 0);
 
             if (cmb_tx_ff.SelectedIndex == 0)
             {
-                id_tmp_t = (UInt32)(id_tmp_t & 0x7ff);
+                id_tmp_t = id_tmp_t & 0x7ff;
             }
             else
             {
-                id_tmp_t = (UInt32)(id_tmp_t & 0x1fffffff);
+                id_tmp_t = id_tmp_t & 0x1fffffff;
             }
 
             string str = id_tmp_t.ToString("X2");

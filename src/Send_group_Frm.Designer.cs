@@ -22,7 +22,7 @@ namespace Usb_can
             this.btn_stop = new System.Windows.Forms.Button();
             this.btn_send = new System.Windows.Forms.Button();
             this.cmb_send_type = new System.Windows.Forms.ComboBox();
-            this.txt_chl = new System.Windows.Forms.ComboBox();
+            this.cmb_chl = new System.Windows.Forms.ComboBox();
             this.label13 = new System.Windows.Forms.Label();
             this.label14 = new System.Windows.Forms.Label();
             this.label9 = new System.Windows.Forms.Label();
@@ -78,7 +78,7 @@ namespace Usb_can
             this.p_send.Controls.Add(this.btn_stop);
             this.p_send.Controls.Add(this.btn_send);
             this.p_send.Controls.Add(this.cmb_send_type);
-            this.p_send.Controls.Add(this.txt_chl);
+            this.p_send.Controls.Add(this.cmb_chl);
             this.p_send.Controls.Add(this.label13);
             this.p_send.Controls.Add(this.label14);
             this.p_send.Controls.Add(this.label9);
@@ -134,21 +134,21 @@ namespace Usb_can
             this.cmb_send_type.Text = "正常发送";
             this.cmb_send_type.Click += new System.EventHandler(this.cmb_send_type_Click);
             // 
-            // txt_chl
+            // cmb_chl
             // 
-            this.txt_chl.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.txt_chl.FormattingEnabled = true;
-            this.txt_chl.Items.AddRange(new object[] {
+            this.cmb_chl.Font = new System.Drawing.Font("微软雅黑", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.cmb_chl.FormattingEnabled = true;
+            this.cmb_chl.Items.AddRange(new object[] {
             "CAN0",
             "CAN1"});
-            this.txt_chl.Location = new System.Drawing.Point(301, 44);
-            this.txt_chl.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
-            this.txt_chl.Name = "txt_chl";
-            this.txt_chl.Size = new System.Drawing.Size(83, 25);
-            this.txt_chl.TabIndex = 13;
-            this.txt_chl.Text = "CAN0";
-            this.txt_chl.Visible = false;
-            this.txt_chl.Click += new System.EventHandler(this.txt_chl_Click);
+            this.cmb_chl.Location = new System.Drawing.Point(301, 44);
+            this.cmb_chl.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
+            this.cmb_chl.Name = "cmb_chl";
+            this.cmb_chl.Size = new System.Drawing.Size(83, 25);
+            this.cmb_chl.TabIndex = 13;
+            this.cmb_chl.Text = "CAN0";
+            this.cmb_chl.Visible = false;
+            this.cmb_chl.Click += new System.EventHandler(this.cmb_chl_Click);
             // 
             // label13
             // 
@@ -669,7 +669,7 @@ namespace Usb_can
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.ComboBox cmb_send_type;
-        private System.Windows.Forms.ComboBox txt_chl;
+        private System.Windows.Forms.ComboBox cmb_chl;
         private System.Windows.Forms.Label label13;
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.Label label9;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-using Usb_can;
 using Usb_can.entity.group;
 using Usb_can.entity;
 
@@ -90,8 +89,8 @@ namespace Usb_can
             if (UtilParam.can_qty == 1)
             {
                 //CAN一路
-                txt_chl.SelectedIndex = 0;
-                txt_chl.Enabled = false;
+                cmb_chl.SelectedIndex = 0;
+                cmb_chl.Enabled = false;
 
                 IList<String> item1 = new List<String>();
                 for (int i = 0; i < 1; i++)
@@ -110,9 +109,9 @@ namespace Usb_can
                     item1.Add("CAN" + i + "");
                 }
 
-                txt_chl.DataSource = item1;
-                txt_chl.SelectedIndex = 0;
-                txt_chl.Enabled = true;
+                cmb_chl.DataSource = item1;
+                cmb_chl.SelectedIndex = 0;
+                cmb_chl.Enabled = true;
 
                 IList<String> item_chl = new List<String>();
                 for (int i = 0; i < 2; i++)
@@ -130,9 +129,9 @@ namespace Usb_can
                     item1.Add("CAN" + i + "");
                 }
 
-                txt_chl.DataSource = item1;
-                txt_chl.SelectedIndex = 0;
-                txt_chl.Enabled = true;
+                cmb_chl.DataSource = item1;
+                cmb_chl.SelectedIndex = 0;
+                cmb_chl.Enabled = true;
                 IList<String> item_chl = new List<String>();
                 for (int i = 0; i < 4; i++)
                 {
@@ -144,20 +143,20 @@ namespace Usb_can
 
 
             // A saved channel that the device does not have is reset to 0 before it is applied.
-            if (Send_Data_E_group_all.chl > txt_chl.Items.Count - 1)
+            if (Send_Data_E_group_all.chl > cmb_chl.Items.Count - 1)
             {
                 Send_Data_E_group_all.chl = 0;
             }
-            txt_chl.SelectedIndex = (int)Send_Data_E_group_all.chl;
-            cmb_can_type.SelectedIndex = (int)Send_Data_E_group_all.can_type;
-            cmb_tx_ft.SelectedIndex = (int)Send_Data_E_group_all.type;
-            cmb_tx_ff.SelectedIndex = (int)Send_Data_E_group_all.stype;
-            txt_zid.Text = (string)Send_Data_E_group_all.id_hex;
-            txt_data_z.Text = (string)Send_Data_E_group_all.data_hex;
+            cmb_chl.SelectedIndex = Send_Data_E_group_all.chl;
+            cmb_can_type.SelectedIndex = Send_Data_E_group_all.can_type;
+            cmb_tx_ft.SelectedIndex = Send_Data_E_group_all.type;
+            cmb_tx_ff.SelectedIndex = Send_Data_E_group_all.stype;
+            txt_zid.Text = Send_Data_E_group_all.id_hex;
+            txt_data_z.Text = Send_Data_E_group_all.data_hex;
             txt_send_cnt.Text = Send_Data_E_group_all.send_qty.ToString();
             txt_int_tm.Text = Send_Data_E_group_all.cycle.ToString();
-            cmb_brs.SelectedIndex = (int)Send_Data_E_group_all.brs;
-            cmb_send_type.SelectedIndex = (int)Send_Data_E_group_all.send_type;
+            cmb_brs.SelectedIndex = Send_Data_E_group_all.brs;
+            cmb_send_type.SelectedIndex = Send_Data_E_group_all.send_type;
 
             if (UtilParam.is_canfd == 1)
             {
@@ -185,7 +184,7 @@ namespace Usb_can
             #endregion
         }
         /// <summary>
-        /// Send and Stop are locked while repeater mode CHL1 is on for a two-channel device with
+        /// Send and Stop are locked while repeater online mode is on for a two-channel device with
         /// repeater_tag_local set. Otherwise only the prompt is hidden, and the buttons keep their
         /// state.
         /// </summary>
@@ -228,7 +227,7 @@ namespace Usb_can
         
         public int sel_can_chl_cur()
         {
-            return txt_chl.SelectedIndex;
+            return cmb_chl.SelectedIndex;
         }
 
         /// <summary>
@@ -404,12 +403,7 @@ namespace Usb_can
                 //设置ID
                 string s = txt_zid.Text.ToString().PadLeft(8, '0');
                 byte[] ss = FormatConvert.StrToHexByte(s);
-                byte[] ssn = new byte[4];
-                ssn[3] = ss[3];
-                ssn[2] = ss[2];
-                ssn[1] = ss[1];
-                ssn[0] = ss[0];
-                UInt32 id = FormatConvert.bytesTouInt2(ssn, 0);
+                UInt32 id = FormatConvert.bytesTouInt2(ss, 0);
 
                 // Standard IDs keep 11 bits and extended IDs keep 29, so "FFF" entered as standard
                 // is stored as 7FF.
@@ -708,18 +702,18 @@ namespace Usb_can
                 foreach (DataGridViewRow selectrow in dgv_group_data.SelectedRows)
                 {
                     int indexOfRow = selectrow.Index;
-                    cmb_tx_ff.SelectedIndex = (int)Group_Send.group_Send_Datas[indexOfRow].tx_ff;
-                    cmb_tx_ft.SelectedIndex = (int)Group_Send.group_Send_Datas[indexOfRow].tx_ft;
-                    txt_zid.Text = (string)Group_Send.group_Send_Datas[indexOfRow].id_hex;
-                    txt_data_z.Text = (string)Group_Send.group_Send_Datas[indexOfRow].data_hex;
+                    cmb_tx_ff.SelectedIndex = Group_Send.group_Send_Datas[indexOfRow].tx_ff;
+                    cmb_tx_ft.SelectedIndex = Group_Send.group_Send_Datas[indexOfRow].tx_ft;
+                    txt_zid.Text = Group_Send.group_Send_Datas[indexOfRow].id_hex;
+                    txt_data_z.Text = Group_Send.group_Send_Datas[indexOfRow].data_hex;
                     txt_g_c_delay.Text = Group_Send.group_Send_Datas[indexOfRow].delay_time + "";
                     // The length is set before the protocol because the protocol handler reads the
                     // current length and restores it after swapping the list. BRS is set after the
                     // protocol because switching to CAN resets it to 0.
-                    cmb_dlc.Text = (int)Group_Send.group_Send_Datas[indexOfRow].dlc + "";
-                    cmb_can_type.SelectedIndex = (int)Group_Send.group_Send_Datas[indexOfRow].can_type;
-                    cmb_brs.SelectedIndex = (int)Group_Send.group_Send_Datas[indexOfRow].brs;
-                    cmb_send_chl.SelectedIndex = (int)Group_Send.group_Send_Datas[indexOfRow].chl;
+                    cmb_dlc.Text = Group_Send.group_Send_Datas[indexOfRow].dlc + "";
+                    cmb_can_type.SelectedIndex = Group_Send.group_Send_Datas[indexOfRow].can_type;
+                    cmb_brs.SelectedIndex = Group_Send.group_Send_Datas[indexOfRow].brs;
+                    cmb_send_chl.SelectedIndex = Group_Send.group_Send_Datas[indexOfRow].chl;
                 }
             }
             catch (Exception)
@@ -1013,7 +1007,7 @@ namespace Usb_can
                         }
                     }
 
-                    form1_cur.send_data(send_buff, (int)send_total_len);
+                    form1_cur.send_data(send_buff, send_total_len);
                    
                     // Moves past every frame sent, including one on a second channel, so the next
                     // call starts at the first unsent entry.
@@ -1034,7 +1028,7 @@ namespace Usb_can
         /// </summary>
         private void btn_send_Click(object sender, EventArgs e)
         {
-            UInt64 temp;
+            UInt64 send_cnt_total;
 
             if (is_run == 0)
             {
@@ -1091,13 +1085,13 @@ namespace Usb_can
                 {
                     UtilParam.is_continue_send = 0;
 
-                    temp = 0;
+                    send_cnt_total = 0;
                     if (txt_send_cnt.Text.IndexOf("-") > -1)
                     {
 
                         if (txt_send_cnt.Text.Equals("-1"))
                         {
-                            temp = 0;
+                            send_cnt_total = 0;
 
                             UtilParam.is_continue_send = 1;
 
@@ -1112,15 +1106,15 @@ namespace Usb_can
                     else
                     {
 
-                        temp = Convert.ToUInt64(txt_send_cnt.Text);
+                        send_cnt_total = Convert.ToUInt64(txt_send_cnt.Text);
                     }
 
-                    UtilParam.SEND_CNT_TOTAL = temp;
+                    UtilParam.SEND_CNT_TOTAL = send_cnt_total;
 
                     //发送周期
                     if (txt_int_tm.Text.Equals(""))
                     {
-                        txt_int_tm.Text = (0.ToString());
+                        txt_int_tm.Text = "0";
                     }
                     Group_Send.cycle = Convert.ToInt32(txt_int_tm.Text);
 
@@ -1172,7 +1166,7 @@ namespace Usb_can
         /// <summary>
         /// Locks or unlocks the editor and the send settings, and reapplies the protocol rules.
         /// Without FD support, protocol and BRS are forced off. Classic CAN forces BRS off. A
-        /// single-channel device pins txt_chl to CAN0.
+        /// single-channel device pins cmb_chl to CAN0.
         /// </summary>
         public void set_use_status(bool status)
         {
@@ -1180,7 +1174,7 @@ namespace Usb_can
             this.p_opera.Enabled = status;
             this.txt_int_tm.Enabled = status;
             this.txt_send_cnt.Enabled = status;
-            this.txt_chl.Enabled = status;
+            this.cmb_chl.Enabled = status;
             this.cmb_send_type.Enabled = status;
             if (UtilParam.is_canfd == 0)
             {
@@ -1201,8 +1195,8 @@ namespace Usb_can
             }
             if (UtilParam.can_qty == 1)
             {
-                txt_chl.SelectedIndex = 0;
-                txt_chl.Enabled = false;
+                cmb_chl.SelectedIndex = 0;
+                cmb_chl.Enabled = false;
             }
         }
         /// <summary>
@@ -1212,55 +1206,55 @@ namespace Usb_can
         /// </summary>
         public void save_t()
         {
-            string s_T = this.txt_int_tm.Text.ToString();
+            string cycle_text = this.txt_int_tm.Text.ToString();
             Int32 cycle_t = 0;
-            if (s_T.Equals(""))
+            if (cycle_text.Equals(""))
             {
                 cycle_t = 0;
             }
             else
             {
-                cycle_t = Convert.ToInt32(s_T);
+                cycle_t = Convert.ToInt32(cycle_text);
             }
 
 
-            string o = this.cmb_dlc.Text;
-            if (o.Equals(""))
+            string dlc_text = this.cmb_dlc.Text;
+            if (dlc_text.Equals(""))
             {
                 return;
             }
 
             //预处理
-            string sid = txt_send_cnt.Text.ToString();
-            if (sid.Equals(""))
+            string send_cnt = txt_send_cnt.Text.ToString();
+            if (send_cnt.Equals(""))
             {
-                sid = "-1";
+                send_cnt = "-1";
             }
 
-            string data = txt_zid.Text.ToString();
-            if (data.Equals(""))
+            string send_id = txt_zid.Text.ToString();
+            if (send_id.Equals(""))
             {
-                data = "00";
+                send_id = "00";
             }
 
-            string data_z = txt_data_z.Text.ToString();
-            if (data_z.Equals(""))
+            string send_data = txt_data_z.Text.ToString();
+            if (send_data.Equals(""))
             {
-                data_z = "00";
+                send_data = "00";
             }
 
-            Send_Data_E_group_all.chl = this.txt_chl.SelectedIndex;
+            Send_Data_E_group_all.chl = this.cmb_chl.SelectedIndex;
             Send_Data_E_group_all.type = this.cmb_tx_ft.SelectedIndex;
             Send_Data_E_group_all.stype = this.cmb_tx_ff.SelectedIndex;
 
             Send_Data_E_group_all.can_type = this.cmb_can_type.SelectedIndex;
-            Send_Data_E_group_all.id_hex = data;
-            Send_Data_E_group_all.data_hex = data_z;
-            Send_Data_E_group_all.send_qty = sid;
+            Send_Data_E_group_all.id_hex = send_id;
+            Send_Data_E_group_all.data_hex = send_data;
+            Send_Data_E_group_all.send_qty = send_cnt;
             Send_Data_E_group_all.cycle = cycle_t;
             Send_Data_E_group_all.brs = this.cmb_brs.SelectedIndex;
             Send_Data_E_group_all.send_type = this.cmb_send_type.SelectedIndex;
-            Send_Data_E_group_all.send_dlc = Convert.ToInt16(o);
+            Send_Data_E_group_all.send_dlc = Convert.ToInt16(dlc_text);
 
         }
 
@@ -1306,9 +1300,9 @@ namespace Usb_can
             cmb_brs.DroppedDown = true;
         }
 
-        private void txt_chl_Click(object sender, EventArgs e)
+        private void cmb_chl_Click(object sender, EventArgs e)
         {
-            txt_chl.DroppedDown = true;
+            cmb_chl.DroppedDown = true;
         }
 
         private void cmb_send_type_Click(object sender, EventArgs e)
