@@ -121,7 +121,7 @@ namespace Usb_can
                     // from scratch.
                     if (UtilParam.is_tcp_con_suc == 1)
                     {
-                        if (UtilParam.is_con_tcp_rest)
+                        if (UtilParam.is_con_tcp_reset)
                         {
                             for (int i = 0; i < Form1.ringbuffer_net_arr.Length; i++)
                             {
@@ -188,7 +188,7 @@ namespace Usb_can
                                 }));
                                 UtilParam.is_tcp_con_suc = 1;
                                 tcp_con_cnt = 0;
-                                UtilParam.is_con_tcp_rest = false;
+                                UtilParam.is_con_tcp_reset = false;
                                 // These four clears expect ringbuffer_net_arr to hold at least
                                 // four entries, or this throws and the outer catch skips the pass.
                                 Form1.ringbuffer_net_arr[0].Clear();

@@ -1387,7 +1387,7 @@ namespace Usb_can
         }
         /// <summary>
         /// Sends one channel's bus load and frame count to the TCP client. chl must be 0 to 3, the
-        /// size of these arrays. Returns 1 and raises is_con_tcp_rest when the send fails, 0
+        /// size of these arrays. Returns 1 and raises is_con_tcp_reset when the send fails, 0
         /// otherwise.
         /// </summary>
         public int send_jump_net(int chl)
@@ -1419,7 +1419,7 @@ namespace Usb_can
                 }
                 catch (Exception)
                 {
-                    UtilParam.is_con_tcp_rest = true;
+                    UtilParam.is_con_tcp_reset = true;
                     return 1;
                 }
                 return 0;
@@ -1513,7 +1513,7 @@ namespace Usb_can
             }
             catch (Exception)
             {
-                UtilParam.is_con_tcp_rest = true;
+                UtilParam.is_con_tcp_reset = true;
                 return ;
             }
         }
@@ -1650,7 +1650,7 @@ namespace Usb_can
                         }
                         catch (Exception)
                         {
-                            UtilParam.is_con_tcp_rest = true;
+                            UtilParam.is_con_tcp_reset = true;
                             return;
                         }
                     }

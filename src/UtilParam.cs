@@ -16,7 +16,7 @@ namespace Usb_can
     /// </summary>
     public class UtilParam
     {
-        public static int is_runing_upg = 0;
+        public static int is_running_upg = 0;
 
         /// <summary>
         /// 默认存放文件的目录
@@ -563,7 +563,7 @@ namespace Usb_can
         /// <summary>
         /// 选择tcp时正在连接
         /// </summary>
-        public static bool is_con_tcp_rest = false;
+        public static bool is_con_tcp_reset = false;
 
 
         /// <summary>
@@ -577,7 +577,7 @@ namespace Usb_can
 
         public static int dev_uart_con = 0;//0x00:未连接UART；0x01：已连接UART；
 
-        public static int rest_dev_uart_con_tag = 0;
+        public static int reset_dev_uart_con_tag = 0;
         /// <summary>
         /// 正在tcp连接
         /// </summary>
